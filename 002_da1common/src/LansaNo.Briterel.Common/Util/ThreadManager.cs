@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+
+namespace LansaNo.Briterel.Common.Util
+{
+    public class ThreadManager
+    {
+        private List<BaseThread> threadList = new List<BaseThread>();
+
+        private static ThreadManager Instance = new ThreadManager();
+
+        public static void AddThread(BaseThread thread)
+        {
+            lock (Instance)
+            {
+                for (int i = 0; i < Instance.threadList.Count; i++)
+                {
+                    BaseThread baseThread = Instance.threadList[i];
+
+                    if (baseThread.ThreadState != BaseThread.State.Started)
+                    {
+                        Instance.threadList.RemoveAt(i);
+                        i--;
+                    }
+                }
+
+                Instance.threadList.Add(thread);
+            }
+        }
+
+        public static void StopAll()
+        {
+            lock (Instance)
+            {
+                for (int i = 0; i < Instance.threadList.Count; i--, i++)
+                {
+                    BaseThread baseThread = Instance.threadList[i];
+
+                    if (baseThread.ThreadState == BaseThread.State.Started)
+                    {
+                        baseThread.Stop();
+
+                        if (baseThread.ThreadState == BaseThread.State.Started)
+                        {
+                            baseThread.Abort();
+                        }
+                    }
+
+                    Instance.threadList.RemoveAt(i);
+                }
+            }
+        }
+    }
+}

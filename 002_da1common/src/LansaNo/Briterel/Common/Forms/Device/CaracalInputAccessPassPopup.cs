@@ -1,0 +1,18 @@
+using System.Windows.Forms;
+using LansaNo.Briterel.Common.Application;
+
+namespace LansaNo.Briterel.Common.Forms.Device
+{
+    public partial class CaracalInputAccessPassPopup : BaseDialog
+    {
+        public CaracalInputAccessPassPopup()
+        {
+            InitializeComponent();
+        }
+
+        public string InputAccessPass
+        {
+            get { return this.accessPassTextBox.Text; }
+        }
+    }
+}
