@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading;
 
 namespace LansaNo.Briterel.Common.Util
 {
@@ -16,7 +17,7 @@ namespace LansaNo.Briterel.Common.Util
                 {
                     BaseThread baseThread = Instance.threadList[i];
 
-                    if (baseThread.ThreadState != BaseThread.State.Started)
+                    if ((baseThread.ThreadState & (ThreadState.Stopped | ThreadState.Unstarted)) != 0)
                     {
                         Instance.threadList.RemoveAt(i);
                         i--;
@@ -35,11 +36,11 @@ namespace LansaNo.Briterel.Common.Util
                 {
                     BaseThread baseThread = Instance.threadList[i];
 
-                    if (baseThread.ThreadState == BaseThread.State.Started)
+                    if ((baseThread.ThreadState & (ThreadState.Stopped | ThreadState.Unstarted)) == 0)
                     {
                         baseThread.Stop();
 
-                        if (baseThread.ThreadState == BaseThread.State.Started)
+                        if ((baseThread.ThreadState & (ThreadState.Stopped | ThreadState.Unstarted)) == 0)
                         {
                             baseThread.Abort();
                         }
