@@ -1,0 +1,31 @@
+namespace LansaNo.Briterel.Common.Constants
+{
+    /// <summary>
+    /// 機器の種類（機器ID）を表します。データベースの device_id の値です。
+    /// </summary>
+    public enum DeviceIds
+    {
+        /// <summary>不明</summary>
+        Unknown = 0,
+        /// <summary>DNH10</summary>
+        Catseye = 1,
+        /// <summary>DNH11</summary>
+        Catseye2 = 2,
+        /// <summary>DA-1</summary>
+        Caracal = 3,
+        /// <summary>MQ10</summary>
+        Coyote = 4,
+        /// <summary>DNH20</summary>
+        Catseye3 = 5,
+        /// <summary>モバイルストック</summary>
+        Ocelot = 6,
+        /// <summary>ジャガー</summary>
+        Jaguar = 7,
+        /// <summary>モノカル</summary>
+        Monocal = 8,
+        /// <summary>カラカルライト</summary>
+        CaracalLite = 9,
+        /// <summary>DNH20（ストック）</summary>
+        Dnh20 = 10,
+    }
+}
