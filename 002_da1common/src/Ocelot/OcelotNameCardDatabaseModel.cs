@@ -60,7 +60,7 @@ namespace LansaNo.Briterel.Common.Model.NameCard
             Open();
 
             //コヨーテだった場合、カテゴリー種別の設定を見て初期化する
-            if (data.DeviceId == DeviceKind.Coyote && !HasCoyoteData)
+            if (data.DeviceId == (int)DeviceIds.Coyote && !HasCoyoteData)
             {
                 //カテゴリー種別設定
                 if (CommonSettings.GetIsFirstCoyoteData(UniqueId) == false)
@@ -83,8 +83,8 @@ namespace LansaNo.Briterel.Common.Model.NameCard
             }
 
             //きゃっちぁだった場合、カテゴリー種別の設定を見て初期化する
-            else if (data.DeviceId == DeviceKind.Catseye9000 || 
-                     data.DeviceId == DeviceKind.Catseye9000WChn)
+            else if (data.DeviceId == (int)DeviceIds.Catseye2 || 
+                     data.DeviceId == (int)DeviceIds.Catseye3)
             {
                 if (HasCatseyeData == false)
                 {
@@ -388,7 +388,7 @@ namespace LansaNo.Briterel.Common.Model.NameCard
             {
                 foreach (var card in GetNameCardList())
                 {
-                    if (card.DeviceId == DeviceKind.Coyote)
+                    if (card.DeviceId == (int)DeviceIds.Coyote)
                     {
                         return true;
                     }
@@ -407,8 +407,8 @@ namespace LansaNo.Briterel.Common.Model.NameCard
             {
                 foreach (var card in GetNameCardList())
                 {
-                    if (card.DeviceId == DeviceKind.Catseye9000 ||
-                        card.DeviceId == DeviceKind.Catseye9000WChn)
+                    if (card.DeviceId == (int)DeviceIds.Catseye2 ||
+                        card.DeviceId == (int)DeviceIds.Catseye3)
                     {
                         return true;
                     }

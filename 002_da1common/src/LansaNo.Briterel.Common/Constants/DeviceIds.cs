@@ -25,7 +25,7 @@ namespace LansaNo.Briterel.Common.Constants
         Monocal = 8,
         /// <summary>カラカルライト</summary>
         CaracalLite = 9,
-        /// <summary>DNH20（ストック）</summary>
-        Dnh20 = 10,
+        /// <summary>DNH20（Catseye3 と同じ値）</summary>
+        Dnh20 = 5,
     }
 }

@@ -6,7 +6,6 @@ using LansaNo.Briterel.Common.Forms.Common;
 using LansaNo.Briterel.Common.Model.FeatureDatabase;
 using LansaNo.Briterel.Common.Model.NameCard;
 using LansaNo.Briterel.Common.Model.Settings;
-using LansaNo.Briterel.Common.Type.Data;
 using LansaNo.Briterel.Common.Util;
 using LansaNo.Briterel.Common.Windows.Forms;
 using System;
@@ -84,7 +83,7 @@ namespace LansaNo.Briterel.Common.Forms.Device
 
 					// デバイス形式
 					this.displayDeviceTypeLabel.Text = deviceData.DeviceIdName;
-					if (deviceData.DeviceId == DeviceIdMode.Kakedashi0S) {
+					if (deviceData.DeviceId == (int)DeviceIds.Coyote) {
 						Version dbVersion = model.DatabaseVersion;
 						this.displayDeviceTypeLabel.Text += " (Version " + VersionUtil.ConvertToString(dbVersion) + ")";
 
@@ -99,7 +98,7 @@ namespace LansaNo.Briterel.Common.Forms.Device
 					}
 
 					// シリアル番号
-					if (deviceData.DeviceId == DeviceIdMode.Kakedashi0S) {
+					if (deviceData.DeviceId == (int)DeviceIds.Coyote) {
 						this.displaySerialNumberLabel.Text = "-";
 					}
 					else {
@@ -162,7 +161,7 @@ namespace LansaNo.Briterel.Common.Forms.Device
 					this.SetVisible();
 
 					// 振り分け設定の取得
-					if (deviceData.DeviceId == DeviceIdMode.Kakedashi0S) {
+					if (deviceData.DeviceId == (int)DeviceIds.Coyote) {
 						this.GetCoyoteImportMethodData();
 					}
 				}
@@ -222,8 +221,8 @@ namespace LansaNo.Briterel.Common.Forms.Device
 		/// </summary>
 		private void SetVisible()
 		{
-			bool isBBri = (deviceData.DeviceId == DeviceIdMode.Kakedashi0S);
-			bool isDnh20 = (deviceData.DeviceId == DeviceIdMode.DNH20);
+			bool isBBri = (deviceData.DeviceId == (int)DeviceIds.Coyote);
+			bool isDnh20 = (deviceData.DeviceId == (int)DeviceIds.Catseye3);
 
 			// カケビ(BB-ri)
 			this.coyoteLabel.Visible = isBBri;

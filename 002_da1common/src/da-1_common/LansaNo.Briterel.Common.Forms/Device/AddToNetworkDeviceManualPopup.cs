@@ -135,7 +135,7 @@ namespace LansaNo.Briterel.Common.Forms.Device {
                     searchedData.SerialNumber = result.SerialNumber;
                     searchedData.StaticIp = this.InputIpAddress;
                     searchedData.StaticPortNumber = this.InputPortNumber;
-                    searchedData.DeviceId = (Int32)DEVICE_KIND.CARACAL;
+                    searchedData.DeviceId = (Int32)Constants.DeviceIds.Caracal;
                     searchedData.DeviceName = result.DeviceName;
 
                     Entity.Briterel.DeviceManagementData existedData 

@@ -368,7 +368,7 @@ namespace LansaNo.Briterel.Common.Controller.Daemon
                 }
                 else
                 {
-                    deviceData.DeviceId = (int)DeviceType.CatSEYE02;
+                    deviceData.DeviceId = (int)Constants.DeviceIds.Catseye2;
                     //　CurSertialNo.txtからシリアル番号を取得
                     using (StreamReader reader = new StreamReader(Path.Combine(driveInfo.RootDirectory.FullName, "PITREC2\\CurSerialNo.txt"), Encoding.UTF8))
                     {
@@ -423,7 +423,7 @@ namespace LansaNo.Briterel.Common.Controller.Daemon
                 }
                 else
                 {
-                    deviceData.DeviceId = (int)DeviceType.CatSEYE03;
+                    deviceData.DeviceId = (int)Constants.DeviceIds.Catseye3;
                     using (StreamReader reader = new StreamReader(Path.Combine(driveInfo.RootDirectory.FullName, "PITREC3\\serialNo.dat"), Encoding.UTF8))
                     {
                         deviceData.SerialNumber = reader.ReadLine();
@@ -525,7 +525,7 @@ namespace LansaNo.Briterel.Common.Controller.Daemon
                 }
 
                 deviceData.FirmwareVersion = Encoding.UTF8.GetString(fileData, 8, 1) + "." + Encoding.UTF8.GetString(fileData, 9, 2);
-                deviceData.DeviceId = (int)DeviceType.CCDcolocoyote;
+                deviceData.DeviceId = (int)Constants.DeviceIds.Coyote;
                 deviceData.SerialNumber = serial;
             }
             else
@@ -544,7 +544,7 @@ namespace LansaNo.Briterel.Common.Controller.Daemon
                 var data = sysDb.GetDeviceManagement(deviceData.SerialNumber);
                 if (data != null)
                 {
-                    if (deviceData.DeviceId == (int)DeviceType.CCDcolocoyote
+                    if (deviceData.DeviceId == (int)Constants.DeviceIds.Coyote
                         && deviceData.DeviceName != data.DeviceName)
                     {
                         data.DeviceName = deviceData.DeviceName;
@@ -556,7 +556,7 @@ namespace LansaNo.Briterel.Common.Controller.Daemon
                 else
                 {
                     // Coyote の場合は、製品名をデータベースに保存する
-                    if (deviceData.DeviceId == (int)DeviceType.CCDcolocoyote)
+                    if (deviceData.DeviceId == (int)Constants.DeviceIds.Coyote)
                     {
                         if (deviceData.DeviceName == null)
                         {

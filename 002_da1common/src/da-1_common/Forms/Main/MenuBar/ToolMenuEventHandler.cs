@@ -13,7 +13,6 @@ using LansaNo.Briterel.Common.Forms.Main.SideBar;
 using LansaNo.Briterel.Common.Forms.Ocelot;
 using LansaNo.Briterel.Common.Model;
 using LansaNo.Briterel.Common.Model.Setteings;
-using LansaNo.Briterel.Common.Path;
 using LansaNo.Briterel.Common.Windows.Forms;
 
 namespace LansaNo.Briterel.Common.Forms.Main.MenuBar

@@ -11,7 +11,6 @@ using LansaNo.Briterel.Common.Forms.Common;
 using LansaNo.Briterel.Common.Forms.Common.ChangeStyle;
 using LansaNo.Briterel.Common.Grpahic;
 using LansaNo.Briterel.Common.Model.Setteings;
-using LansaNo.Briterel.Common.Path;
 using LansaNo.Briterel.Common.Model;
 
 namespace LansaNo.Briterel.Common.Forms.Main.SideBar

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Windows.Forms;
 using LansaNo.Briterel.Common.Constants;
-using LansaNo.Briterel.Common.Enum;
 using LansaNo.Briterel.Common.Util;
 using LansaNo.Briterel.Common.Logics.Sqlite;
 using LansaNo.Briterel.Common.Properties;

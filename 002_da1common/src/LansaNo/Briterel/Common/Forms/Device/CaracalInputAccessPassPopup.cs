@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using LansaNo.Briterel.Common.Application;
 
 namespace LansaNo.Briterel.Common.Forms.Device
 {
