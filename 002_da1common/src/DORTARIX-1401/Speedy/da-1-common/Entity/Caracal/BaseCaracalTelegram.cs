@@ -11,6 +11,25 @@ namespace LansaNo.Briterel.Common.Entity.Caracal
     [Serializable()]
     public class BaseCaracalTelegram
     {
+        #region ◆ 定数
+
+        /// <summary>
+        /// 全てのコマンドに共通のヘッダ部分のサイズ
+        /// </summary>
+        protected const int HEADER_SIZE = BinaryUtility.HEADER_SIZE;
+
+        /// <summary>
+        /// 2バイト整数のサイズ
+        /// </summary>
+        protected const int SIZEOF_INT16 = 2;
+
+        /// <summary>
+        /// 4バイト整数のサイズ
+        /// </summary>
+        protected const int SIZEOF_INT32 = 4;
+
+        #endregion
+
         #region ◆ フィールド変数
 
         private string commandId;
