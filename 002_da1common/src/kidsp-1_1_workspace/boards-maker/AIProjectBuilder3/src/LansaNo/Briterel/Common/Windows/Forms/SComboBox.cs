@@ -174,7 +174,7 @@ namespace LansaNo.Briterel.Common.Windows.Forms
 			}
 			set
 			{
-				if (designTheme == value)
+				if (this.designTheme == value)
 				{
 					return;
 				}

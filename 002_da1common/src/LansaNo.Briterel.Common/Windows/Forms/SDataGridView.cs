@@ -1,0 +1,54 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace LansaNo.Briterel.Common.Windows.Forms
+{
+    /// <summary>
+    /// 画面で使うデータグリッドビューです。
+    /// スクロールバーは SDataGridViewScrollPanel が受け持ちます。
+    /// </summary>
+    public class SDataGridView : DataGridView
+    {
+        #region プロパティ
+
+        /// <summary>
+        /// 画面側の処理中であることを示す値を取得・設定します。
+        /// 処理中は値の変更に応じた再読み込みを行いません。
+        /// </summary>
+        [Browsable(false)]
+        public bool IsBusy { get; set; }
+
+        /// <summary>
+        /// マウスボタン押下時の処理で発生した例外を無視するかどうかを取得・設定します。
+        /// </summary>
+        [DefaultValue(false)]
+        public bool IgnoreMouseDownError { get; set; }
+
+        #endregion
+
+        #region イベントオーバーライド
+
+        /// <summary>
+        /// MouseDown イベントを発生させます。
+        /// IgnoreMouseDownError が true のときは、処理中の例外を無視します。
+        /// </summary>
+        /// <param name="e">イベント データを格納している MouseEventArgs。</param>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            try
+            {
+                base.OnMouseDown(e);
+            }
+            catch (Exception)
+            {
+                if (!this.IgnoreMouseDownError)
+                {
+                    throw;
+                }
+            }
+        }
+
+        #endregion
+    }
+}
