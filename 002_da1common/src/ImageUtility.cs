@@ -803,7 +803,7 @@ namespace LansaNo.Briterel.Common.Util
             return data;
         }
 
-        public static byte[] ToBinary(Image image)
+        public static byte[] ToBinary(this Image image)
         {
             return ToBinary(image, 90);
         }

@@ -248,6 +248,7 @@ namespace LansaNo.Briterel.Common.Util.Tiff
             jpegData.AddRange(new byte[] { 0x00, 0x00 });
             jpegData.AddRange(new byte[] { 0x01, 0x11 });
             jpegData.AddRange(new byte[] { 0x02, 0x11 });
+            jpegData.AddRange(new byte[] { 0x00, 0x3F, 0x00 });
 
             jpegData.AddRange(data);
 

@@ -935,7 +935,7 @@ namespace LansaNo.Briterel.Common.Model.NameCard
 				String registedHash = ReadPassword();
 				string serialnumber = SerialNumber;
 
-				String calcHash = Catseye3PasswordUtility.GetPassowrdHash(serialnumber, null);
+				String calcHash = EncoderUtil.Md5Encorder(serialnumber);
 				if (calcHash == registedHash)
 				{
 					return false;
@@ -971,7 +971,7 @@ namespace LansaNo.Briterel.Common.Model.NameCard
 		public override bool Auth(string password)
 		{
 			String serialnumber = SerialNumber;
-			String input = Catseye3PasswordUtility.GetPassowrdHash(serialnumber, password);
+			String input = EncoderUtil.Md5Encorder(serialnumber + password);
 
 			String registe = ReadPassword();
 
@@ -996,12 +996,12 @@ namespace LansaNo.Briterel.Common.Model.NameCard
 			if (String.IsNullOrEmpty(password))
 			{
 				passFlag = 0;
-				passHash = Catseye3PasswordUtility.GetPassowrdHash(SerialNumber, null);
+				passHash = EncoderUtil.Md5Encorder(SerialNumber);
 			}
 			else
 			{
 				passFlag = 1;
-				passHash = Catseye3PasswordUtility.GetPassowrdHash(SerialNumber, password);
+				passHash = EncoderUtil.Md5Encorder(SerialNumber + password);
 			}
 
 			Open();
@@ -1241,7 +1241,7 @@ namespace LansaNo.Briterel.Common.Model.NameCard
 				// 表面画像 登録 or 更新
 				using (Bitmap tmp = new Bitmap(frontImage, 960, 580))
 				{
-					byte[] binary = Catseye3ImageConverterEx.ToBinary(tmp);
+					byte[] binary = ImageUtility.ToBinary(tmp);
 
 					imageDao.Delete(data.NameCardId);
 					imageDao.Insert(data.NameCardId, cipher.EncryptImage(binary));
@@ -1367,7 +1367,7 @@ namespace LansaNo.Briterel.Common.Model.NameCard
 			// 表面画像 登録 or 更新
 			using (Bitmap tmpFrontImage = new Bitmap(image, 960, 580))
 			{
-				byte[] frontBinary = Catseye3ImageConverterEx.ToBinary(tmpFrontImage);
+				byte[] frontBinary = ImageUtility.ToBinary(tmpFrontImage);
 
 				imageDao.Delete(data.NameCardId);
 				imageDao.Insert(data.NameCardId, cipher.EncryptImage(frontBinary));
@@ -1421,7 +1421,7 @@ namespace LansaNo.Briterel.Common.Model.NameCard
 			// 裏面画像 登録 or 更新
 			using (Bitmap tmp = new Bitmap(backImage, 960, 580))
 			{
-				byte[] backBinary = Catseye3ImageConverterEx.ToBinary(tmp);
+				byte[] backBinary = ImageUtility.ToBinary(tmp);
 
 				bkImageDao.Delete(nameCardId);
 				bkImageDao.Insert(nameCardId, cipher.EncryptImage(backBinary));

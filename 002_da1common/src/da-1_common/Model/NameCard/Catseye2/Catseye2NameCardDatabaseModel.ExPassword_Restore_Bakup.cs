@@ -31,7 +31,7 @@ namespace LansaNo.Briterel.Common.Model.NameCard
             {
                 string dbPassword = ReadPassword();
                 string serial = SerialNumber;
-                string passdbPassword = Catseye2PasswordUtility.GetPassowrdHash(serial, null);
+                string passdbPassword = EncoderUtil.Md5Encorder(serial);
                 if (passdbPassword == dbPassword)
                 {
 					return false;
@@ -65,7 +65,7 @@ namespace LansaNo.Briterel.Common.Model.NameCard
             string passdbPassword;
             string dbPassword = ReadPassword();
 			
-            passdbPassword = Catseye2PasswordUtility.GetPassowrdHash(serial, password);
+            passdbPassword = EncoderUtil.Md5Encorder(serial + password);
 
 			if (passdbPassword == dbPassword)
 			{
@@ -85,12 +85,12 @@ namespace LansaNo.Briterel.Common.Model.NameCard
             if (string.IsNullOrEmpty(password))
             {
                 usePassword = 0;
-                retPassword = Catseye2PasswordUtility.GetPassowrdHash(SerialNumber, null);
+                retPassword = EncoderUtil.Md5Encorder(SerialNumber);
             }
             else
             {
                 usePassword = 1;
-                retPassword = Catseye2PasswordUtility.GetPassowrdHash(SerialNumber, password);
+                retPassword = EncoderUtil.Md5Encorder(SerialNumber + password);
             }
 
             // パスワードの更新

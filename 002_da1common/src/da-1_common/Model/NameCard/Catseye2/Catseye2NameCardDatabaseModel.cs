@@ -1161,19 +1161,19 @@ namespace LansaNo.Briterel.Common.Model.NameCard
 			// 名刺画像（複数解像度）を作成する
 			using (Bitmap thumb1Bmp = new Bitmap(image, 800, 480))
 			{
-                byte[] thumb1Image = Catseye2ImageConverterEx.ToBinary(thumb1Bmp);
+                byte[] thumb1Image = ImageUtility.ToBinary(thumb1Bmp);
 				imageDao.Delete(int.Parse(data.NameCardId));
 				imageDao.Insert(int.Parse(data.NameCardId), cipher.EncryptImage(thumb1Image));
 			}
 			using (Bitmap thumb6Bmp = new Bitmap(image, 240, 144))
 			{
-                byte[] thumb6Image = Catseye2ImageConverterEx.ToBinary(thumb6Bmp);
+                byte[] thumb6Image = ImageUtility.ToBinary(thumb6Bmp);
 				thumb6Dao.Delete(int.Parse(data.NameCardId));
 				thumb6Dao.Insert(int.Parse(data.NameCardId), cipher.EncryptImage(thumb6Image));
 			}
 			using (Bitmap orgBmp = new Bitmap(image, 480, 288))
 			{
-                byte[] orgImage = Catseye2ImageConverterEx.ToBinary(orgBmp);
+                byte[] orgImage = ImageUtility.ToBinary(orgBmp);
 				thumb1Dao.Delete(int.Parse(data.NameCardId));
 				thumb1Dao.Insert(int.Parse(data.NameCardId), cipher.EncryptImage(orgImage));
 			}
@@ -1239,21 +1239,21 @@ namespace LansaNo.Briterel.Common.Model.NameCard
 			using (Bitmap thumb1Bmp = new Bitmap(frontImage, 800, 480))
 			{
 				byte[] thumb1Image;
-				thumb1Image = Catseye2ImageConverterEx.ToBinary(thumb1Bmp);
+				thumb1Image = ImageUtility.ToBinary(thumb1Bmp);
 				imageDao.Delete(cn.MemoNumber);
 				imageDao.Insert(cn.MemoNumber, cipher.EncryptImage(thumb1Image));
 			}
 			using (Bitmap thumb6Bmp = new Bitmap(frontImage, 240, 144))
 			{
 				byte[] thumb6Image;
-				thumb6Image = Catseye2ImageConverterEx.ToBinary(thumb6Bmp);
+				thumb6Image = ImageUtility.ToBinary(thumb6Bmp);
 				thumb6Dao.Delete(cn.MemoNumber);
 				thumb6Dao.Insert(cn.MemoNumber, cipher.EncryptImage(thumb6Image));
 			}
 			using (Bitmap orgBmp = new Bitmap(frontImage, 480, 288))
 			{
 				byte[] orgImage;
-				orgImage = Catseye2ImageConverterEx.ToBinary(orgBmp);
+				orgImage = ImageUtility.ToBinary(orgBmp);
 				thumb1Dao.Delete(cn.MemoNumber);
 				thumb1Dao.Insert(cn.MemoNumber, cipher.EncryptImage(orgImage));
 			}
@@ -1283,7 +1283,7 @@ namespace LansaNo.Briterel.Common.Model.NameCard
 			using (Bitmap orgBmp = new Bitmap(backImage, 800, 480))
 			{
 				byte[] orgImage;
-				orgImage = Catseye2ImageConverterEx.ToBinary(orgBmp);
+				orgImage = ImageUtility.ToBinary(orgBmp);
 				bkImageDao.Delete(nameCardId);
 				bkImageDao.Insert(nameCardId, cipher.EncryptImage(orgImage));
 			}
