@@ -61,6 +61,7 @@ namespace LansaNo.Briterel.Common.Windows.Forms
                     this.dataGridView.DataBindingComplete -= this.DataGridView_DataBindingComplete;
                     this.dataGridView.ColumnWidthChanged -= this.DataGridView_ColumnWidthChanged;
                     this.dataGridView.Scroll -= this.DataGridView_Scroll;
+                    this.dataGridView.MouseWheel -= this.DataGridView_MouseWheel;
                 }
                 this.dataGridView = value;
                 if (this.dataGridView != null)
@@ -70,6 +71,7 @@ namespace LansaNo.Briterel.Common.Windows.Forms
                     this.dataGridView.DataBindingComplete += this.DataGridView_DataBindingComplete;
                     this.dataGridView.ColumnWidthChanged += this.DataGridView_ColumnWidthChanged;
                     this.dataGridView.Scroll += this.DataGridView_Scroll;
+                    this.dataGridView.MouseWheel += this.DataGridView_MouseWheel;
                 }
                 this.ResetScrollBar();
             }
@@ -208,6 +210,17 @@ namespace LansaNo.Briterel.Common.Windows.Forms
         private void DataGridView_Scroll(object sender, ScrollEventArgs e)
         {
             this.ResetScrollBar();
+        }
+
+        /// <summary>
+        /// データグリッドビューの上でホイールを回したとき、縦にスクロールします。
+        /// </summary>
+        private void DataGridView_MouseWheel(object sender, MouseEventArgs e)
+        {
+            if (this.verticalScrollBar.Visible)
+            {
+                this.verticalScrollBar.Value -= e.Delta / 120 * SystemInformation.MouseWheelScrollLines;
+            }
         }
 
         /// <summary>
