@@ -249,7 +249,7 @@ namespace LansaNo.Briterel.Common.Entity.Caracal
                     return new CC29SendFirmwareFileResponseTelegram(bin);
                 case BinaryUtility.COMMAND_NO_CC00:
                     return new CC00SearchResponseTelegram(bin);
-                case BinaryUtility.COMMAND_NO_CC30:
+                case BinaryUtility.COMMAND_NO_CC31:
                     return new CC31DisconnectResponseTelegram(bin);
                 default:
                     return ret;

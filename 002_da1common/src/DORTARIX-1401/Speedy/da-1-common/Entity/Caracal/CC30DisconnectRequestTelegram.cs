@@ -1,5 +1,3 @@
-using LansaNo.Utility;
-
 namespace LansaNo.Briterel.Common.Entity.Caracal
 {
     /// <summary>
