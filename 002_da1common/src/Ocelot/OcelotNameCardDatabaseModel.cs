@@ -162,7 +162,7 @@ namespace LansaNo.Briterel.Common.Model.NameCard
                 // 前面画像情報登録
                 var insertFrontImageData = new NameCardImageData();
                 insertFrontImageData.NameCardId = data.NameCardId;
-                insertFrontImageData.ImageKind = ImageKind.FrontImage;
+                insertFrontImageData.ImageKind = (int)ImageKind.FrontImage;
                 insertFrontImageData.ImageBinary = ImageUtility.ToBinary(resizedImage);
                 nameCardDao.InsertNameCardImage(insertFrontImageData);
             }
@@ -174,7 +174,7 @@ namespace LansaNo.Briterel.Common.Model.NameCard
                 {
                     var insertBackImageData = new NameCardImageData();
                     insertBackImageData.NameCardId = data.NameCardId;
-                    insertBackImageData.ImageKind = ImageKind.BackImage;
+                    insertBackImageData.ImageKind = (int)ImageKind.BackImage;
                     insertBackImageData.ImageBinary = ImageUtility.ToBinary(resizedImage);
                     nameCardDao.InsertNameCardImage(insertBackImageData);
                 }
@@ -185,7 +185,7 @@ namespace LansaNo.Briterel.Common.Model.NameCard
             {
                 var insertFreeHandMemoData = new NameCardImageData();
                 insertFreeHandMemoData.NameCardId = data.NameCardId;
-                insertFreeHandMemoData.ImageKind = ImageKind.FreeHandMemoImage;
+                insertFreeHandMemoData.ImageKind = (int)ImageKind.FreeHandMemoImage;
                 insertFreeHandMemoData.ImageBinary = data.FreeHandMemoData.BinaryData;
                 nameCardDao.InsertNameCardImage(insertFreeHandMemoData);
 
@@ -248,7 +248,7 @@ namespace LansaNo.Briterel.Common.Model.NameCard
             {
                 var frontImageData = new NameCardImageData();
                 frontImageData.NameCardId = data.NameCardId;
-                frontImageData.ImageKind = ImageKind.FrontImage;
+                frontImageData.ImageKind = (int)ImageKind.FrontImage;
                 frontImageData.ImageBinary = ImageUtility.ToBinary(image1);
                 nameCardDao.InsertNameCardImage(frontImageData);
             }
@@ -263,7 +263,7 @@ namespace LansaNo.Briterel.Common.Model.NameCard
             {
                 var backImageData = new NameCardImageData();
                 backImageData.NameCardId = data.NameCardId;
-                backImageData.ImageKind = ImageKind.BackImage;
+                backImageData.ImageKind = (int)ImageKind.BackImage;
                 backImageData.ImageBinary = ImageUtility.ToBinary(image2);
                 nameCardDao.InsertNameCardImage(backImageData);
             }
