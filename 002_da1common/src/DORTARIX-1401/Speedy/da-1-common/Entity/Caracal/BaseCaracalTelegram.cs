@@ -11,6 +11,25 @@ namespace LansaNo.Briterel.Common.Entity.Caracal
     [Serializable()]
     public class BaseCaracalTelegram
     {
+        #region ◆ 定数
+
+        /// <summary>
+        /// 全てのコマンドに共通のヘッダ部分のサイズ
+        /// </summary>
+        protected const int HEADER_SIZE = BinaryUtility.HEADER_SIZE;
+
+        /// <summary>
+        /// 2バイト整数のサイズ
+        /// </summary>
+        protected const int SIZEOF_INT16 = 2;
+
+        /// <summary>
+        /// 4バイト整数のサイズ
+        /// </summary>
+        protected const int SIZEOF_INT32 = 4;
+
+        #endregion
+
         #region ◆ フィールド変数
 
         private string commandId;
@@ -230,7 +249,7 @@ namespace LansaNo.Briterel.Common.Entity.Caracal
                     return new CC29SendFirmwareFileResponseTelegram(bin);
                 case BinaryUtility.COMMAND_NO_CC00:
                     return new CC00SearchResponseTelegram(bin);
-                case BinaryUtility.COMMAND_NO_CC30:
+                case BinaryUtility.COMMAND_NO_CC31:
                     return new CC31DisconnectResponseTelegram(bin);
                 default:
                     return ret;
