@@ -12,6 +12,16 @@ namespace LansaNo.Briterel.Common.Entity.Briterel
     public class DeviceManagementData : BaseData
     {
         /// <summary>
+        /// 管理対象外機器の機器IDです。
+        /// </summary>
+        public const int DEVICE_ID_NONE = -1;
+
+        /// <summary>
+        /// カラカルの機器IDです。
+        /// </summary>
+        public const int DEVICE_ID_CARACAL = 3;
+
+        /// <summary>
         /// デバイスID
         /// </summary>
         private int deviceId;

@@ -128,8 +128,6 @@ namespace LansaNo.Briterel.Common.Entity.Briterel {
 			this.ErrorIndex = -1;
 			this.ErrorIndex2 = -1;
 			this.ErrorIndex3 = -1;
-			this.OcrLanguage = OcrLanguage.Default;
-			this.OcrResultLanguage = OcrLanguage.Default;
 		}
 
 		#endregion

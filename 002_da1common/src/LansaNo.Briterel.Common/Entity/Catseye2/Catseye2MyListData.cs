@@ -59,8 +59,6 @@ namespace LansaNo.Briterel.Common.Entity.Catseye2
             set { this.name = value ?? string.Empty; }
         }
 
-        }
-
         #endregion
 
         /// <summary>
