@@ -1,15 +1,7 @@
 using System;
 using System.IO;
 using LansaNo.Briterel.Common.Constants;
-using LansaNo.Briterel.Common.Logics.Sqlite;
-using LansaNo.Briterel.Common.Util.Tenji;
-using LansaNo.Briterel.Common.Util.Tenji.Catseye2;
-using LansaNo.Briterel.Common.Util.Tenji.Catseye3;
 using LansaNo.Briterel.Common.Properties;
-using LansaNo.Briterel.Common.Util.Tenji.Coyote;
-using LansaNo.Briterel.Common.Util.Tenji.Caracal;
-using LansaNo.Briterel.Common.Util.Encrypt;
-using LansaNo.Briterel.Common.Util.Tenji.Ocelot;
 
 namespace LansaNo.Briterel.Common.Entity.Briterel
 {
