@@ -19,7 +19,7 @@ namespace LansaNo.Briterel.Common.Entity.Briterel
         /// <summary>
         /// カラカルの機器IDです。
         /// </summary>
-        public const int DEVICE_ID_CARACAL = 3;
+        public const int DEVICE_ID_CARACAL = (int)DeviceIds.Caracal;
 
         /// <summary>
         /// デバイスID
