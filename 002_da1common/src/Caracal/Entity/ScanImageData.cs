@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using ChnCharInfo;
 using LansaNo.Briterel.Common.Util;
 
 namespace LansaNo.Briterel.Common.Entity.Caracal
