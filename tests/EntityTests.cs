@@ -6,7 +6,7 @@ using Xunit;
 
 namespace LansaNo.Briterel.Tests
 {
-    /// <summary>名刺の並び順とコヨーテのインデックス（A3 分類表示、A6 コヨーテへの取り込み）</summary>
+    /// <summary>名刺の並び順とコヨーテのインデックス（A3 分類表示、A5 重複、A6 コヨーテへの取り込み）</summary>
     public class EntityTests
     {
         private static NameCardData Card(string consonant, string seion, string id)
@@ -20,6 +20,15 @@ namespace LansaNo.Briterel.Tests
             var list = new List<NameCardData> { Card("A", "ABC", "1"), Card("か", "かぶしき", "2"), Card("あ", "あい", "3"), Card("か", "かいしゃ", "4") };
             list.Sort(new CompanyNameKanaComparer());
             Assert.Equal(new[] { "3", "4", "2", "1" }, list.ConvertAll(c => c.NameCardId).ToArray());
+        }
+
+        [Fact]
+        public void DuplicateComparesOnlyChosenItems()
+        {
+            var comparer = new DuplicateNameCardComparer(new[] { "会社名", "氏名" });
+            var a = new NameCardData { CompanyName = "ABC商事", Name = "山田", Tel1 = "03-1111" };
+            Assert.Equal(0, comparer.Compare(a, new NameCardData { CompanyName = "ABC商事", Name = "山田", Tel1 = "06-2222" }));
+            Assert.NotEqual(0, comparer.Compare(a, new NameCardData { CompanyName = "ABC商事", Name = "田中" }));
         }
 
         [Fact]
