@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Text;
+using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Model.Huffman;
 using LansaNo.Briterel.Common.Model.NameCard;
 using LansaNo.Briterel.Common.Util;
@@ -112,6 +113,19 @@ namespace LansaNo.Briterel.Tests
             // パスワードなしの機器はシリアル番号だけのハッシュを持つ
             Assert.Equal("6285c445e711fc47b8c366b2a9acac40", EncoderUtil.Md5Encorder("N11A0000001"));
             Assert.Equal("1c16efd84628cdd3576d454a802d804f", EncoderUtil.Md5Encorder("N11A0000001" + "パス"));
+        }
+
+        [Fact]
+        public void CipherStoresCardEncryptedAndLeavesCallerCopyPlain()
+        {
+            var cipher = new DBCipher("N11A0000001");
+            var card = new NameCardData { CompanyName = "株式会社テスト", Memo = "" };
+            NameCardData stored = cipher.EncryptNameCardData(card);
+            Assert.NotEqual("株式会社テスト", stored.CompanyName);
+            Assert.Equal("株式会社テスト", card.CompanyName);
+            Assert.Equal("株式会社テスト", new DBCipher("N11A0000001").DecryptNameCardData(stored).CompanyName);
+            byte[] image = { 0xFF, 0xD8, 1, 2 };
+            Assert.Equal(image, cipher.DecryptImage(cipher.EncryptImage(image)));
         }
 
         [Fact]
