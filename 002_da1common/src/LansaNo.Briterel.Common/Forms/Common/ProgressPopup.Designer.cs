@@ -131,6 +131,6 @@ namespace LansaNo.Briterel.Common.Forms.Common
         private System.Windows.Forms.ProgressBar progressBar;
         private System.Windows.Forms.Label detailLabel;
         internal LansaNo.Briterel.Common.Windows.Forms.SButton cancelButton;
-        private System.ComponentModel.BackgroundWorker backgroundWorker;
+        internal System.ComponentModel.BackgroundWorker backgroundWorker;
     }
 }
