@@ -25,6 +25,16 @@ namespace LansaNo.Briterel.Common.Windows.Forms
         [DefaultValue(false)]
         public bool IgnoreMouseDownError { get; set; }
 
+        /// <summary>
+        /// ちらつきを抑えるためにダブルバッファーで描画するかどうかを取得・設定します。
+        /// </summary>
+        [DefaultValue(false)]
+        public new bool DoubleBuffered
+        {
+            get { return base.DoubleBuffered; }
+            set { base.DoubleBuffered = value; }
+        }
+
         #endregion
 
         #region イベントオーバーライド
