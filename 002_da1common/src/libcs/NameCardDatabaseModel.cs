@@ -909,12 +909,12 @@ namespace LansaNo.Briterel.Common.Model.NameCard
         /// <summary>
         /// 項目名の一覧を取得します。
         /// </summary>
-        public abstract string[] ItemNames { get; }
+        public virtual string[] ItemNames { get { return new string[0]; } }
 
         /// <summary>
         /// ドライブ情報を取得します。
         /// </summary>
-        public abstract DriveInfo DriveInfo { get; }
+        public virtual DriveInfo DriveInfo { get { return null; } }
 
         /// <summary>
         /// データベースファイルのルートパスを取得します。
@@ -924,29 +924,29 @@ namespace LansaNo.Briterel.Common.Model.NameCard
         /// <summary>
         /// データベースを作成します。
         /// </summary>
-        public abstract void CreateDatabase();
+        public virtual void CreateDatabase() { throw new NotSupportedException(); }
 
         /// <summary>
         /// 派生クラスでトランザクションを開始します。
         /// </summary>
-        protected abstract void OnBegin();
+        protected virtual void OnBegin() { }
 
         /// <summary>
         /// トランザクションをコミットします。
         /// </summary>
-        public abstract void Commit();
+        public virtual void Commit() { }
 
         /// <summary>
         /// トランザクションをロールバックします。
         /// </summary>
-        public abstract void Rollback();
+        public virtual void Rollback() { }
 
         /// <summary>
         /// 指定した名刺IDの名刺情報を取得します。
         /// </summary>
         /// <param name="nameCardId">名刺ID</param>
         /// <returns>名刺情報</returns>
-        public abstract NameCardData GetNameCardData(string nameCardId);
+        public virtual NameCardData GetNameCardData(string nameCardId) { throw new NotSupportedException(); }
 
         /// <summary>
         /// 名刺情報一覧を取得します。
@@ -987,47 +987,47 @@ namespace LansaNo.Briterel.Common.Model.NameCard
         /// <summary>
         /// 名刺の保存最大数を取得します。
         /// </summary>
-        public abstract int NameCardSaveMaxCount { get; }
+        public virtual int NameCardSaveMaxCount { get { return int.MaxValue; } }
 
         /// <summary>
         /// その他名刺の保存最大数を取得します。
         /// </summary>
-        public abstract int OtherCardSaveMaxCount { get; }
+        public virtual int OtherCardSaveMaxCount { get { return int.MaxValue; } }
 
         /// <summary>
         /// 自分の名刺の保存最大数を取得します。
         /// </summary>
-        public abstract int MyCardSaveMaxCount { get; }
+        public virtual int MyCardSaveMaxCount { get { return int.MaxValue; } }
 
         /// <summary>
         /// 派生クラスで名刺情報を新規登録する。
         /// </summary>
-        protected abstract void OnAddNameCardData(NameCardData data, Image frontImage, Image backImage);
+        protected virtual void OnAddNameCardData(NameCardData data, Image frontImage, Image backImage) { throw new NotSupportedException(); }
 
         /// <summary>
         /// 派生クラスで名刺情報を更新する。
         /// </summary>
-        protected abstract void OnEditNameCardData(NameCardData data);
+        protected virtual void OnEditNameCardData(NameCardData data) { throw new NotSupportedException(); }
 
         /// <summary>
         /// 派生クラスで名刺情報を削除する。
         /// </summary>
-        protected abstract void OnDeleteNameCardData(NameCardData data);
+        protected virtual void OnDeleteNameCardData(NameCardData data) { throw new NotSupportedException(); }
 
         /// <summary>
         /// 派生クラスで表面名刺画像を更新する。
         /// </summary>
-        protected abstract void OnChangeFrontImage(NameCardData data, Image image);
+        protected virtual void OnChangeFrontImage(NameCardData data, Image image) { throw new NotSupportedException(); }
 
         /// <summary>
         /// 派生クラスで裏面名刺画像を更新する。
         /// </summary>
-        protected abstract void OnChangeBackImage(NameCardData data, Image image);
+        protected virtual void OnChangeBackImage(NameCardData data, Image image) { throw new NotSupportedException(); }
 
         /// <summary>
         /// 派生クラスで裏面名刺画像を削除する。
         /// </summary>
-        protected abstract void OnDeleteBackImage(NameCardData data);
+        protected virtual void OnDeleteBackImage(NameCardData data) { throw new NotSupportedException(); }
 
         /// <summary>
         /// 指定したグループ種類のグループマスタ一覧を取得する。
@@ -1037,37 +1037,37 @@ namespace LansaNo.Briterel.Common.Model.NameCard
         /// <summary>
         /// グループを削除する。
         /// </summary>
-        public abstract void DeleteGroup(GroupKind groupKind, List<GroupMasterData> deleteList);
+        public virtual void DeleteGroup(GroupKind groupKind, List<GroupMasterData> deleteList) { throw new NotSupportedException(); }
 
         /// <summary>
         /// グループを追加する。
         /// </summary>
-        public abstract void AddGroup(GroupKind groupKind, List<GroupMasterData> addList);
+        public virtual void AddGroup(GroupKind groupKind, List<GroupMasterData> addList) { throw new NotSupportedException(); }
 
         /// <summary>
         /// グループを更新する。
         /// </summary>
-        public abstract void EditGroup(GroupKind groupKind, List<GroupMasterData> editList);
+        public virtual void EditGroup(GroupKind groupKind, List<GroupMasterData> editList) { throw new NotSupportedException(); }
 
         /// <summary>
         /// グループの保存最大数を取得する。
         /// </summary>
-        public abstract int GroupSaveMaxCount(GroupKind groupKind);
+        public virtual int GroupSaveMaxCount(GroupKind groupKind) { return int.MaxValue; }
 
         /// <summary>
         /// 名刺情報とグループの関連を更新する。
         /// </summary>
-        public abstract void UpdateGroupRelation(GroupKind groupKind, NameCardData data);
+        public virtual void UpdateGroupRelation(GroupKind groupKind, NameCardData data) { throw new NotSupportedException(); }
 
         /// <summary>
         /// BOXを削除する。
         /// </summary>
-        public abstract void DeleteBox(Catseye2BoxData boxData);
+        public virtual void DeleteBox(Catseye2BoxData boxData) { throw new NotSupportedException(); }
 
         /// <summary>
         /// BOXを更新する。
         /// </summary>
-        public abstract void UpdateBox(Catseye2BoxData boxData);
+        public virtual void UpdateBox(Catseye2BoxData boxData) { throw new NotSupportedException(); }
 
         /// <summary>
         /// 言語モードを取得します。
@@ -3013,11 +3013,11 @@ namespace LansaNo.Briterel.Common.Model.NameCard
         /// </summary>
         /// <param name="password"></param>
         /// <returns></returns>
-        public abstract bool Auth(string password);
+        public virtual bool Auth(string password) { throw new NotSupportedException(); }
         /// <summary>
         /// 開かれているデータベースのパスワードを更新します
         /// </summary>
         /// <param name="password"></param>
-        public abstract void UpdatePassword(string password);
+        public virtual void UpdatePassword(string password) { throw new NotSupportedException(); }
     }
 }

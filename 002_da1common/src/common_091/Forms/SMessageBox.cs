@@ -28,9 +28,9 @@ namespace LansaNo.Briterel.Common.Windows.Forms
                 string title,
                 string message,
                 string okCaption,
-                string cancelCaption,
-                string alternateCaption,
-                SDialogCustomAction customAction,
+                string cancelCaption = null,
+                string alternateCaption = null,
+                SDialogCustomAction customAction = SDialogCustomAction.None,
                 params string[] args)
         {
             return Show(owner, title, message, okCaption, cancelCaption, alternateCaption, customAction, MessageBoxIcon.Information, args);
@@ -41,9 +41,9 @@ namespace LansaNo.Briterel.Common.Windows.Forms
                 string title,
                 string message,
                 string okCaption,
-                string cancelCaption,
-                string alternateCaption,
-                SDialogCustomAction customAction,
+                string cancelCaption = null,
+                string alternateCaption = null,
+                SDialogCustomAction customAction = SDialogCustomAction.None,
                 params string[] args)
         {
             return Show(owner, title, message, okCaption, cancelCaption, alternateCaption, customAction, MessageBoxIcon.Question, args);
@@ -54,9 +54,9 @@ namespace LansaNo.Briterel.Common.Windows.Forms
                 string title,
                 string message,
                 string okCaption,
-                string cancelCaption,
-                string alternateCaption,
-                SDialogCustomAction customAction,
+                string cancelCaption = null,
+                string alternateCaption = null,
+                SDialogCustomAction customAction = SDialogCustomAction.None,
                 params string[] args)
         {
             return SMessageBox.Show(owner, title, message, okCaption, cancelCaption, alternateCaption, customAction, MessageBoxIcon.Warning, args);
@@ -67,9 +67,9 @@ namespace LansaNo.Briterel.Common.Windows.Forms
                 string title,
                 string message,
                 string okCaption,
-                string cancelCaption,
-                string alternateCaption,
-                SDialogCustomAction customAction,
+                string cancelCaption = null,
+                string alternateCaption = null,
+                SDialogCustomAction customAction = SDialogCustomAction.None,
                 params string[] args)
         {
             return Show(owner, title, message, okCaption, cancelCaption, alternateCaption, customAction, MessageBoxIcon.Error, args);
@@ -80,9 +80,9 @@ namespace LansaNo.Briterel.Common.Windows.Forms
                 string title,
                 string message,
                 string okCaption,
-                string cancelCaption,
-                string alternateCaption,
-                SDialogCustomAction customAction,
+                string cancelCaption = null,
+                string alternateCaption = null,
+                SDialogCustomAction customAction = SDialogCustomAction.None,
                 params string[] args)
         {
             return Show(owner, title, message, okCaption, cancelCaption, alternateCaption, customAction, MessageBoxIcon.None, args);

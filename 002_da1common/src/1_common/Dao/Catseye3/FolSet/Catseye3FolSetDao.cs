@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using ChnCharInfo;
 using LansaNo.Briterel.Common.Entity.Catseye2;
 
 namespace LansaNo.Briterel.Common.Dao.Catseye3

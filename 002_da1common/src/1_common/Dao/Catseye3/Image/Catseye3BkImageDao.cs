@@ -1,5 +1,4 @@
 using System.Data;
-using ChnCharInfo;
 
 namespace LansaNo.Briterel.Common.Dao.Catseye3
 {

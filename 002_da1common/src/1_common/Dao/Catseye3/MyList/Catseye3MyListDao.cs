@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
-using ChnCharInfo;
 using LansaNo.Briterel.Common.Entity.Briterel;
 
 namespace LansaNo.Briterel.Common.Dao.Catseye3

@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using System.IO;
+using LansaNo.Briterel.Common.Entity.Catseye;
+
+namespace LansaNo.Briterel.Common.Dao.Catseye
+{
+    /// <summary>
+    /// キャッツアイのマイリストファイル(mylist.nc)の書き出しクラスです。
+    /// 1件は名前48バイトと区切り2バイトで、最大120件(6000バイト)を書き出します。
+    /// </summary>
+    public class CatseyeMyListFileWriter : CatseyeFileWriterBase<CatseyeMyListData>
+    {
+        /// <summary>
+        /// インスタンスを初期化します。
+        /// </summary>
+        /// <param name="fileName">ファイル名</param>
+        public CatseyeMyListFileWriter(string fileName) : base(fileName, "Shift_JIS") { }
+
+        /// <summary>
+        /// マイリストを1件書き込みます。
+        /// </summary>
+        /// <param name="data">マイリスト</param>
+        public override void Write(CatseyeMyListData data)
+        {
+            // ファイルが開かれていなければ開く
+            if (isOpen != true)
+            {
+                Open(FileMode.Create);
+            }
+            WriteString(data.Name, 48);
+            WriteInt32(0, 2);
+        }
+
+        /// <summary>
+        /// マイリストをすべて書き込み、残りを空で埋めます。
+        /// </summary>
+        /// <param name="list">マイリスト一覧</param>
+        public void WriteAll(List<CatseyeMyListData> list)
+        {
+            for (int i = 0; i < 120; i++)
+            {
+                CatseyeMyListData data = new CatseyeMyListData();
+                if (i < list.Count)
+                {
+                    data = list[i];
+                }
+                Write(data);
+            }
+        }
+    }
+}

@@ -1,0 +1,149 @@
+using System.Collections.Generic;
+
+using LansaNo.Briterel.Common.Entity.Catseye3;
+
+
+namespace LansaNo.Briterel.Common.Dao.Catseye3
+{
+    /// <summary>
+    /// キャッツアイ3のバックアップ情報テーブル(Backup_main)のデータアクセスクラスです。
+    /// </summary>
+    public class Catseye3BackupMainDao : BaseCatseye3Dao
+    {
+        public Catseye3BackupMainDao(string path) : base(path)
+        {
+        }
+
+        public override void CreateTable()
+        {
+            string sql = @"
+CREATE TABLE IF NOT EXISTS Backup_main
+(
+  PWON INTEGER,
+  Password TEXT,
+  BackupType INTEGER,
+  BackupName TEXT,
+  BackupDate TEXT,
+  ByteSize INTEGER,
+  CardNum INTEGER
+);
+";
+            SqlExecutor exe = new SqlExecutor(sql, Connection);
+            exe.ExecuteNonQuery();
+        }
+
+        public override void CreateIndex()
+        {
+            string sql = "CREATE INDEX IF NOT EXISTS idx_bkupname ON Backup_main (BackupName);";
+            SqlExecutor exe = new SqlExecutor(sql, Connection);
+            exe.ExecuteNonQuery();
+        }
+
+        public Catseye3BackupMainData GetData()
+        {
+            string sqllBackup_main = @"
+SELECT
+  Backup_main.ROWID,
+  Backup_main.PWON,
+  Backup_main.Password,
+  Backup_main.BackupType,
+  Backup_main.BackupName,
+  Backup_main.BackupDate,
+  Backup_main.ByteSize,
+  Backup_main.CardNum
+FROM
+  Backup_main
+ORDER BY
+  Backup_main.ROWID
+LIMIT
+  1
+";
+            SqlExecutor exeBackup_main = new SqlExecutor(sqllBackup_main, connection);
+            exeBackup_main.AddReadColumn("ROWID", "BackupId");
+            exeBackup_main.AddReadColumn("PWON", "PasswordMark");
+            exeBackup_main.AddReadColumn("Password", "Password");
+            exeBackup_main.AddReadColumn("BackupType", "BackupType");
+            exeBackup_main.AddReadColumn("BackupName", "BackupName");
+            exeBackup_main.AddReadColumn("BackupDate", "BackupDate");
+            exeBackup_main.AddReadColumn("ByteSize", "ByteSize");
+            exeBackup_main.AddReadColumn("CardNum", "CardCount");
+
+            return exeBackup_main.ExecuteReadOne<Catseye3BackupMainData>();
+        }
+
+        public List<Catseye3BackupMainData> GetList()
+        {
+            string sql = @"
+SELECT
+  Backup_main.ROWID,
+  Backup_main.PWON,
+  Backup_main.Password,
+  Backup_main.BackupType,
+  Backup_main.BackupName,
+  Backup_main.BackupDate,
+  Backup_main.ByteSize,
+  Backup_main.CardNum
+FROM
+  Backup_main
+ORDER BY
+  Backup_main.ROWID;
+";
+            SqlExecutor exe = new SqlExecutor(sql, connection);
+            exe.AddReadColumn("ROWID", "BackupId");
+            exe.AddReadColumn("PWON", "PasswordMark");
+            exe.AddReadColumn("Password", "Password");
+            exe.AddReadColumn("BackupType", "BackupType");
+            exe.AddReadColumn("BackupName", "BackupName");
+            exe.AddReadColumn("BackupDate", "BackupDate");
+            exe.AddReadColumn("ByteSize", "ByteSize");
+            exe.AddReadColumn("CardNum", "CardCount");
+
+            return exe.ExecuteReadAll<Catseye3BackupMainData>();
+        }
+
+        public int Insert(Catseye3BackupMainData data)
+        {
+            string sql = @"
+INSERT INTO Backup_main (
+  PWON,
+  Password,
+  BackupType,
+  BackupName,
+  BackupDate,
+  ByteSize,
+  CardNum
+)
+VALUES (
+  @PasswordMark,
+  @Password,
+  @BackupType,
+  @BackupName,
+  @BackupDate,
+  @ByteSize,
+  @CardCount
+);
+";
+            SqlExecutor exe = new SqlExecutor(sql, connection);
+            exe.AddParameter("PasswordMark", data.PasswordMark);
+            exe.AddParameter("Password", data.Password);
+            exe.AddParameter("BackupType", data.BackupType);
+            exe.AddParameter("BackupName", data.BackupName);
+            exe.AddParameter("BackupDate", data.BackupDate);
+            exe.AddParameter("ByteSize", data.ByteSize);
+            exe.AddParameter("CardCount", data.CardCount);
+
+            return exe.ExecuteNonQuery();
+        }
+
+        public int DeleteAll()
+        {
+            string sql = @"
+DELETE FROM
+  Backup_main;
+";
+            SqlExecutor exe = new SqlExecutor(sql, connection);
+
+            return exe.ExecuteNonQuery();
+        }
+    }
+}
