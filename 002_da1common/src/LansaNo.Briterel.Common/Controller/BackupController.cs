@@ -22,7 +22,6 @@ using LansaNo.Briterel.Common.Forms.Backup;
 using LansaNo.Briterel.Common.Dao.Catseye;
 using LansaNo.Briterel.Common.Dao.Catseye.Converter;
 
-using LansaNo.Briterel.Common.Dao.Catseye2.IO.Common;
 using LansaNo.Briterel.Common.Dao.Catseye3;
 
 

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Dao;
 using LansaNo.Briterel.Common.Dao.Catseye2;
-using LansaNo.Briterel.Common.Dao.Catseye2.IO.Common;
 using LansaNo.Briterel.Common.Entity.Catseye2;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Forms.Common;

@@ -11,7 +11,6 @@ using LansaNo.Briterel.Common.Util;
 using System.IO;
 using LansaNo.Briterel.Common.Forms.Library;
 using LansaNo.Briterel.Common.Forms.Main;
-using LansaNo.Briterel.Common.Logics.Csv;
 using LansaNo.Briterel.Common.Windows.Forms;
 
 namespace LansaNo.Briterel.Common.Controller

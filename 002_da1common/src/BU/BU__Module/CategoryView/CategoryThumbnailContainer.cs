@@ -4,11 +4,8 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 
-using LansaNo.Briterel.Common.Config;
 using LansaNo.Briterel.Common.Entity.Briterel;
-using LansaNo.Briterel.Common.Helper;
 using LansaNo.Briterel.Common.Constants;
-using LansaNo.Briterel.Common.Resources;
 using LansaNo.Briterel.Common.Windows.Forms;
 
 namespace LansaNo.Briterel.Common.Forms.Main.CategoryView

@@ -1,10 +1,7 @@
 using System;
 using LansaNo.Briterel.Common.Forms.Common;
 using System.Windows.Forms;
-using LansaNo.Briterel.Common.Localize;
 using System.Drawing;
-using LansaNo.Briterel.Common.Forms.ImageView;
-using LansaNo.Briterel.Common.Entities;
 using LansaNo.Briterel.Common.Properties;
 
 namespace LansaNo.Briterel.Common.Forms.Main.CategoryView

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using LansaNo.Briterel.Common.Util;
 using LansaNo.Briterel.Common.Model.Setteings;
-using LansaNo.Briterel.Common.Constants.Setteings;
 using System.Windows.Forms;
 using LansaNo.Briterel.Common.Controller;
 using LansaNo.Briterel.Common.Forms.Common;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using LansaNo.Briterel.Common.Util;
-using LansaNo.Briterel.Common.Entity.Common;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using System.IO;
 using LansaNo.Briterel.Common.Forms.Common;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Controller;
 using LansaNo.Briterel.Common.Forms.Common;
-using LansaNo.Briterel.Common.Forms.Common.TreeViewSearch;
 using LansaNo.Briterel.Common.Forms.Main.ListView;
 
 namespace LansaNo.Briterel.Common.Forms.Main.MenuBar

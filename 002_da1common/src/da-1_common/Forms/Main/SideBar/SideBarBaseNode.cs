@@ -8,8 +8,6 @@ using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Entity.Catseye2;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Forms.Common;
-using LansaNo.Briterel.Common.Forms.Common.ChangeStyle;
-using LansaNo.Briterel.Common.Grpahic;
 using LansaNo.Briterel.Common.Model.Setteings;
 using LansaNo.Briterel.Common.Model;
 

@@ -3,18 +3,12 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using LansaNo.Briterel.Common.Constants;
-using LansaNo.Briterel.Common.Constants.Common;
 using LansaNo.Briterel.Common.Controller;
 using LansaNo.Briterel.Common.Entity.Catseye2;
 using LansaNo.Briterel.Common.Entity.Briterel;
-using LansaNo.Briterel.Common.Extensions;
-using LansaNo.Briterel.Common.Forms.Catseye3;
 using LansaNo.Briterel.Common.Forms.Common;
-using LansaNo.Briterel.Common.Forms.Common.SideBar;
-using LansaNo.Briterel.Common.Model.Catseye2;
 using LansaNo.Briterel.Common.Model.NameCard;
 using LansaNo.Briterel.Common.Windows.Forms;
-using LansaNo.Briterel.Common.Windows.Forms.GuidePanelMessages;
 using System.Runtime.CompilerServices;
 
 namespace LansaNo.Briterel.Common.Forms.Main.SideBar

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using LansaNo.Briterel.Common.Windows.Forms;
-using LansaNo.Briterel.Common.Forms.Common.SideBar;
 using LansaNo.Briterel.Common.Properties;
 
 

@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using LansaNo.Briterel.Common.Entity.Briterel;
-using LansaNo.Briterel.Common.Forms.Common.SideBar;
 using LansaNo.Briterel.Common.Windows.Forms;
 using LansaNo.Briterel.Common.Properties;
 using System.Runtime.CompilerServices;

@@ -6,7 +6,6 @@ using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Controller;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Forms.Common;
-using LansaNo.Briterel.Common.Forms.Common.SideBar;
 using LansaNo.Briterel.Common.Forms.Ocelot;
 using LansaNo.Briterel.Common.Model.Setteings;
 using LansaNo.Briterel.Common.Windows.Forms;

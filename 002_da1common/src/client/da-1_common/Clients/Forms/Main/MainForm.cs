@@ -1,6 +1,4 @@
 using LansaNo.Briterel.Common.Entity.Briterel;
-using LansaNo.Briterel.Common.Entity.Settings;
-using LansaNo.Briterel.Common.Entity.SoftwareUpdate;
 using LansaNo.Briterel.Common.Forms.Main.CategoryView;
 using LansaNo.Briterel.Common.Forms.Main.DetailView;
 using LansaNo.Briterel.Common.Forms.Main.ListView;

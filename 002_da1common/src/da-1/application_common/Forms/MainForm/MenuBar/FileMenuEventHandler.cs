@@ -9,7 +9,6 @@ using LansaNo.Briterel.Common.Forms.Backup;
 using LansaNo.Briterel.Common.Forms.Library;
 using LansaNo.Briterel.Common.Forms.Main.SideBar;
 using LansaNo.Briterel.Common.Model.NameCard;
-using LansaNo.Briterel.Common.Reader.Common;
 using LansaNo.Briterel.Common.Util;
 using LansaNo.Briterel.Common.Windows.Forms;
 using Ionic.Zip;

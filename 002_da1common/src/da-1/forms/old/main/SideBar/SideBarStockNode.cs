@@ -1,16 +1,12 @@
-using LansaNo.Briterel.Common.Builders;
 using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Controller;
 using LansaNo.Briterel.Common.Dao;
 using LansaNo.Briterel.Common.Dao.Briterel;
 using LansaNo.Briterel.Common.Entity.Catseye2;
 using LansaNo.Briterel.Common.Entity.Briterel;
-using LansaNo.Briterel.Common.Entity.Native.Catseye3;
-using LansaNo.Briterel.Common.Exceptions;
 using LansaNo.Briterel.Common.Forms.Common;
 using LansaNo.Briterel.Common.Model.NameCard;
 using LansaNo.Briterel.Common.Properties;
-using LansaNo.Briterel.Common.Utils;
 using LansaNo.Briterel.Common.Windows.Forms;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -5,17 +5,13 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using LansaNo.Briterel.Common.Entity;
-using LansaNo.Briterel.Common.Extensions;
 using LansaNo.Briterel.Common.Forms.Common;
 using LansaNo.Briterel.Common.Forms.Main;
-using LansaNo.Briterel.Common.IO.DMS;
 using LansaNo.Briterel.Common.Properties;
-using LansaNo.Briterel.Common.TempCardData;
 using LansaNo.Briterel.Common.Windows.Forms;
 using System.Drawing.Drawing2D;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Drawing;
-using LansaNo.Briterel.Common.Entity.Briterel.DMS;
 
 namespace LansaNo.Briterel.Common.Forms.Main.CategoryView
 {

@@ -8,7 +8,6 @@ using LansaNo.Briterel.Common.Model.NameCard;
 using LansaNo.Briterel.Common.Controller;
 using LansaNo.Briterel.Common.Model.Undo;
 using LansaNo.Briterel.Common.Forms.Common;
-using LansaNo.Briterel.Common.Constants.MessageData;
 using System.Drawing;
 
 namespace LansaNo.Briterel.Common.Forms.Main.CategoryView

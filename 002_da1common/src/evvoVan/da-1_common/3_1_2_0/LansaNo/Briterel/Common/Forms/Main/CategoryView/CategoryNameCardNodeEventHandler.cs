@@ -9,13 +9,10 @@ using System.Drawing;
 using LansaNo.Briterel.Common.Forms.Common;
 using LansaNo.Briterel.Common.Util;
 using LansaNo.Briterel.Common.Windows;
-using LansaNo.Briterel.Common.Windows.Enums;
-using LansaNo.Briterel.Common.Windows.Structures;
 using System.ComponentModel;
 using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Properties;
 using System.Drawing.Imaging;
-using LansaNo.Briterel.Common.Data;
 using System.Drawing.Drawing2D;
 using System.Data;
 
