@@ -34,7 +34,7 @@ namespace LansaNo.Briterel.Common.Util.Office.Excel
 		//! <params name="index">アクセスオブジェクト添字</params>
 		//! <return>なし</return>
 		/// <exception cref="System.Reflection.TargetException"></exception>
-		public void SetProperty(string propName, object value, object[] index)
+		public void SetProperty(string propName, object value, params object[] index)
 		{
 			try
 			{
@@ -82,7 +82,7 @@ namespace LansaNo.Briterel.Common.Util.Office.Excel
 		//! <params name="index">アクセスオブジェクト添字</params>
 		//! <return>プロパティ値</return>
 		/// <exception cref="System.Reflection.TargetException"></exception>
-		public ExcelObjectBase GetProperty(string propName, object[] index)
+		public ExcelObjectBase GetProperty(string propName, params object[] index)
 		{
 			object obj;
 
@@ -113,7 +113,7 @@ namespace LansaNo.Briterel.Common.Util.Office.Excel
 		//! <params name="methodParam">メソッド引数</params>
 		//! <return>メソッド戻り値</return>
 		/// <exception cref="System.Reflection.TargetException"></exception>
-		public ExcelObjectBase InvokeMethod(string methodName, object[] methodParam)
+		public ExcelObjectBase InvokeMethod(string methodName, params object[] methodParam)
 		{
 			object obj;
 

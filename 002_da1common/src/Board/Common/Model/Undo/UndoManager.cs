@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using LansaNo.Briterel.Common.Forms.Main;
 using LansaNo.Briterel.Common.Model.NameCard;
-using LansaNo.Briterel.Common.Util.Log;
 using System.IO;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Entity.Coyote;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using LansaNo.Briterel.Common.Constants;
-using LansaNo.Briterel.Common.Constants.NameCard;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Model.Settings;
 using LansaNo.Briterel.Common.Util;

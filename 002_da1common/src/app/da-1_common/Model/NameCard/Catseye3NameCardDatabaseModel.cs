@@ -14,8 +14,6 @@ using LansaNo.Briterel.Common.Dao;
 using LansaNo.Briterel.Common.Dao.Catseye;
 using LansaNo.Briterel.Common.Dao.Catseye.Converter;
 using LansaNo.Briterel.Common.Dao.Catseye3;
-using LansaNo.Briterel.Common.Dao.Catseye3.IO.Converter;
-using LansaNo.Briterel.Common.Dao.Catseye3.IO.Common;
 using LansaNo.Briterel.Common.Windows.Forms;
 
 namespace LansaNo.Briterel.Common.Model.NameCard

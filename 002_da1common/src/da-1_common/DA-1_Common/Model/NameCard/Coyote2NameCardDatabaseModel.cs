@@ -2,7 +2,6 @@ using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Entity;
 using LansaNo.Briterel.Common.Entity.Catseye2;
 using LansaNo.Briterel.Common.Entity.Briterel;
-using LansaNo.Briterel.Common.Exceptions;
 using LansaNo.Briterel.Common.Util;
 using System.IO;
 

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Drawing.Imaging;
 using LansaNo.Briterel.Common.Dao.Catseye2;
-using LansaNo.Briterel.Common.Dao.Catseye2.IO.Converter;
-using LansaNo.Briterel.Common.Dao.Catseye2.IO.Common;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Entity.Catseye2;
 using LansaNo.Briterel.Common.Model.Backup;

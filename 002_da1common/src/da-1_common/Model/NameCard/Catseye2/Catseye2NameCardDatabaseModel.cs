@@ -3,8 +3,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Drawing;
 using LansaNo.Briterel.Common.Dao.Catseye2;
-using LansaNo.Briterel.Common.Dao.Catseye2.IO.Common;
-using LansaNo.Briterel.Common.Dao.Catseye2.IO.Converter;
 using LansaNo.Briterel.Common.Dao;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Entity.Catseye2;

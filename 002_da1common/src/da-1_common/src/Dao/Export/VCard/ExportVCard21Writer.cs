@@ -7,7 +7,6 @@ using LansaNo.Briterel.Common.Util;
 
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Model.NameCard;
-using LansaNo.Briterel.Common.Util.Export;
 
 namespace LansaNo.Briterel.Common.Dao.Export.VCard {
     public class ExportVCard21Writer : ExportFileWriter {

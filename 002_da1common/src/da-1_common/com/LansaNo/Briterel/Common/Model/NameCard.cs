@@ -5,7 +5,6 @@ namespace LansaNo.Briterel.Common.Model.NameCard
     using System.IO;
     using LansaNo.Briterel.Common.Constants;
     using LansaNo.Briterel.Common.Dao.Catseye2;
-    using LansaNo.Briterel.Common.Dao.Catseye2.IO.Common;
     using LansaNo.Briterel.Common.Entity.Catseye2;
 
     public class Catseye2BudbNameCardDatabaseModel : Catseye2NameCardDatabaseModel
