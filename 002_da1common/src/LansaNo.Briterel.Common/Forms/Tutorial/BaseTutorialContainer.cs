@@ -1,5 +1,8 @@
 using System;
 using System.Windows.Forms;
+using LansaNo.Briterel.Common.Entity.Briterel;
+using LansaNo.Briterel.Common.Forms.Common;
+using LansaNo.Briterel.Common.Model.Remoting;
 
 namespace LansaNo.Briterel.Common.Forms.Tutorial
 {
@@ -36,6 +39,20 @@ namespace LansaNo.Briterel.Common.Forms.Tutorial
         /// 設定中の本体のシリアル番号（ページをまたいで引き継ぐ）
         /// </summary>
         public string SerialNumber { get; set; }
+
+        /// <summary>
+        /// 設定中の本体の情報をデーモンから取得します（接続されていないときは警告して null）。
+        /// </summary>
+        protected DeviceManagementData DeviceData
+        {
+            get
+            {
+                DeviceManagementData data = BriterelIpcClient.GetDeviceData(this.SerialNumber);
+                if (data == null)
+                    MessagePopup.WarnCaracalDisconnected(this.FindForm());
+                return data;
+            }
+        }
 
         /// <summary>チュートリアルステップ</summary>
         public abstract TutorialStep TutorialStep { get; }
