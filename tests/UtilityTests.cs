@@ -107,6 +107,25 @@ namespace LansaNo.Briterel.Tests
             return result;
         }
 
+        private class SleepingThread : BaseThread
+        {
+            protected override void MainLoop()
+            {
+                while (running) System.Threading.Thread.Sleep(50);
+            }
+        }
+
+        [Fact]
+        public void ThreadManagerStopsSleepingThreads()
+        {
+            var thread = new SleepingThread();
+            thread.Start();
+            System.Threading.Thread.Sleep(200);
+            Assert.Equal(System.Threading.ThreadState.WaitSleepJoin, thread.ThreadState);
+            ThreadManager.StopAll();
+            Assert.Equal(System.Threading.ThreadState.Stopped, thread.ThreadState);
+        }
+
         [Fact]
         public void CatseyePasswordHashIsMd5OfSerialAndPassword()
         {
