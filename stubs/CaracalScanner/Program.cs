@@ -1,5 +1,5 @@
 // 置き換え（stubs/）: Caracal スキャナー（DNX100）の代わりを手で起動するコンソールプログラム。
-// mono bin/Debug/CaracalScanner.exe [--tcp-port 8449] [--udp-port N] [--serial S] [--name NAME] [--pass P]
+// mono bin/Debug/CaracalScanner.exe [--tcp-port 8449] [--udp-port 50001] [--serial S] [--name NAME] [--pass P]
 //      [--cards N] [--front F.jpg] [--back B.jpg] [--silent NN] [--bad NN]
 // Enter キーで名刺を 1 枚読み取り、q で終わる。
 using System;

@@ -28,8 +28,8 @@ namespace LansaNo.Briterel.Stubs.CaracalScanner
         public string AccessPass = "";
         /// <summary>TCP ポート番号（0 なら空いているポート。Start 後は実際の番号）</summary>
         public int TcpPort = 8449;
-        /// <summary>検索要求を受ける UDP ポート番号（0 なら受けない）</summary>
-        public int UdpPort;
+        /// <summary>検索要求を受ける UDP ポート番号（設定 CaracalUdpPortNumber の既定値。0 なら受けない）</summary>
+        public int UdpPort = 50001;
         /// <summary>答えないコマンド番号（無応答の確認用）</summary>
         public string Silent;
         /// <summary>壊れた電文で答えるコマンド番号（不正電文の確認用）</summary>
