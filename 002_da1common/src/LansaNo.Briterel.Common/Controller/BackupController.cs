@@ -200,7 +200,7 @@ namespace LansaNo.Briterel.Common.Controller
                 // DNH20なら
                 if (nameCardDatabaseModel.DeviceId == DeviceIds.Catseye3 && nameCardDatabaseModel.IsDevice)
                 {
-                    DialogResult selectDnh20result = MessagePopup.NoneSelectDnh20BackupSource(owner);
+                    SDialogResult selectDnh20result = MessagePopup.NoneSelectDnh20BackupSource(owner);
                     if (selectDnh20result == SDialogResult.OK)
                     {
                         // DNH20のバックアップ選択へ遷移

@@ -7,7 +7,7 @@ namespace LansaNo.Briterel.Common.Controller
     /// <summary>
     /// 画面の処理を行うコントローラの基底クラス
     /// </summary>
-    public abstract class BaseController
+    public abstract partial class BaseController
     {
         /// <summary>
         /// 親画面

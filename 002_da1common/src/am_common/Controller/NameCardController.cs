@@ -2945,5 +2945,14 @@ namespace LansaNo.Briterel.Common.Controller
                 throw;
             }
         }
+
+        /// <summary>
+        /// OCR の認証（製品番号の入力）を行う
+        /// </summary>
+        /// <returns>処理結果</returns>
+        private ProcessResult OcrAuthenticated()
+        {
+            return new ImportController(this.owner).OcrAuthenticated(new OcrModel());
+        }
     }
 }

@@ -238,7 +238,7 @@ namespace LansaNo.Briterel.Common.Forms.Main {
                 invisiblosStrings = new List<string>();
             }
 
-            Common.Forms.Main.SideBar.SideBarBaseNode selectedNode = this.SelectedNode;
+            SideBar.SideBarBaseNode selectedNode = this.SelectedNode;
 
             if (selectedNode != null && selectedNode.Authenticated && selectedNode.DataKind == Constants.DataKind.Stock &&
                 selectedNode.DeviceId == Constants.DeviceIds.Caracal) {
@@ -290,36 +290,36 @@ namespace LansaNo.Briterel.Common.Forms.Main {
 
             if (this.CurrentNameCardDatabaseModel != null) {
                 if (this.CurrentNameCardDatabaseModel.DeviceId == Constants.DeviceIds.Catseye2) {
-                    this.companyNameDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.Pitrec;
-                    this.companyNameKanaDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.PitrecKana;
-                    this.nameDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.Pitrec;
-                    this.nameKanaDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.PitrecKana;
-                    this.address1DataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.Pitrec;
-                    this.address2DataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.Pitrec;
-                    this.departmentDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.Pitrec;
-                    this.titleDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.Pitrec;
-                    this.memoDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.Pitrec;
+                    this.companyNameDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.Pitrec;
+                    this.companyNameKanaDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.PitrecKana;
+                    this.nameDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.Pitrec;
+                    this.nameKanaDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.PitrecKana;
+                    this.address1DataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.Pitrec;
+                    this.address2DataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.Pitrec;
+                    this.departmentDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.Pitrec;
+                    this.titleDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.Pitrec;
+                    this.memoDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.Pitrec;
                 } else if (this.CurrentNameCardDatabaseModel.DeviceId == Constants.DeviceIds.Catseye3 ||
                            this.CurrentNameCardDatabaseModel.DeviceId == Constants.DeviceIds.Ocelot) {
-                    this.companyNameDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.ShiftJIS;
-                    this.companyNameKanaDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.AllKana;
-                    this.nameDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.ShiftJIS;
-                    this.nameKanaDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.AllKana;
-                    this.address1DataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.ShiftJIS;
-                    this.address2DataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.ShiftJIS;
-                    this.departmentDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.ShiftJIS;
-                    this.titleDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.ShiftJIS;
-                    this.memoDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.ShiftJIS;
+                    this.companyNameDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.ShiftJIS;
+                    this.companyNameKanaDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.AllKana;
+                    this.nameDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.ShiftJIS;
+                    this.nameKanaDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.AllKana;
+                    this.address1DataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.ShiftJIS;
+                    this.address2DataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.ShiftJIS;
+                    this.departmentDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.ShiftJIS;
+                    this.titleDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.ShiftJIS;
+                    this.memoDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.ShiftJIS;
                 } else {
-                    this.companyNameDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.All;
-                    this.companyNameKanaDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.AllKana;
-                    this.nameDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.All;
-                    this.nameKanaDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.AllKana;
-                    this.address1DataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.All;
-                    this.address2DataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.All;
-                    this.departmentDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.All;
-                    this.titleDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.All;
-                    this.memoDataGridViewTextBoxColumn.AcceptKeys = Common.Windows.Forms.AcceptKeys.All;
+                    this.companyNameDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.All;
+                    this.companyNameKanaDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.AllKana;
+                    this.nameDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.All;
+                    this.nameKanaDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.AllKana;
+                    this.address1DataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.All;
+                    this.address2DataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.All;
+                    this.departmentDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.All;
+                    this.titleDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.All;
+                    this.memoDataGridViewTextBoxColumn.AcceptKeys = Windows.Forms.AcceptKeys.All;
                 }
 
 

@@ -248,6 +248,69 @@ namespace LansaNo.Briterel.Common.Forms.Main.SideBar
 
         #endregion
 
+        #region MQ10 の振り分け（ストック・デバイスのメニュー）
+
+        /// <summary>
+        /// すべての名刺を自動振り分けします。
+        /// </summary>
+        protected void autoGroupClassifyAllToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            this.AutoGroupClassify(false);
+        }
+
+        /// <summary>
+        /// 未分類の名刺だけを自動振り分けします。
+        /// </summary>
+        protected void autoGroupClassifyUnclassifiedOnlyToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            this.AutoGroupClassify(true);
+        }
+
+        /// <summary>
+        /// 表示中の名刺データベースの名刺を振り分け済みにします。
+        /// </summary>
+        protected void markGroupClassifiedToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                CoyoteNameCardDatabaseModel model = this.mainForm.CurrentNameCardDatabaseModel as CoyoteNameCardDatabaseModel;
+                if (model != null && new NameCardController(this.mainForm).MarkGroupClassified(model) == ProcessResult.Success)
+                {
+                    this.mainForm.ReloadSideBar();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessagePopup.ErrorRaiseException(this.mainForm, ex);
+            }
+        }
+
+        /// <summary>
+        /// 表示中の名刺データベースの名刺（未分類のものだけ、または全て）を自動振り分けします。
+        /// </summary>
+        private void AutoGroupClassify(bool unclassifiedOnly)
+        {
+            try
+            {
+                NameCardDatabaseModel model = this.mainForm.CurrentNameCardDatabaseModel;
+                if (model == null)
+                {
+                    return;
+                }
+                List<NameCardData> list = model.GetNameCardList().FindAll(d => !unclassifiedOnly || !d.IsCoyoteGroupClassified);
+                if (new NameCardController(this.mainForm).AutoGroupClassify(model, list) == ProcessResult.Success)
+                {
+                    this.mainForm.ReloadSideBar();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessagePopup.ErrorRaiseException(this.mainForm, ex);
+            }
+        }
+
+        #endregion
+
         #region 名刺のドロップ
 
         /// <summary>

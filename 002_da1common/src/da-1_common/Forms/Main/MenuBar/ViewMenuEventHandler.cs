@@ -5,6 +5,7 @@ using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Controller;
 using LansaNo.Briterel.Common.Forms.Common;
 using LansaNo.Briterel.Common.Forms.Main.ListView;
+using LansaNo.Briterel.Common.Windows.Forms;
 
 namespace LansaNo.Briterel.Common.Forms.Main.MenuBar
 {

@@ -705,7 +705,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.MenuBar
 
                         if (copiedMylistData != null)
                         {
-                            if (copiedMylistData.GroupKind == GroupKind.MyList
+                            if (copiedMylistData.GroupKind == (int)GroupKind.MyList
                                 && mainForm.CurrentNameCardDatabaseModel.DeviceId != DeviceIds.Coyote)
                             {
                                 // 貼り付け先にも同じMyListがあったらそれを使い、無かったらグループ管理データを作成し追加する

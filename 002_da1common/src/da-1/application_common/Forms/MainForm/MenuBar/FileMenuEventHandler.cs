@@ -179,11 +179,11 @@ namespace LansaNo.Briterel.Common.Forms.Main.MenuBar
                 bool isNotLoading = (nameCardDatabase != null ? !nameCardDatabase.IsLoading : false);
                 bool isAuthenticated = (treeViewNode != null ? treeViewNode.Authenticated : false);
                 LibraryManagementData data = mainForm.SelectedLibraryData;
-                string dataKind = (treeViewNode != null ? treeViewNode.DataKind : string.Empty);
-                string deviceId = (treeViewNode != null ? treeViewNode.DeviceId : string.Empty);
+                DataKind dataKind = (treeViewNode != null ? treeViewNode.DataKind : DataKind.Unknown);
+                DeviceIds deviceId = (treeViewNode != null ? treeViewNode.DeviceId : DeviceIds.Unknown);
                 bool isDevice2 = (treeViewNode != null ? treeViewNode.DeviceId == DeviceIds.Catseye2 : false);
                 bool isDevice3 = (treeViewNode != null ? treeViewNode.DeviceId == DeviceIds.Catseye3 : false);
-                string box120roninAuthKey = (treeViewNode != null ? treeViewNode.DeviceId : string.Empty);
+                DeviceIds box120roninAuthKey = (treeViewNode != null ? treeViewNode.DeviceId : DeviceIds.Unknown);
                 bool isOcelot = (treeViewNode != null ? treeViewNode.DeviceId == DeviceIds.Ocelot : false);
                 bool isBoxKind = (treeViewNode != null ? treeViewNode.DataKind == DataKind.Box : false);
                 bool enableDatabase = mainForm.HasNameCardData;
@@ -510,7 +510,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.MenuBar
             catch (Exception ex)
             {
                 MessagePopup.ErrorRaiseException(mainForm, ex);
-                Application.Exit();
+                System.Windows.Forms.Application.Exit();
             }
         }
     }

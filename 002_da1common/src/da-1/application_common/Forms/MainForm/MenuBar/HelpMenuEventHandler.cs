@@ -7,6 +7,7 @@ using LansaNo.Briterel.Common.Forms.Application;
 using LansaNo.Briterel.Common.Forms.Common;
 using LansaNo.Briterel.Common.Util;
 using LansaNo.Briterel.Common.Constants;
+using LansaNo.Briterel.Common.Util.Daemon;
 using LansaNo.Briterel.Common.Windows.Forms;
 
 namespace LansaNo.Briterel.Common.Forms.Main.MenuBar
