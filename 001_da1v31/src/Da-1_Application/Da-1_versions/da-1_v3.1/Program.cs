@@ -13,7 +13,6 @@ using LansaNo.Briterel.Common.Windows;
 using LansaNo.Briterel.Common.Controller;
 using LansaNo.Briterel.Common.Forms.Main;
 using LansaNo.Briterel.Common.Model.Setteings;
-using LansaNo.Briterel.Common.Model.OcrModel;
 using LansaNo.Briterel.Common.Model.Settings;
 
 namespace LansaNo.Briterel

@@ -2637,6 +2637,16 @@ namespace LansaNo.Briterel.Common.Controller
 
             return ProcessResult.Success;
         }
+
+        /// <summary>
+        /// 入力された製品シリアル番号を OCR エンジンが受け付けるか確かめる
+        /// </summary>
+        /// <param name="serialNumber">製品シリアル番号</param>
+        /// <returns>受け付けられた場合は true</returns>
+        private bool CheckSerialNumber(string serialNumber)
+        {
+            return Card2Txt8.Activate(serialNumber);
+        }
         #endregion
 
         #region delegate
