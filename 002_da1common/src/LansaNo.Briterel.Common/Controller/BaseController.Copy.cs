@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+
+using LansaNo.Briterel.Common.Constants;
+using LansaNo.Briterel.Common.Entity.Briterel;
+using LansaNo.Briterel.Common.Entity.Catseye2;
+using LansaNo.Briterel.Common.Entity.Coyote;
+using LansaNo.Briterel.Common.Model.NameCard;
+using LansaNo.Briterel.Common.Model.Settings;
+
+namespace LansaNo.Briterel.Common.Controller
+{
+    /// <summary>
+    /// コントローラに共通の、名刺データベースの複製と MQ10 の振り分け方法の決定
+    /// </summary>
+    public abstract partial class BaseController
+    {
+        #region 複製
+
+        /// <summary>
+        /// 名刺データベース（ストック、デバイス）を、指定のライブラリに同じ種類のストックとして複製します。
+        /// ボックスのあるデータベースはボックスごとに複製します。
+        /// </summary>
+        /// <param name="fromDatabaseModel">複製元</param>
+        /// <param name="libraryData">複製先のライブラリ</param>
+        /// <returns>作ったストック（取り消し・失敗のときは null）</returns>
+        protected StockManagementData CopyNameCardDatabase(NameCardDatabaseModel fromDatabaseModel, LibraryManagementData libraryData)
+        {
+            StockController stockController = new StockController(this.owner);
+
+            // 同じ名前のストックがあれば番号を付ける
+            string baseName = fromDatabaseModel.DisplayName;
+            string stockName = baseName;
+            for (int i = 2; stockController.IsStockNameDuplicate(stockName, libraryData.LibraryId, null) || stockController.ExistsStock(libraryData.Path, stockName); i++)
+            {
+                stockName = string.Format("{0} ({1})", baseName, i);
+            }
+
+            StockManagementData toStockData = stockController.AddStock2(libraryData, stockName, fromDatabaseModel.DeviceId);
+            if (toStockData == null)
+            {
+                return null;
+            }
+
+            ProcessResult result;
+            using (NameCardDatabaseModel toDatabaseModel = NameCardDatabaseModel.Initialize(toStockData))
+            {
+                List<Catseye2BoxData> boxList = fromDatabaseModel.BoxList;
+                if (boxList == null || boxList.Count == 0)
+                {
+                    result = this.ImportDatabase(toDatabaseModel, fromDatabaseModel);
+                }
+                else
+                {
+                    result = ProcessResult.Success;
+                    BoxController boxController = new BoxController(this.owner);
+                    foreach (Catseye2BoxData boxData in boxList)
+                    {
+                        Catseye2BoxData newBoxData = boxController.AddBox(toDatabaseModel, boxData.Name);
+                        if (newBoxData == null)
+                        {
+                            result = ProcessResult.Fail;
+                            break;
+                        }
+                        fromDatabaseModel.BoxId = boxData.BoxId;
+                        toDatabaseModel.BoxId = newBoxData.BoxId;
+                        result = this.ImportDatabase(toDatabaseModel, fromDatabaseModel);
+                        if (result != ProcessResult.Success)
+                        {
+                            break;
+                        }
+                    }
+                }
+            }
+
+            if (result != ProcessResult.Success)
+            {
+                stockController.DeleteStock(toStockData, false);
+                return null;
+            }
+            return toStockData;
+        }
+
+        #endregion
+
+        #region MQ10 の振り分け方法
+
+        /// <summary>
+        /// MQ10（Coyote）へ取り込む名刺の振り分け方法を、保存されている設定から決めて名刺データベースに設定します。
+        /// 設定がないときは会社名読みで自動振り分けします。
+        /// </summary>
+        /// <param name="nameCardDatabaseModel">取り込み先の名刺データベース</param>
+        /// <returns>振り分け方法が決まったとき true</returns>
+        protected bool SelectCoyoteImportMethod(NameCardDatabaseModel nameCardDatabaseModel)
+        {
+            DeviceManagementData deviceData = nameCardDatabaseModel.StockOrDeviceData as DeviceManagementData;
+            StockManagementData stockData = nameCardDatabaseModel.StockOrDeviceData as StockManagementData;
+            string key = deviceData != null ? deviceData.SerialNumber : (stockData != null ? stockData.StockId : nameCardDatabaseModel.UniqueId);
+
+            CoyoteImportMethodData importMethodData = UserSettings.GetCoyoteImportMethod(key);
+            if (importMethodData.ImportMethod == CoyoteImportMethods.Unknown)
+            {
+                importMethodData.ImportMethod = CoyoteImportMethods.AutoSaveByCompany;
+            }
+            nameCardDatabaseModel.ImportMethodData = importMethodData;
+            return true;
+        }
+
+        #endregion
+    }
+}
