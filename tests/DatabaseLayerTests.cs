@@ -1,7 +1,10 @@
+using System.Drawing;
 using System.IO;
 using System.Text;
 using LansaNo.Briterel.Common.Constants;
+using LansaNo.Briterel.Common.Dao.Catseye;
 using LansaNo.Briterel.Common.Dao.Catseye2;
+using LansaNo.Briterel.Common.Entity.Catseye;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Entity.Catseye2;
 using LansaNo.Briterel.Common.Model;
@@ -118,6 +121,25 @@ namespace LansaNo.Briterel.Tests
                 Assert.Equal(new[] { 300, 200 }, backup.BackupData.SizeList);
                 Assert.Equal("取引先", backup.BackupData.MyList[0].Name);
                 Assert.Equal(new[] { "至急", "重要" }, backup.BackupData.Bookmark.ConvertAll(b => b.Name));
+            }
+        }
+
+        /// <summary>A6: キャッツアイの名刺ファイルの画像（赤と青を入れ替えたRGB565）を書いて読み戻す</summary>
+        [Fact]
+        public void CatseyeNameCardFileKeepsImageColours()
+        {
+            string path = Path.Combine(TestUtil.NewTempDir(), "0001_N10A9999999.nc");
+            using (var front = new Bitmap(800, 480))
+            using (var writer = new CatseyeNameCardFileWriter(path))
+            {
+                using (Graphics g = Graphics.FromImage(front)) g.Clear(Color.Red);
+                writer.CreateFile(new CatseyeNameCardData { SerialNumber = "N10A9999999", MemoNumber = 1, Name = "高橋" }, front, null);
+            }
+            using (var reader = new CatseyeNameCardFileReader(path))
+            {
+                Assert.Equal("高橋", reader.Read().Name);
+                Color c = ((Bitmap)reader.ReadFrontImage()).GetPixel(400, 240);
+                Assert.True(c.R > 240 && c.G < 10 && c.B < 10, c.ToString());
             }
         }
 

@@ -164,9 +164,16 @@ namespace LansaNo.Briterel.Common.Dao.Catseye
                 byteImage[i + 1] = tmpHigh;
             }
 
-            Bitmap output = new Bitmap(width, height, PixelFormat.Format16bppRgb565);
-            BitmapData data = output.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format16bppRgb565);
-            System.Runtime.InteropServices.Marshal.Copy(byteImage, 0, data.Scan0, byteImage.Length);
+            // RGB565の画素値を32bppに展開する（16bppのLockBitsはMonoのGDI+が扱えない）
+            int[] pixels = new int[width * height];
+            for (int i = 0; i < pixels.Length; i++)
+            {
+                int v = byteImage[i * 2] | (byteImage[i * 2 + 1] << 8);
+                pixels[i] = unchecked((int)0xff000000) | ((v & 0xf800) << 8) | ((v & 0x07e0) << 5) | ((v & 0x001f) << 3);
+            }
+            Bitmap output = new Bitmap(width, height, PixelFormat.Format32bppRgb);
+            BitmapData data = output.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppRgb);
+            System.Runtime.InteropServices.Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);
             output.UnlockBits(data);
             return output;
         }

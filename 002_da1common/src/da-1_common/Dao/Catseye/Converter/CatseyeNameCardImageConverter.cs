@@ -47,11 +47,10 @@ namespace LansaNo.Briterel.Common.Dao.Catseye.Converter
                     bmpDataIn = bitmapIn.LockBits(new Rectangle(0, 0, size.Width, size.Height),
                         ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
 
-                    bmpDataOut = bitmapOut.LockBits(new Rectangle(0, 0, bitmapOut.Width, bitmapOut.Height),
-                        ImageLockMode.ReadWrite, bitmapOut.PixelFormat);
+                    // RGB565の画素値はByte配列に直接格納する（16bppのLockBitsはMonoのGDI+が扱えない）
+                    byteArray = new Byte[size.Width * size.Height * 2];
 
                     IntPtr ipIn = bmpDataIn.Scan0;
-                    IntPtr ipOut = bmpDataOut.Scan0;
 
                     for (int x = 0; x < bitmapIn.Width; x++)
                     {
@@ -64,7 +63,7 @@ namespace LansaNo.Briterel.Common.Dao.Catseye.Converter
                             Byte r = Marshal.ReadByte(ipIn, indexIn + 2);
 
                             // 新しい画像のインデックスを計算
-                            int indexOut = x * 2 + bmpDataOut.Stride * y;
+                            int indexOut = x * 2 + size.Width * 2 * y;
 
                             // 24bppRgbの画素値をRGB565に変換
                             Int16 red = (Int16)Math.Floor(((float)r) / 8);
@@ -83,14 +82,10 @@ namespace LansaNo.Briterel.Common.Dao.Catseye.Converter
                             Int16 output = (Int16)((blue << 11) + (green << 5) + red);
 
                             // 新しい画像に格納する
-                            Marshal.WriteInt16(ipOut, indexOut, output);
+                            byteArray[indexOut] = (byte)output;
+                            byteArray[indexOut + 1] = (byte)(output >> 8);
                         }
                     }
-
-                    IntPtr ipDataOut = bmpDataOut.Scan0;
-                    int outByteSize = bmpDataOut.Width * bmpDataOut.Height * 2;
-                    byteArray = new Byte[outByteSize];
-                    Marshal.Copy(ipDataOut, byteArray, 0, outByteSize);
                 }
                 finally
                 {
@@ -127,9 +122,16 @@ namespace LansaNo.Briterel.Common.Dao.Catseye.Converter
                 byteImage[i + 1] = tmpHigh;
             }
 
-            Bitmap output = new Bitmap(width, height, PixelFormat.Format16bppRgb565);
-            BitmapData data = output.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format16bppRgb565);
-            System.Runtime.InteropServices.Marshal.Copy(byteImage, 0, data.Scan0, byteImage.Length);
+            // RGB565の画素値を32bppに展開する（16bppのLockBitsはMonoのGDI+が扱えない）
+            int[] pixels = new int[width * height];
+            for (int i = 0; i < pixels.Length; i++)
+            {
+                int v = byteImage[i * 2] | (byteImage[i * 2 + 1] << 8);
+                pixels[i] = unchecked((int)0xff000000) | ((v & 0xf800) << 8) | ((v & 0x07e0) << 5) | ((v & 0x001f) << 3);
+            }
+            Bitmap output = new Bitmap(width, height, PixelFormat.Format32bppRgb);
+            BitmapData data = output.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppRgb);
+            System.Runtime.InteropServices.Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);
             output.UnlockBits(data);
             return output;
         }
