@@ -1,0 +1,194 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.ComponentModel;
+using LansaNo.Briterel.Common.Constants;
+using LansaNo.Briterel.Common.Controller;
+using LansaNo.Briterel.Common.Dao.Catseye;
+using LansaNo.Briterel.Common.Entity.Catseye;
+using LansaNo.Briterel.Common.Entity.Briterel;
+using LansaNo.Briterel.Common.Model.Backup;
+using LansaNo.Briterel.Common.Model.NameCard;
+using LansaNo.Briterel.Common.Util;
+using Xunit;
+
+namespace LansaNo.Briterel.Tests
+{
+    /// <summary>名刺データベースのモデル：ストックの作成、名刺の編集、しおりとボックス、バックアップ</summary>
+    public class NameCardModelTests
+    {
+        private static StockManagementData NewStock(string dir, DeviceIds deviceId, string serialNumber)
+        {
+            return new StockManagementData { StockId = GuidFactory.CreateNewId(), StockName = "名刺", Path = dir, DeviceId = (int)deviceId, SerialNumber = serialNumber };
+        }
+
+        private static NameCardData NewCard(string name)
+        {
+            return new NameCardData { Name = name, CompanyName = "東京商事", Tel1 = "03-1234-5678", Enabled = true };
+        }
+
+        /// <summary>A2/A4: カラカルのストックを作り、名刺を登録・編集・削除して読み戻す</summary>
+        [Fact]
+        public void AddEditDeleteCardInCaracalStock()
+        {
+            using (NameCardDatabaseModel model = NameCardDatabaseModel.Initialize(NewStock(TestUtil.NewTempDir(), DeviceIds.Caracal, "C1")))
+            {
+                model.CreateDatabase();
+                model.Begin();
+                NameCardData card = NewCard("山田太郎");
+                using (Image front = new Bitmap(800, 480))
+                {
+                    model.AddNameCardData(card, front, null);
+                }
+                model.Commit();
+                Assert.Equal("山田太郎", model.GetNameCardData(card.NameCardId).Name);
+
+                model.Begin();
+                card.Name = "山田花子";
+                model.EditNameCardData(card);
+                model.Commit();
+                NameCardData read = model.GetNameCardData(card.NameCardId);
+                Assert.Equal("山田花子", read.Name);
+                Assert.Equal("03-1234-5678", read.Tel1);
+
+                model.Begin();
+                model.DeleteNameCardData(read);
+                model.Commit();
+                Assert.Empty(model.GetNameCardList());
+            }
+        }
+
+        /// <summary>A2/A4: キャッツアイ2のストックで、しおりを付けた名刺とボックスの追加・変更・削除</summary>
+        [Fact]
+        public void BookmarkAndBoxInCatseye2Stock()
+        {
+            using (NameCardDatabaseModel model = NameCardDatabaseModel.Initialize(NewStock(TestUtil.NewTempDir(), DeviceIds.Catseye2, "S2")))
+            {
+                model.CreateDatabase();
+                model.CurrentSerialNumber = "S2";
+                model.BoxId = model.BoxList[0].BoxId;
+                model.Begin();
+                model.AddGroup(GroupKind.Bookmark, new List<GroupMasterData> { new GroupMasterData { GroupName = "重要" } });
+                NameCardData card = NewCard("佐藤");
+                card.BookmarkList.Add(model.GetGroupMasterList(GroupKind.Bookmark)[0]);
+                using (Image front = new Bitmap(800, 480))
+                {
+                    model.AddNameCardData(card, front, null);
+                }
+                model.Commit();
+                NameCardData read = model.GetNameCardData(card.NameCardId);
+                Assert.Equal("佐藤", read.Name);
+                Assert.Equal("重要", Assert.Single(read.BookmarkList).GroupName);
+                Assert.Equal(1, model.NameCardCount);
+
+                model.Begin();
+                int boxId = model.AddBox("ボックス２");
+                Catseye2BoxDataRename(model, boxId, "取引先");
+                model.Commit();
+                Assert.Equal("取引先", model.BoxData(boxId).Name);
+                Assert.Equal(2, model.BoxList.Count);
+
+                model.Begin();
+                model.DeleteBox(model.BoxData(boxId));
+                model.Commit();
+                Assert.Single(model.BoxList);
+            }
+        }
+
+        private static void Catseye2BoxDataRename(NameCardDatabaseModel model, int boxId, string name)
+        {
+            var box = model.BoxData(boxId);
+            box.Name = name;
+            model.UpdateBox(box);
+        }
+
+        /// <summary>A8: ストックをバックアップファイル（bbnc）にして、展開したものを読む</summary>
+        [Fact]
+        public void BackupStockAndRestore()
+        {
+            string dir = TestUtil.NewTempDir();
+            string backupPath = Path.Combine(dir, "名刺.bbnc");
+            using (NameCardDatabaseModel model = NameCardDatabaseModel.Initialize(NewStock(dir, DeviceIds.Caracal, "C3")))
+            {
+                model.CreateDatabase();
+                model.Begin();
+                using (Image front = new Bitmap(800, 480))
+                {
+                    model.AddNameCardData(NewCard("鈴木"), front, null);
+                }
+                model.Commit();
+
+                using (var backup = new BbncBackupDatabaseModel(backupPath))
+                {
+                    long size = backup.BeginWrite(model.RootPath, model.DeviceId);
+                    backup.WriterHeader(model.PartNumber, model.SerialNumber, "pw", model.TotalNameCardCount);
+                    for (long written = 0; written < size; )
+                    {
+                        written += backup.WriteData(1024 * 1024);
+                    }
+                    backup.EndWrite();
+                }
+            }
+
+            string restoreDir = TestUtil.NewTempDir();
+            using (var backup = new BbncBackupDatabaseModel(backupPath))
+            {
+                Assert.Equal(DeviceIds.Caracal, backup.DeviceId);
+                Assert.False(backup.Auth("xx"));
+                Assert.True(backup.Auth("pw"));
+                foreach (int offset in backup.Offset)
+                {
+                    using (BbncBackupEntryData entry = backup.ReadData(offset))
+                    {
+                        File.WriteAllBytes(Path.Combine(restoreDir, entry.EntryPath), entry.InputStream.ReadBytes(entry.EntrySize));
+                    }
+                }
+            }
+            using (NameCardDatabaseModel restored = NameCardDatabaseModel.Initialize(NewStock(restoreDir, DeviceIds.Caracal, "C3")))
+            {
+                Assert.Equal("鈴木", Assert.Single(restored.GetNameCardList()).Name);
+            }
+        }
+
+        /// <summary>取り込みを呼び出すためのコントローラ</summary>
+        private class ImportTestController : BaseController
+        {
+            public ImportTestController() : base(null) { }
+            public ProcessResult Import(NameCardDatabaseModel to, NameCardDatabaseModel from) { return ImportToDatabase(to, from, null); }
+        }
+
+        /// <summary>A6/A8: 展開したキャッツアイのデータ（名刺ファイル、しおり、パスワード）を読み、カラカルのストックへ取り込む</summary>
+        [Fact]
+        public void ImportCatseyeFolderIntoStock()
+        {
+            string dir = TestUtil.NewTempDir();
+            string folder = Path.Combine(dir, "PBU");
+            Directory.CreateDirectory(folder);
+            var bookmark = new CatseyeBookmarkData { Name = "取引先" };
+            using (var writer = new CatseyeBookmarkFileWriter(Path.Combine(folder, "bookmark.nc"))) writer.WriteAll(new List<CatseyeBookmarkData> { bookmark });
+            using (var writer = new CatseyeMyListFileWriter(Path.Combine(folder, "mylist.nc"))) writer.WriteAll(new List<CatseyeMyListData>());
+            using (var writer = new CatseyePasswordFileWriter(Path.Combine(folder, "PITREC_password.nc"))) writer.Write(new CatseyeSerialPasswordData { SerialNumber = "N10A9999999" });
+            var data = new CatseyeNameCardData { SerialNumber = "N10A9999999", MemoNumber = 1, Name = "高橋", CompanyName = "大阪物産" };
+            data.Bookmark.Add(bookmark);
+            using (var writer = new CatseyeNameCardFileWriter(Path.Combine(folder, "0001_N10A9999999.nc")))
+            using (Image front = new Bitmap(800, 480))
+            {
+                writer.CreateFile(data, front, null);
+            }
+
+            using (NameCardDatabaseModel from = NameCardDatabaseModel.Initialize(new StockManagementData { StockId = GuidFactory.CreateNewId(), StockName = "PBU", Path = dir, DeviceId = (int)DeviceIds.Catseye }))
+            using (NameCardDatabaseModel to = NameCardDatabaseModel.Initialize(NewStock(dir, DeviceIds.Caracal, "C4")))
+            {
+                Assert.Equal("N10A9999999", from.SerialNumber);
+                Assert.False(from.PasswordCheck);
+                to.CreateDatabase();
+                to.Begin();
+                Assert.Equal(ProcessResult.Success, new ImportTestController().Import(to, from));
+                to.Commit();
+                NameCardData read = Assert.Single(to.GetNameCardList());
+                Assert.Equal("高橋", read.Name);
+                Assert.Equal("取引先", Assert.Single(read.BookmarkList).GroupName);
+            }
+        }
+    }
+}
