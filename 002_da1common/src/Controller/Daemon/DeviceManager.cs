@@ -11,7 +11,6 @@ using LansaNo.Briterel.Common.Model;
 using LansaNo.Briterel.Common.Util;
 using LansaNo.Briterel.Common.Model.Settings;
 using LansaNo.Briterel.Common.Util.Daemon;
-using LansaNo.Briterel.Common.Util.Win32.USB.Native;
 
 namespace LansaNo.Briterel.Common.Controller.Daemon
 {

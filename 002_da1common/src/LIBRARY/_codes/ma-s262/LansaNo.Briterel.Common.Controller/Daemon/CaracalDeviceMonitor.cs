@@ -4,6 +4,7 @@ using LansaNo.Briterel.Common.Util;
 using LansaNo.Briterel.Common.Entity.Caracal;
 using LansaNo.Briterel.Common.Model.Daemon;
 using LansaNo.Briterel.Common.Model;
+using LansaNo.Briterel.Common.Model.Setteings;
 using LansaNo.Briterel.Common.Forms.Daemon;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Model.Settings;
