@@ -5,8 +5,8 @@
  * 呼ばれる関数だけを素直に答える。
  *  - シェルの変更通知: 登録は成功し（ID 1）、通知は来ない。ID リストのパスは取れない。
  *  - コンソールセッションのユーザー: このプロセスのユーザー。別ユーザーのトークンは取れない。
- *  - ドライブの I/O: DA1_USB_DRIVES に挙げたフォルダ（E: から順）がリムーバブルドライブで、
- *    ロック・ディスマウント・取り出しの要求は成功する。機器の列挙（setupapi）は何も見つけない。
+ *  - ドライブの I/O: ドライブ文字のドライブはない（GetDriveType はルートなし）。ボリュームの要求は
+ *    成功を返し、機器の列挙（setupapi）は何も見つけない。
  */
 #include <stdint.h>
 #include <stdlib.h>
@@ -43,16 +43,8 @@ int32_t CreateProcessAsUserW(void *token, void *app, void *cmd, void *pa, void *
 /* ---- kernel32 ---- */
 int32_t CloseHandle(void *handle) { return 1; }
 
-/* DA1_USB_DRIVES（':' 区切りのフォルダ）の数だけ E: から順にリムーバブル（2）、ほかはルートなし（1） */
-uint32_t GetDriveType(const char *root)
-{
-    const char *drives = getenv("DA1_USB_DRIVES");
-    int count = 0, index;
-    if (drives && *drives) { count = 1; for (; *drives; drives++) if (*drives == ':') count++; }
-    if (!root || !*root) return 0;
-    index = (root[0] | 0x20) - 'e';
-    return (index >= 0 && index < count) ? 2 : 1;
-}
+/* Mono にはドライブ文字がないため、どのドライブもルートなし（1） */
+uint32_t GetDriveType(const char *root) { return 1; }
 
 void *CreateFileW(void *name, uint32_t access, uint32_t share, void *sa, uint32_t disp, uint32_t flags, void *tmpl) { return (void *)1; }
 void *CreateFile(void *name, uint32_t access, uint32_t share, void *sa, uint32_t disp, uint32_t flags, void *tmpl) { return (void *)1; }
