@@ -1,0 +1,51 @@
+using System.Windows.Forms;
+
+namespace LansaNo.Briterel.Common.Forms.Import
+{
+    /// <summary>
+    /// 取り込むSDNファイルを選ぶダイアログを開く処理をまとめました。
+    /// </summary>
+    public static class SelectImportSdnFilePopup
+    {
+        /// <summary>
+        /// 取り込むSDNファイルをユーザーに選択させます。
+        /// </summary>
+        /// <param name="owner">オーナーのウィンドウ</param>
+        /// <param name="fileName">選ばれたファイル名</param>
+        /// <returns>ファイル選択ダイアログの戻り値</returns>
+        public static DialogResult ShowDialog(IWin32Window owner, out string fileName)
+        {
+            DialogResult result = DialogResult.None;
+
+            fileName = string.Empty;
+
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.AddExtension = true;
+                dialog.CheckFileExists = true;
+                dialog.CheckPathExists = true;
+                dialog.DefaultExt = "sdn";
+                dialog.DereferenceLinks = true;
+                dialog.FileName = "";
+                dialog.Filter = "SDNファイル (*.sdn)|*.sdn";
+                dialog.FilterIndex = 1;
+                dialog.Multiselect = false;
+                dialog.RestoreDirectory = false;
+                dialog.ShowHelp = false;
+                dialog.ShowReadOnly = false;
+                dialog.SupportMultiDottedExtensions = false;
+                dialog.Title = "SDNファイルを選択する";
+                dialog.ValidateNames = true;
+
+                result = dialog.ShowDialog(owner);
+
+                if (result == DialogResult.OK)
+                {
+                    fileName = dialog.FileName;
+                }
+            }
+
+            return result;
+        }
+    }
+}
