@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Windows.Forms;
 
 using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Entity.Catseye2;
 using LansaNo.Briterel.Common.Entity.Coyote;
+using LansaNo.Briterel.Common.Forms.Common;
 using LansaNo.Briterel.Common.Model.NameCard;
 using LansaNo.Briterel.Common.Model.Settings;
 
@@ -86,21 +88,33 @@ namespace LansaNo.Briterel.Common.Controller
         #region MQ10 の振り分け方法
 
         /// <summary>
-        /// MQ10（Coyote）へ取り込む名刺の振り分け方法を、保存されている設定から決めて名刺データベースに設定します。
-        /// 設定がないときは会社名読みで自動振り分けします。
+        /// MQ10（Coyote）へ取り込む名刺の振り分け方法を決めて名刺データベースに設定します。
+        /// 保存された設定がなければ、振り分け方法を選ぶ画面を表示します。
         /// </summary>
         /// <param name="nameCardDatabaseModel">取り込み先の名刺データベース</param>
         /// <returns>振り分け方法が決まったとき true</returns>
         protected bool SelectCoyoteImportMethod(NameCardDatabaseModel nameCardDatabaseModel)
         {
-            DeviceManagementData deviceData = nameCardDatabaseModel.StockOrDeviceData as DeviceManagementData;
-            StockManagementData stockData = nameCardDatabaseModel.StockOrDeviceData as StockManagementData;
-            string key = deviceData != null ? deviceData.SerialNumber : (stockData != null ? stockData.StockId : nameCardDatabaseModel.UniqueId);
-
-            CoyoteImportMethodData importMethodData = UserSettings.GetCoyoteImportMethod(key);
+            CoyoteImportMethodData importMethodData = UserSettings.GetCoyoteImportMethod(nameCardDatabaseModel.SerialNumber);
             if (importMethodData.ImportMethod == CoyoteImportMethods.Unknown)
             {
-                importMethodData.ImportMethod = CoyoteImportMethods.AutoSaveByCompany;
+                using (SaveCoyoteDataPopup popup = new SaveCoyoteDataPopup(nameCardDatabaseModel.IsCoyoteVer2OrLater))
+                {
+                    popup.ExistsGroupList = nameCardDatabaseModel.GetCoyoteCategoryListByGroup();
+                    popup.LanguageMode = nameCardDatabaseModel.LanguageMode;
+                    popup.DataKind = nameCardDatabaseModel.IsDevice ? DataKind.Device : DataKind.Cloud;
+                    popup.SelectedImportMethodData = importMethodData;
+                    if (popup.ShowDialog(this.owner) != DialogResult.OK)
+                    {
+                        return false;
+                    }
+                    importMethodData = popup.SelectedImportMethodData;
+                    importMethodData.Key = nameCardDatabaseModel.SerialNumber;
+                    if (popup.FixAction)
+                    {
+                        UserSettings.SetCoyoteImportMethod(importMethodData);
+                    }
+                }
             }
             nameCardDatabaseModel.ImportMethodData = importMethodData;
             return true;

@@ -1920,7 +1920,6 @@ namespace LansaNo.Briterel.Common.Forms.Main
             this.listDataGridView.RowTemplate.Height = 25;
             this.listDataGridView.RowTemplate.Resizable = DataGridViewTriState.False;
             this.listDataGridView.ScrollBars = ScrollBars.None;
-            this.listDataGridView.SelectionMode = DataGridViewSelectionMode.ColumnHeaderSelect;
             this.listDataGridView.ShowCellErrors = false;
             this.listDataGridView.ShowCellToolTips = false;
             this.listDataGridView.Size = new Size(671, 163);
@@ -3190,6 +3189,8 @@ namespace LansaNo.Briterel.Common.Forms.Main
             ((System.ComponentModel.ISupportInitialize)(this.minNameCardPictureBox)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.maxNamecardPictureBox)).EndInit();
             this.listViewPanel.ResumeLayout(false);
+            // Mono は初期化中でも列の並べ替え方法を確かめるので、列の設定の後に選択方法を設定する
+            this.listDataGridView.SelectionMode = DataGridViewSelectionMode.ColumnHeaderSelect;
             ((System.ComponentModel.ISupportInitialize)(this.listDataGridView)).EndInit();
             this.detailPanel.ResumeLayout(false);
             this.detailBasePanel.ResumeLayout(false);

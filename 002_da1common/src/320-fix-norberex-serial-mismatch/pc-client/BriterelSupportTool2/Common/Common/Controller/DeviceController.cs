@@ -241,17 +241,17 @@ namespace LansaNo.Briterel.Common.Controller
                 {
                     if (deviceData.DeviceId == (int)DeviceIds.Coyote)
                     {
-                        MessagePopup.InfoDeviceEjectSuccessCoyote();
+                        MessagePopup.InfoDeviceEjectSuccessCoyote(owner);
                     }
                     else
                     {
-                        MessagePopup.InfoDeviceEjectSuccess();
+                        MessagePopup.InfoDeviceEjectSuccess(owner);
                     }
                     return ProcessResult.Success;
                 }
                 else
                 {
-                    MessagePopup.WarnDeviceEjectFailed();
+                    MessagePopup.WarnDeviceEjectFailed(owner);
                     return ProcessResult.Fail;
                 }
             }
@@ -336,7 +336,7 @@ namespace LansaNo.Briterel.Common.Controller
 
                             if (!db.Auth(popup.InputPassword))
                             {
-                                MessagePopup.WarnPasswordIncorrect();
+                                MessagePopup.WarnPasswordIncorrect(owner);
                                 continue;
                             }
 
