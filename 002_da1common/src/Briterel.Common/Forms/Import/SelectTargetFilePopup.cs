@@ -12,7 +12,7 @@ namespace LansaNo.Briterel.Common.Forms.Import
     /// <summary>
     /// 2010年版 - 取込みファイル選択画面(ポップアップ)
     /// </summary>
-    public partial class SelectTargetFilePopup : Common.BaseDialog
+    public partial class SelectTargetFilePopup : BaseDialog
     {
         private ImportData importData;
 

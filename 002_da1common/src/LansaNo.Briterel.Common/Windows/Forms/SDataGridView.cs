@@ -10,6 +10,18 @@ namespace LansaNo.Briterel.Common.Windows.Forms
     /// </summary>
     public class SDataGridView : DataGridView
     {
+        #region コンストラクタ
+
+        /// <summary>
+        /// SDataGridView クラスのインスタンスを初期化します。画面の一覧には利用者が行を追加しません。
+        /// </summary>
+        public SDataGridView()
+        {
+            this.AllowUserToAddRows = false;
+        }
+
+        #endregion
+
         #region プロパティ
 
         /// <summary>
