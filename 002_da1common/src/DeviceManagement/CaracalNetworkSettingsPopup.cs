@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Controller;
-using LansaNo.Briterel.Common.Controller.Sqlite.Device;
-using LansaNo.Briterel.Common.Controller.Sqlite.Setting;
 using LansaNo.Briterel.Common.Drawing;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Forms.Common;

@@ -6,6 +6,7 @@ using LansaNo.Briterel.Common.Model.Settings;
 using LansaNo.Briterel.Common.Util;
 using LansaNo.Briterel.Common.Util.Daemon;
 using System;
+using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -102,6 +103,16 @@ namespace LansaNo.Briterel.Daemon
                 {
                     daemonRunning.Close();
                     return null;
+                }
+                // 名前付きミューテックスがプロセスをまたがない環境（Mono）のため、先に起動した同じプログラムのプロセスも確かめる。
+                Process current = Process.GetCurrentProcess();
+                foreach (Process process in Process.GetProcessesByName(current.ProcessName))
+                {
+                    if (process.Id != current.Id && process.StartTime <= current.StartTime)
+                    {
+                        daemonRunning.Close();
+                        return null;
+                    }
                 }
                 return daemonRunning;
             }

@@ -1,18 +1,12 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using LansaNo.Briterel.Common.Print;
 using System.Drawing.Drawing2D;
 using LansaNo.Briterel.Common.Util;
 using LansaNo.Briterel.Common.Windows.Forms;
 using LansaNo.Briterel.Common.Windows;
-using LansaNo.Briterel.Common.Cards;
 using LansaNo.Briterel.Common.Forms.Common;
-using LansaNo.Briterel.Common.Forms.Progress;
-using LansaNo.Briterel.Common.Data;
 using LansaNo.Briterel.Common.Drawing;
-using LansaNo.Briterel.Common.Print.PaperList;
-using LansaNo.Briterel.Common.Forms.Printer;
 
 namespace LansaNo.Briterel.Common.Forms.Daemon
 {

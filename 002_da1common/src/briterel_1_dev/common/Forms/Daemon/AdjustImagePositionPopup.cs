@@ -122,8 +122,8 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
                     || this.beforePaddingF.Top != this.frontTopNumericUpDown.Value)
                 {
                     var p = this.beforePaddingF;
-                    p.Top = this.frontTopNumericUpDown.Value;
-                    p.Bottom = this.frontBottomNumericUpDown.Value;
+                    p.Top = (int)this.frontTopNumericUpDown.Value;
+                    p.Bottom = (int)this.frontBottomNumericUpDown.Value;
 
                     CommonSettings.SetFrontImagePosition(this.DeviceData.SerialNumber, p);
                     this.IsChanged = true;
@@ -134,8 +134,8 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
                     || this.beforePaddingB.Bottom != this.backBottomNumericUpDown.Value)
                 {
                     var p = this.beforePaddingB;
-                    p.Top = this.backTopNumericUpDown.Value;
-                    p.Bottom = this.backBottomNumericUpDown.Value;
+                    p.Top = (int)this.backTopNumericUpDown.Value;
+                    p.Bottom = (int)this.backBottomNumericUpDown.Value;
 
                     CommonSettings.SetBackImagePosition(this.DeviceData.SerialNumber, p);
                     this.IsChanged = true;
@@ -155,8 +155,8 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
             try
             {
                 var padding = new Padding();
-                padding.Top = this.frontTopNumericUpDown.Value;
-                padding.Bottom = this.frontBottomNumericUpDown.Value;
+                padding.Top = (int)this.frontTopNumericUpDown.Value;
+                padding.Bottom = (int)this.frontBottomNumericUpDown.Value;
 
                 this.DrawNameCardImage(sender as Panel, this.FrontImage, padding, e);
             }
@@ -174,8 +174,8 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
             try
             {
                 var padding = new Padding();
-                padding.Top = this.backTopNumericUpDown.Value;
-                padding.Bottom = this.backBottomNumericUpDown.Value;
+                padding.Top = (int)this.backTopNumericUpDown.Value;
+                padding.Bottom = (int)this.backBottomNumericUpDown.Value;
 
                 this.DrawNameCardImage(sender as Panel, this.BackImage, padding, e, false);
             }
