@@ -95,7 +95,8 @@ namespace LansaNo.Briterel.Common.Util.Office.Excel
 		//! <return>Excelオブジェクト</return>
 		static public ExcelApplication CreateExcelApplication()
 		{
-			Type appType = Type.GetTypeFromProgID("Excel.Application");
+			// COM の Excel がない環境（Mono）では置き換え（stubs/Excel の ExcelStandIn.dll）を使う
+			Type appType = Type.GetType("Excel.Application, ExcelStandIn") ?? Type.GetTypeFromProgID("Excel.Application");
 			object obj = Activator.CreateInstance(appType);
 			return new ExcelApplication("Excel.Application", obj);
 		}
