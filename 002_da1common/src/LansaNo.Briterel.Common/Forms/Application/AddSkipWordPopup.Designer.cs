@@ -45,7 +45,7 @@ namespace LansaNo.Briterel.Common.Forms.Application
             // 
             this.bottomPanel.Controls.Add(this.cancelButton);
             this.bottomPanel.Controls.Add(this.okButton);
-            this.bottomPanel.Location = new System.Drawing.Point(0, 110);
+            this.bottomPanel.Location = new System.Drawing.Point(0, 140);
             this.bottomPanel.Size = new System.Drawing.Size(408, 50);
             // 
             // centerPanel
@@ -54,71 +54,67 @@ namespace LansaNo.Briterel.Common.Forms.Application
             this.centerPanel.Controls.Add(this.skipWordKanaLabel);
             this.centerPanel.Controls.Add(this.skipWordTextBox);
             this.centerPanel.Controls.Add(this.skipWordLabel);
-            this.centerPanel.Location = new System.Drawing.Point(0, 30);
-            this.centerPanel.Size = new System.Drawing.Size(408, 80);
+            this.centerPanel.Location = new System.Drawing.Point(0, 50);
+            this.centerPanel.Size = new System.Drawing.Size(408, 90);
             // 
             // topPanel
             // 
             this.topPanel.Controls.Add(this.topMessageLabel);
-            this.topPanel.Size = new System.Drawing.Size(408, 30);
+            this.topPanel.Size = new System.Drawing.Size(408, 50);
             // 
             // ClientAreaPanel
             // 
-            this.ClientAreaPanel.Size = new System.Drawing.Size(408, 160);
+            this.ClientAreaPanel.Size = new System.Drawing.Size(408, 190);
             // 
             // topMessageLabel
             // 
             this.topMessageLabel.AutoSize = true;
-            this.topMessageLabel.Location = new System.Drawing.Point(20, 8);
+            this.topMessageLabel.Location = new System.Drawing.Point(20, 18);
             this.topMessageLabel.Name = "topMessageLabel";
             this.topMessageLabel.Size = new System.Drawing.Size(360, 18);
             this.topMessageLabel.TabIndex = 0;
-            this.topMessageLabel.Text = "読み取りで読み飛ばす語と、その読み仮名を入力してください。";
+            this.topMessageLabel.Text = "読み飛ばす文字列とその読みを入力してください。";
             // 
             // skipWordLabel
             // 
             this.skipWordLabel.AutoSize = true;
-            this.skipWordLabel.Location = new System.Drawing.Point(20, 13);
+            this.skipWordLabel.Location = new System.Drawing.Point(30, 15);
             this.skipWordLabel.Name = "skipWordLabel";
-            this.skipWordLabel.Size = new System.Drawing.Size(100, 18);
+            this.skipWordLabel.Size = new System.Drawing.Size(80, 18);
             this.skipWordLabel.TabIndex = 0;
-            this.skipWordLabel.Text = "読み飛ばす語：";
+            this.skipWordLabel.Text = "文字列：";
             // 
             // skipWordTextBox
             // 
-            this.skipWordTextBox.AcceptKeys = LansaNo.Briterel.Common.Windows.Forms.AcceptKeys.ShiftJIS;
-            this.skipWordTextBox.Location = new System.Drawing.Point(142, 10);
-            this.skipWordTextBox.MaxLength = 40;
+            this.skipWordTextBox.Location = new System.Drawing.Point(120, 12);
+            this.skipWordTextBox.MaxLength = 32;
             this.skipWordTextBox.Name = "skipWordTextBox";
-            this.skipWordTextBox.ShiftJisMaxLength = 40;
-            this.skipWordTextBox.Size = new System.Drawing.Size(246, 25);
+            this.skipWordTextBox.Size = new System.Drawing.Size(250, 25);
             this.skipWordTextBox.TabIndex = 1;
             this.skipWordTextBox.TextChanged += new System.EventHandler(this.textBox_TextChanged);
             // 
             // skipWordKanaLabel
             // 
             this.skipWordKanaLabel.AutoSize = true;
-            this.skipWordKanaLabel.Location = new System.Drawing.Point(20, 47);
+            this.skipWordKanaLabel.Location = new System.Drawing.Point(30, 52);
             this.skipWordKanaLabel.Name = "skipWordKanaLabel";
-            this.skipWordKanaLabel.Size = new System.Drawing.Size(100, 18);
+            this.skipWordKanaLabel.Size = new System.Drawing.Size(80, 18);
             this.skipWordKanaLabel.TabIndex = 2;
-            this.skipWordKanaLabel.Text = "読み仮名：";
+            this.skipWordKanaLabel.Text = "読み：";
             // 
             // skipWordKanaTextBox
             // 
             this.skipWordKanaTextBox.AcceptKeys = LansaNo.Briterel.Common.Windows.Forms.AcceptKeys.AllKana;
-            this.skipWordKanaTextBox.Location = new System.Drawing.Point(142, 44);
-            this.skipWordKanaTextBox.MaxLength = 40;
+            this.skipWordKanaTextBox.Location = new System.Drawing.Point(120, 49);
+            this.skipWordKanaTextBox.MaxLength = 32;
             this.skipWordKanaTextBox.Name = "skipWordKanaTextBox";
-            this.skipWordKanaTextBox.ShiftJisMaxLength = 40;
-            this.skipWordKanaTextBox.Size = new System.Drawing.Size(246, 25);
+            this.skipWordKanaTextBox.Size = new System.Drawing.Size(250, 25);
             this.skipWordKanaTextBox.TabIndex = 3;
             this.skipWordKanaTextBox.TextChanged += new System.EventHandler(this.textBox_TextChanged);
             // 
             // okButton
             // 
             this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.okButton.Enabled = false;
             this.okButton.ImageIndex = 0;
             this.okButton.Location = new System.Drawing.Point(51, 5);
             this.okButton.MouseDownImage = null;
@@ -148,10 +144,10 @@ namespace LansaNo.Briterel.Common.Forms.Application
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.CancelButton = this.cancelButton;
-            this.ClientSize = new System.Drawing.Size(414, 189);
+            this.ClientSize = new System.Drawing.Size(414, 219);
             this.Name = "AddSkipWordPopup";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "読み飛ばす語の追加";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "読み飛ばす文字列の追加";
             this.bottomPanel.ResumeLayout(false);
             this.centerPanel.ResumeLayout(false);
             this.centerPanel.PerformLayout();

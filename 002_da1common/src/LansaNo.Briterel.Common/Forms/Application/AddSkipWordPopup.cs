@@ -3,7 +3,7 @@ using System;
 namespace LansaNo.Briterel.Common.Forms.Application
 {
     /// <summary>
-    /// 名刺の読み取り（OCR）で読み飛ばす語（「株式会社」など）と、その読み仮名を入力するポップアップです。
+    /// OCR で読み飛ばす文字列（株式会社など）とその読みを追加するポップアップです。
     /// 両方が入力されているときだけ OK を押せます。
     /// </summary>
     public partial class AddSkipWordPopup : BaseDialog
@@ -11,7 +11,7 @@ namespace LansaNo.Briterel.Common.Forms.Application
         #region プロパティ
 
         /// <summary>
-        /// 入力された読み飛ばす語を取得します。
+        /// 入力された読み飛ばす文字列を取得します。
         /// </summary>
         public string InputSkipWord
         {
@@ -19,7 +19,7 @@ namespace LansaNo.Briterel.Common.Forms.Application
         }
 
         /// <summary>
-        /// 入力された読み飛ばす語の読み仮名を取得します。
+        /// 入力された読み飛ばす文字列の読みを取得します。
         /// </summary>
         public string InputSkipwordKana
         {
@@ -36,6 +36,7 @@ namespace LansaNo.Briterel.Common.Forms.Application
         public AddSkipWordPopup()
         {
             InitializeComponent();
+            this.okButton.Enabled = false;
         }
 
         #endregion
@@ -43,7 +44,7 @@ namespace LansaNo.Briterel.Common.Forms.Application
         #region コントロールイベント
 
         /// <summary>
-        /// 両方が入力されているときだけ OK ボタンを有効にします。
+        /// 文字列と読みが両方入力されているときだけ OK ボタンを有効にします。
         /// </summary>
         private void textBox_TextChanged(object sender, EventArgs e)
         {

@@ -29,10 +29,9 @@ namespace LansaNo.Briterel.Common.Forms.Application
         private void InitializeComponent()
         {
             this.topMessageLabel = new System.Windows.Forms.Label();
-            this.imageSaveDirPathLabel = new System.Windows.Forms.Label();
-            this.imageSaveDirPathTextBox = new LansaNo.Briterel.Common.Windows.Forms.STextBox();
-            this.selectFolderButton = new LansaNo.Briterel.Common.Windows.Forms.SButton();
-            this.showNotifyCheckBox = new LansaNo.Briterel.Common.Windows.Forms.SCheckBox();
+            this.blankImageJudgeCheckBox = new System.Windows.Forms.CheckBox();
+            this.slopeImageAdjustCheckBox = new System.Windows.Forms.CheckBox();
+            this.showNotifyCheckBox = new System.Windows.Forms.CheckBox();
             this.okButton = new LansaNo.Briterel.Common.Windows.Forms.SButton();
             this.cancelButton = new LansaNo.Briterel.Common.Windows.Forms.SButton();
             this.bottomPanel.SuspendLayout();
@@ -45,83 +44,70 @@ namespace LansaNo.Briterel.Common.Forms.Application
             // 
             this.bottomPanel.Controls.Add(this.cancelButton);
             this.bottomPanel.Controls.Add(this.okButton);
-            this.bottomPanel.Location = new System.Drawing.Point(0, 150);
-            this.bottomPanel.Size = new System.Drawing.Size(488, 50);
+            this.bottomPanel.Location = new System.Drawing.Point(0, 160);
+            this.bottomPanel.Size = new System.Drawing.Size(408, 50);
             // 
             // centerPanel
             // 
             this.centerPanel.Controls.Add(this.showNotifyCheckBox);
-            this.centerPanel.Controls.Add(this.selectFolderButton);
-            this.centerPanel.Controls.Add(this.imageSaveDirPathTextBox);
-            this.centerPanel.Controls.Add(this.imageSaveDirPathLabel);
-            this.centerPanel.Location = new System.Drawing.Point(0, 30);
-            this.centerPanel.Size = new System.Drawing.Size(488, 120);
+            this.centerPanel.Controls.Add(this.slopeImageAdjustCheckBox);
+            this.centerPanel.Controls.Add(this.blankImageJudgeCheckBox);
+            this.centerPanel.Location = new System.Drawing.Point(0, 50);
+            this.centerPanel.Size = new System.Drawing.Size(408, 110);
             // 
             // topPanel
             // 
             this.topPanel.Controls.Add(this.topMessageLabel);
-            this.topPanel.Size = new System.Drawing.Size(488, 30);
+            this.topPanel.Size = new System.Drawing.Size(408, 50);
             // 
             // ClientAreaPanel
             // 
-            this.ClientAreaPanel.Size = new System.Drawing.Size(488, 200);
+            this.ClientAreaPanel.Size = new System.Drawing.Size(408, 210);
             // 
             // topMessageLabel
             // 
             this.topMessageLabel.AutoSize = true;
-            this.topMessageLabel.Location = new System.Drawing.Point(20, 8);
+            this.topMessageLabel.Location = new System.Drawing.Point(20, 18);
             this.topMessageLabel.Name = "topMessageLabel";
             this.topMessageLabel.Size = new System.Drawing.Size(360, 18);
             this.topMessageLabel.TabIndex = 0;
-            this.topMessageLabel.Text = "すべての DNX100 に共通の設定です。";
+            this.topMessageLabel.Text = "DNX100 から受け取る画像の扱いを設定します。";
             // 
-            // imageSaveDirPathLabel
+            // blankImageJudgeCheckBox
             // 
-            this.imageSaveDirPathLabel.AutoSize = true;
-            this.imageSaveDirPathLabel.Location = new System.Drawing.Point(20, 8);
-            this.imageSaveDirPathLabel.Name = "imageSaveDirPathLabel";
-            this.imageSaveDirPathLabel.Size = new System.Drawing.Size(200, 18);
-            this.imageSaveDirPathLabel.TabIndex = 0;
-            this.imageSaveDirPathLabel.Text = "受信した名刺画像の保存先：";
+            this.blankImageJudgeCheckBox.AutoSize = true;
+            this.blankImageJudgeCheckBox.Location = new System.Drawing.Point(30, 12);
+            this.blankImageJudgeCheckBox.Name = "blankImageJudgeCheckBox";
+            this.blankImageJudgeCheckBox.Size = new System.Drawing.Size(300, 22);
+            this.blankImageJudgeCheckBox.TabIndex = 0;
+            this.blankImageJudgeCheckBox.Text = "白紙の裏面画像を判定する";
+            this.blankImageJudgeCheckBox.UseVisualStyleBackColor = true;
             // 
-            // imageSaveDirPathTextBox
+            // slopeImageAdjustCheckBox
             // 
-            this.imageSaveDirPathTextBox.AcceptKeys = LansaNo.Briterel.Common.Windows.Forms.AcceptKeys.FilePath;
-            this.imageSaveDirPathTextBox.Location = new System.Drawing.Point(23, 32);
-            this.imageSaveDirPathTextBox.MaxLength = 260;
-            this.imageSaveDirPathTextBox.Name = "imageSaveDirPathTextBox";
-            this.imageSaveDirPathTextBox.ReadOnly = true;
-            this.imageSaveDirPathTextBox.Size = new System.Drawing.Size(340, 25);
-            this.imageSaveDirPathTextBox.TabIndex = 1;
-            this.imageSaveDirPathTextBox.TabStop = false;
-            // 
-            // selectFolderButton
-            // 
-            this.selectFolderButton.ImageIndex = 0;
-            this.selectFolderButton.Location = new System.Drawing.Point(369, 26);
-            this.selectFolderButton.MouseDownImage = null;
-            this.selectFolderButton.MouseOverImage = null;
-            this.selectFolderButton.Name = "selectFolderButton";
-            this.selectFolderButton.Size = new System.Drawing.Size(100, 36);
-            this.selectFolderButton.TabIndex = 2;
-            this.selectFolderButton.Text = "参照...";
-            this.selectFolderButton.UseVisualStyleBackColor = true;
-            this.selectFolderButton.Click += new System.EventHandler(this.selectFolderButton_Click);
+            this.slopeImageAdjustCheckBox.AutoSize = true;
+            this.slopeImageAdjustCheckBox.Location = new System.Drawing.Point(30, 44);
+            this.slopeImageAdjustCheckBox.Name = "slopeImageAdjustCheckBox";
+            this.slopeImageAdjustCheckBox.Size = new System.Drawing.Size(300, 22);
+            this.slopeImageAdjustCheckBox.TabIndex = 1;
+            this.slopeImageAdjustCheckBox.Text = "名刺画像の傾きを補正する";
+            this.slopeImageAdjustCheckBox.UseVisualStyleBackColor = true;
             // 
             // showNotifyCheckBox
             // 
-            this.showNotifyCheckBox.Location = new System.Drawing.Point(23, 78);
+            this.showNotifyCheckBox.AutoSize = true;
+            this.showNotifyCheckBox.Location = new System.Drawing.Point(30, 76);
             this.showNotifyCheckBox.Name = "showNotifyCheckBox";
-            this.showNotifyCheckBox.Size = new System.Drawing.Size(440, 25);
-            this.showNotifyCheckBox.TabIndex = 3;
-            this.showNotifyCheckBox.Text = "DNX100 からの通知を表示する";
+            this.showNotifyCheckBox.Size = new System.Drawing.Size(300, 22);
+            this.showNotifyCheckBox.TabIndex = 2;
+            this.showNotifyCheckBox.Text = "未取得の画像があるときに通知する";
             this.showNotifyCheckBox.UseVisualStyleBackColor = true;
             // 
             // okButton
             // 
             this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.okButton.ImageIndex = 0;
-            this.okButton.Location = new System.Drawing.Point(91, 5);
+            this.okButton.Location = new System.Drawing.Point(51, 5);
             this.okButton.MouseDownImage = null;
             this.okButton.MouseOverImage = null;
             this.okButton.Name = "okButton";
@@ -135,7 +121,7 @@ namespace LansaNo.Briterel.Common.Forms.Application
             // 
             this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.cancelButton.ImageIndex = 0;
-            this.cancelButton.Location = new System.Drawing.Point(248, 5);
+            this.cancelButton.Location = new System.Drawing.Point(208, 5);
             this.cancelButton.MouseDownImage = null;
             this.cancelButton.MouseOverImage = null;
             this.cancelButton.Name = "cancelButton";
@@ -150,10 +136,10 @@ namespace LansaNo.Briterel.Common.Forms.Application
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.CancelButton = this.cancelButton;
-            this.ClientSize = new System.Drawing.Size(494, 229);
+            this.ClientSize = new System.Drawing.Size(414, 239);
             this.Name = "CaracalCommonSettingsPopup";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "DNX100の共通設定";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "DNX100 共通設定";
             this.Load += new System.EventHandler(this.CaracalCommonSettingsPopup_Load);
             this.bottomPanel.ResumeLayout(false);
             this.centerPanel.ResumeLayout(false);
@@ -168,10 +154,9 @@ namespace LansaNo.Briterel.Common.Forms.Application
         #endregion
 
         private System.Windows.Forms.Label topMessageLabel;
-        private System.Windows.Forms.Label imageSaveDirPathLabel;
-        private LansaNo.Briterel.Common.Windows.Forms.STextBox imageSaveDirPathTextBox;
-        private LansaNo.Briterel.Common.Windows.Forms.SButton selectFolderButton;
-        private LansaNo.Briterel.Common.Windows.Forms.SCheckBox showNotifyCheckBox;
+        private System.Windows.Forms.CheckBox blankImageJudgeCheckBox;
+        private System.Windows.Forms.CheckBox slopeImageAdjustCheckBox;
+        private System.Windows.Forms.CheckBox showNotifyCheckBox;
         private LansaNo.Briterel.Common.Windows.Forms.SButton okButton;
         private LansaNo.Briterel.Common.Windows.Forms.SButton cancelButton;
     }

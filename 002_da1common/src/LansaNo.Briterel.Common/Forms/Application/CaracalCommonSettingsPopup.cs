@@ -1,12 +1,13 @@
 using System;
-using System.Windows.Forms;
+using LansaNo.Briterel.Common.Forms.Common;
+using LansaNo.Briterel.Common.Model.Remoting;
 using LansaNo.Briterel.Common.Model.Setteings;
 
 namespace LansaNo.Briterel.Common.Forms.Application
 {
     /// <summary>
-    /// DNX100 の共通設定（受信した画像の保存先、通知の表示）を変更するポップアップです。
-    /// OK で共通設定に保存します。
+    /// DNX100 全体に共通する設定（白紙画像の判定、傾きの補正、未取得画像の通知）のポップアップです。
+    /// 白紙画像の判定と傾きの補正は常駐プログラムの設定です。
     /// </summary>
     public partial class CaracalCommonSettingsPopup : BaseDialog
     {
@@ -25,38 +26,37 @@ namespace LansaNo.Briterel.Common.Forms.Application
         #region コントロールイベント
 
         /// <summary>
-        /// 表示時に現在の設定を表示します。
+        /// 現在の設定を表示します。
         /// </summary>
         private void CaracalCommonSettingsPopup_Load(object sender, EventArgs e)
         {
-            this.imageSaveDirPathTextBox.Text = CommonSettings.ImageSaveDirPath;
-            this.showNotifyCheckBox.Checked = CommonSettings.IsShowCaracalNotify;
-        }
-
-        /// <summary>
-        /// 受信した画像の保存先フォルダを選びます。
-        /// </summary>
-        private void selectFolderButton_Click(object sender, EventArgs e)
-        {
-            using (FolderBrowserDialog dialog = new FolderBrowserDialog())
+            try
             {
-                dialog.Description = "受信した名刺画像を保存するフォルダを選択してください。";
-                dialog.SelectedPath = this.imageSaveDirPathTextBox.Text;
-                dialog.ShowNewFolderButton = true;
-                if (dialog.ShowDialog(this) == DialogResult.OK)
-                {
-                    this.imageSaveDirPathTextBox.Text = dialog.SelectedPath;
-                }
+                this.blankImageJudgeCheckBox.Checked = BriterelIpcClient.BlankImageJudgeEnabled;
+                this.slopeImageAdjustCheckBox.Checked = BriterelIpcClient.SlopeImageAdjustEnabled;
+                this.showNotifyCheckBox.Checked = CommonSettings.IsShowCaracalNotify;
+            }
+            catch (Exception ex)
+            {
+                MessagePopup.ErrorRaiseException(this, ex);
             }
         }
 
         /// <summary>
-        /// OK で設定を保存します。
+        /// 設定を保存します。
         /// </summary>
         private void okButton_Click(object sender, EventArgs e)
         {
-            CommonSettings.ImageSaveDirPath = this.imageSaveDirPathTextBox.Text;
-            CommonSettings.IsShowCaracalNotify = this.showNotifyCheckBox.Checked;
+            try
+            {
+                BriterelIpcClient.BlankImageJudgeEnabled = this.blankImageJudgeCheckBox.Checked;
+                BriterelIpcClient.SlopeImageAdjustEnabled = this.slopeImageAdjustCheckBox.Checked;
+                CommonSettings.IsShowCaracalNotify = this.showNotifyCheckBox.Checked;
+            }
+            catch (Exception ex)
+            {
+                MessagePopup.ErrorRaiseException(this, ex);
+            }
         }
 
         #endregion
