@@ -19,8 +19,8 @@ namespace LansaNo.Briterel.Common.Constants
         Catseye3 = 5,
         /// <summary>モバイルストック</summary>
         Ocelot = 6,
-        /// <summary>ジャガー</summary>
-        Jaguar = 7,
+        /// <summary>ジャガー（DA-1 ベースデータ .bnc のストック。Caracal と同じ値）</summary>
+        Jaguar = 3,
         /// <summary>モノカル</summary>
         Monocal = 8,
         /// <summary>カラカルライト</summary>
