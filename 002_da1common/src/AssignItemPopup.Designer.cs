@@ -1,3 +1,5 @@
+using LansaNo.Briterel.Common.Entity.Briterel;
+
 namespace LansaNo.Briterel.Common.Forms.Import
 {
     partial class AssignItemPopup

@@ -86,6 +86,7 @@ namespace LansaNo.Briterel.Common.Dao.Export
             foreach (NameCardData data in list)
             {
                 LineCount++;
+                data.Number = LineCount;
                 OnWrite(data);
             }
             Flush();

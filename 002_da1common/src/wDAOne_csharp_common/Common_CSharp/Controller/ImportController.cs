@@ -2637,6 +2637,16 @@ namespace LansaNo.Briterel.Common.Controller
 
             return ProcessResult.Success;
         }
+
+        /// <summary>
+        /// 製品シリアル番号を確認する（OCR エンジンがその番号で認証できるかどうか）
+        /// </summary>
+        /// <param name="serialNumber">製品シリアル番号</param>
+        /// <returns>認証できた場合は true</returns>
+        private bool CheckSerialNumber(string serialNumber)
+        {
+            return Card2Txt8.Activate(serialNumber);
+        }
         #endregion
 
         #region delegate

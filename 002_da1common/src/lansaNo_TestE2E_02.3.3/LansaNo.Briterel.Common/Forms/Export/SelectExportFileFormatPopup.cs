@@ -13,7 +13,7 @@ namespace LansaNo.Briterel.Common.Forms.Export
         #region プロパティ
         public string ExportFilePath
         {
-            get { return this.exportFileTextBox.Text.Trim(); }
+            get { return this.exportFileName; }
         }
 
         public Constants.FileType ExportFileType
