@@ -2639,10 +2639,10 @@ namespace LansaNo.Briterel.Common.Controller
         }
 
         /// <summary>
-        /// 入力された製品シリアル番号を OCR エンジンが受け付けるか確かめる
+        /// 製品シリアル番号を確認する（OCR エンジンがその番号で認証できるかどうか）
         /// </summary>
         /// <param name="serialNumber">製品シリアル番号</param>
-        /// <returns>受け付けられた場合は true</returns>
+        /// <returns>認証できた場合は true</returns>
         private bool CheckSerialNumber(string serialNumber)
         {
             return Card2Txt8.Activate(serialNumber);
