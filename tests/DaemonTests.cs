@@ -1,13 +1,102 @@
+using System;
 using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
 using LansaNo.Briterel.Common.Constants;
+using LansaNo.Briterel.Common.Controller.Daemon;
+using LansaNo.Briterel.Common.Entity.Briterel;
+using LansaNo.Briterel.Common.Entity.Caracal;
+using LansaNo.Briterel.Common.Forms.Daemon;
 using LansaNo.Briterel.Common.Model;
+using LansaNo.Briterel.Common.Model.Daemon;
+using LansaNo.Briterel.Common.Model.NameCard;
+using LansaNo.Briterel.Common.Util;
+using LansaNo.Briterel.Stubs.CaracalScanner;
 using Xunit;
 
 namespace LansaNo.Briterel.Tests
 {
-    /// <summary>常駐プログラム：OCR の認証</summary>
+    /// <summary>常駐プログラム：機器の監視、スキャンの受信と登録、OCR の認証</summary>
+    [Collection("Daemon")]
     public class DaemonTests
     {
+        /// <summary>条件が満たされるまで（最長 20 秒）メッセージを処理しながら待つ</summary>
+        private static bool WaitFor(Func<bool> condition)
+        {
+            DateTime limit = DateTime.Now.AddSeconds(20);
+            while (!condition() && DateTime.Now < limit)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            return condition();
+        }
+
+        /// <summary>スキャナーの代わりを起動し、システムデータベースに静的 IP（このマシン）で登録する</summary>
+        private static Scanner StartScanner(string serialNumber)
+        {
+            Scanner scanner = new Scanner { TcpPort = 0, UdpPort = 0, SerialNumber = serialNumber, Log = TextWriter.Null };
+            scanner.Start();
+            SystemDatabaseModel.Instance.Initialize();
+            SystemDatabaseModel.Instance.InsertDeviceManagementData(new DeviceManagementData {
+                SerialNumber = serialNumber, DeviceId = (int)DeviceIds.Caracal, DeviceName = serialNumber,
+                StaticIp = "127.0.0.1", StaticPortNumber = scanner.TcpPort });
+            return scanner;
+        }
+
+        /// <summary>D1: 常駐のフォームが機器の監視を始め、登録済みのスキャナーに接続して認証し、終了で切断する</summary>
+        [Fact]
+        public void DaemonFindsScannerAndStops()
+        {
+            Scanner scanner = StartScanner("DNX100D1");
+            try
+            {
+                using (DummyForm form = new DummyForm())
+                {
+                    form.Show();
+                    Assert.True(WaitFor(() => DeviceManager.Instance.GetCaracalController("DNX100D1") != null
+                        && DeviceManager.Instance.GetCaracalController("DNX100D1").Authenticated));
+                    DeviceManager.Instance.Terminate();
+                    Assert.Null(DeviceManager.Instance.GetCaracalController("DNX100D1"));
+                }
+            }
+            finally
+            {
+                scanner.Stop();
+            }
+        }
+
+        /// <summary>D2: スキャナーで読んだ名刺を自動取り込みの設定どおりに受信し、ストックに登録する</summary>
+        [Fact]
+        public void ScannedCardIsRegisteredIntoStock()
+        {
+            Scanner scanner = StartScanner("DNX100D2");
+            SystemDatabaseModel model = SystemDatabaseModel.Instance;
+            var library = new LibraryManagementData { LibraryId = GuidFactory.CreateNewId(), LibraryName = "受信", Path = TestUtil.NewTempDir(), DisplayOrder = model.GetLibraryMaxDisplayOrder() + 1 };
+            model.InsertLibraryManagementData(library);
+            var stock = new StockManagementData { StockId = GuidFactory.CreateNewId(), StockName = "DNX100", LibraryId = library.LibraryId, DeviceId = (int)DeviceIds.Caracal, SerialNumber = "DNX100D2", DisplayOrder = 1 };
+            model.InsertStockManagementData(stock);
+            DaemonIpcServer.Instance.SetCaracalAutoSaveSettings("DNX100D2", new CaracalAutoSaveSettingsData {
+                SerialNumber = "DNX100D2", Edited = true, IsExecuteAutoSave = true, IsAutoStart = true,
+                SaveTargetDataKind = DataKind.Stock, SaveTargetID = stock.StockId });
+            try
+            {
+                using (DummyForm form = new DummyForm())
+                {
+                    form.Show();
+                    Assert.True(WaitFor(() => DeviceManager.Instance.GetCaracalController("DNX100D2") != null));
+                    scanner.Scan();
+                    Func<int> count = () => { using (NameCardDatabaseModel m = NameCardDatabaseModel.Initialize(stock)) return m.NameCardCount; };
+                    Assert.True(WaitFor(() => count() == 1));
+                    DeviceManager.Instance.Terminate();
+                }
+            }
+            finally
+            {
+                scanner.Stop();
+            }
+        }
+
         /// <summary>D2: OCR の認証（製品シリアル番号）はライセンスがないため拒まれ、文字認識は行われない</summary>
         [Fact]
         public void OcrActivationIsRefused()

@@ -498,6 +498,18 @@ namespace LansaNo.Briterel.Common.Properties {
         }
 
         /// <summary>
+        /// カラカル検索（UDP）の送り先。空の場合は PC のネットワークのブロードキャストアドレス
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
+        public string CaracalSearchAddress {
+            get {
+                return ((string)(this["CaracalSearchAddress"]));
+            }
+        }
+
+        /// <summary>
         /// カラカル検索の間隔（秒）
         /// </summary>
         [global::System.Configuration.ApplicationScopedSettingAttribute()]

@@ -310,6 +310,11 @@ namespace LansaNo.Briterel.Common.Controller.Daemon {
 
 			// I/F解放
 			CaracalIF.Disconnect();
+
+			// 監視中の I/F であれば、切断を通知する
+			if (CaracalDeviceMonitor.Instance.GetCaracalIF(SerialNumber) == CaracalIF) {
+				CaracalDeviceMonitor.Instance.OnDisconnected(CaracalIF);
+			}
 		}
 
 		#endregion

@@ -190,6 +190,14 @@ namespace LansaNo.Briterel.Common.Model.Settings
         }
 
         /// <summary>
+        /// カラカル検索（UDP）の送り先（空の場合は PC のネットワークのブロードキャストアドレス）
+        /// </summary>
+        public static string CaracalSearchAddress
+        {
+            get { return Properties.Settings.Default.CaracalSearchAddress; }
+        }
+
+        /// <summary>
         /// カラカル検索の間隔（秒）
         /// </summary>
         public static int CaracalSearchRequestIntervalSecond

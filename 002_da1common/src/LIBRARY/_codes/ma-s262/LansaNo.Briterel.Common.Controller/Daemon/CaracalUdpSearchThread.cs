@@ -136,6 +136,12 @@ namespace LansaNo.Briterel.Common.Controller.Daemon
         {
             try
             {
+                // 送り先が設定されている場合は、そこへ送る
+                if (!string.IsNullOrEmpty(AppSettings.CaracalSearchAddress))
+                {
+                    udp.Send(bin, bin.Length, AppSettings.CaracalSearchAddress, AppSettings.CaracalUdpPortNumber);
+                    return;
+                }
                 string hostname = Dns.GetHostName();
                 IPAddress[] adrList = Dns.GetHostAddresses(hostname);
                 foreach (IPAddress address in adrList)
