@@ -1,10 +1,12 @@
 /*
- * 置き換え: Windows のホスト API（shell32・wtsapi32・advapi32・kernel32・setupapi）の代わりをする
+ * 置き換え: Windows のホスト API（shell32・wtsapi32・advapi32・kernel32・setupapi・user32・comctl32）の代わりをする
  * 小さなネイティブライブラリ（libda1host.so）。Mono は LansaNo.Briterel.Common.dll.config の dllmap で
  * Windows の DLL の代わりにこれを読み込む。共通ライブラリの DllImport がそのまま動くように、
  * 呼ばれる関数だけを素直に答える。
  *  - シェルの変更通知: 登録は成功し（ID 1）、通知は来ない。ID リストのパスは取れない。
  *  - コンソールセッションのユーザー: このプロセスのユーザー。別ユーザーのトークンは取れない。
+ *  - 画面（user32・comctl32）: デスクトップのウィンドウはなく、ウィンドウの前面表示とドラッグ画像の表示は
+ *    何もしない（Mono のウィンドウは X11 で動くので、ここで触れるウィンドウはない）。
  *  - ドライブの I/O: ドライブ文字のドライブはない（GetDriveType はルートなし）。ボリュームの要求は
  *    成功を返し、機器の列挙（setupapi）は何も見つけない。
  */
@@ -66,3 +68,14 @@ int32_t SetupDiGetDeviceInterfaceDetailW(void *set, void *data, void *detail, in
 uint32_t SetupDiDestroyDeviceInfoList(void *set) { return 1; }
 int32_t CM_Get_Parent(int32_t *parent, int32_t inst, int32_t flags) { *parent = 0; return 0; }
 int32_t CM_Request_Device_Eject(int32_t inst, void *veto, void *name, int32_t length, int32_t flags) { return 0; }
+
+/* ---- user32 / comctl32（メイン画面の前面表示と名刺のドラッグ画像） ---- */
+void *GetDesktopWindow(void) { return 0; }
+int32_t IsIconic(void *hwnd) { return 0; }
+int32_t ShowWindowAsync(void *hwnd, int32_t cmdShow) { return 0; }
+int32_t BringWindowToTop(void *hwnd) { return 0; }
+int32_t ImageList_BeginDrag(void *himl, int32_t track, int32_t dx, int32_t dy) { return 0; }
+int32_t ImageList_DragEnter(void *hwnd, int32_t x, int32_t y) { return 0; }
+int32_t ImageList_DragMove(int32_t x, int32_t y) { return 0; }
+int32_t ImageList_DragLeave(void *hwnd) { return 0; }
+void ImageList_EndDrag(void) { }

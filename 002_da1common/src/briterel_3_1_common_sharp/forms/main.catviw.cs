@@ -1292,7 +1292,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.CategoryView {
 
 
 				bool isDummy = this.node.CategoryData.IsDummy;
-				IDataObject dataObject = Clipboard.GetDataObject();
+				IDataObject dataObject = Clipboard.GetDataObject() ?? new DataObject();
 				bool clipboardHasNameCard = dataObject.GetDataPresent(typeof(List<NameCardData>));
 				bool clipboardHasCategory = dataObject.GetDataPresent(typeof(CategoryData));
 

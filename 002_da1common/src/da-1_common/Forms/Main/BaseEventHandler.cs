@@ -192,7 +192,7 @@ namespace LansaNo.Briterel.Common.Forms.Main
                     return false;
                 }
 
-                if (System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(typeof(StockManagementData)))
+                if ((System.Windows.Forms.Clipboard.GetDataObject() ?? new DataObject()).GetDataPresent(typeof(StockManagementData)))
                 {
                     if (!this.mainForm.sideBarScrollPanel.ContainsFocus) return false;
 
@@ -206,7 +206,7 @@ namespace LansaNo.Briterel.Common.Forms.Main
                     }
                     return false;
                 }
-                else if (System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(typeof(Catseye2BoxData)))
+                else if ((System.Windows.Forms.Clipboard.GetDataObject() ?? new DataObject()).GetDataPresent(typeof(Catseye2BoxData)))
                 {
                     if (!this.mainForm.sideBarScrollPanel.ContainsFocus) return false;
 
@@ -225,7 +225,7 @@ namespace LansaNo.Briterel.Common.Forms.Main
                     }
                     return false;
                 }
-                else if (System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(typeof(DeviceManagementData)))
+                else if ((System.Windows.Forms.Clipboard.GetDataObject() ?? new DataObject()).GetDataPresent(typeof(DeviceManagementData)))
                 {
                     if (!this.mainForm.sideBarScrollPanel.ContainsFocus) return false;
 
@@ -239,7 +239,7 @@ namespace LansaNo.Briterel.Common.Forms.Main
                     }
                     return false;
                 }
-                else if (System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(typeof(List<NameCardData>)))
+                else if ((System.Windows.Forms.Clipboard.GetDataObject() ?? new DataObject()).GetDataPresent(typeof(List<NameCardData>)))
                 {
                     if (!this.mainForm.HasDatabase) return false;
 

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Model.NameCard;
+using LansaNo.Briterel.Common.Properties;
 
 namespace LansaNo.Briterel.Common.Forms.Main.CategoryView
 {
@@ -61,6 +62,15 @@ namespace LansaNo.Briterel.Common.Forms.Main.CategoryView
         #endregion
 
         #region イベント
+
+        /// <summary>
+        /// 幅が変わったとき、名刺を並べるパネルを同じ幅にします（名刺は幅いっぱいに並べて折り返します）。
+        /// </summary>
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            this.flowLayoutPanel.MinimumSize = new Size(Math.Max(1, this.ClientSize.Width), 1);
+        }
 
         /// <summary>
         /// 名刺の選択が変わったときに発生します。
@@ -350,6 +360,10 @@ namespace LansaNo.Briterel.Common.Forms.Main.CategoryView
                     CategoryNameCardNode node = new CategoryNameCardNode(this.mainForm);
                     node.Height = this.thumbnailHeight;
                     node.ContextMenuStrip = this.ContextMenuStrip;
+                    node.ImageSelect = Resources.cursol_c_area_1_selected;
+                    node.ImageFocus = Resources.cursol_c_area_1_focused;
+                    node.ImageSelectedSub = Resources.cursol_c_area_1_pressed;
+                    node.ImageCardBackGround = Resources.card_s_bg;
                     node.SelectedChanged += new EventHandler(this.node_SelectedChanged);
                     this.flowLayoutPanel.Controls.Add(node);
                 }

@@ -156,7 +156,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.SideBar
 				bool currentDeviceIsCoyote = (this.node.DeviceId == DeviceIds.Coyote);
 
 				// 現在クリップボードに保持されている情報
-				IDataObject dataObject = Clipboard.GetDataObject();
+				IDataObject dataObject = Clipboard.GetDataObject() ?? new DataObject();
 				dataObject.GetDataPresent(typeof(Catseye2BoxData));
 				bool boxCopyEnabled = (mainForm.CurrentNameCardDatabaseModel != null && mainForm.CurrentNameCardDatabaseModel.DeviceId == DeviceIds.Coyote && ((CoyoteNameCardDatabaseModel)mainForm.CurrentNameCardDatabaseModel).HasGroupUnclassifiedData == true);
 				bool classifyGroupEnabled = (mainForm.CurrentNameCardDatabaseModel != null && mainForm.CurrentNameCardDatabaseModel.DeviceId == DeviceIds.Coyote && mainForm.CurrentNameCardDatabaseModel.NameCardCount > 0);

@@ -179,11 +179,11 @@ namespace LansaNo.Briterel.Common.Forms.Main.MenuBar
 
                     if (node.DataKind == DataKind.Stock || node.DataKind == DataKind.Box)
                     {
-                        Clipboard.SetDataObject(node.BindData);
+                        Clipboard.SetDataObject(new DataObject(node.BindData));
                     }
                     else if (node.DataKind == DataKind.Device && node.DeviceId != DeviceIds.Caracal)
                     {
-                        Clipboard.SetDataObject(node.BindData);
+                        Clipboard.SetDataObject(new DataObject(node.BindData));
                     }
 
                 }
@@ -201,7 +201,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.MenuBar
                                 bufferList.Add(data);
                             }
                         }
-                        Clipboard.SetDataObject(bufferList);
+                        Clipboard.SetDataObject(new DataObject(bufferList));
                     }
                     else if (this.mainForm.listDataGridView.CurrentCell != null)
                     {
@@ -214,13 +214,13 @@ namespace LansaNo.Briterel.Common.Forms.Main.MenuBar
                     if (this.mainForm.categoryNameCatdContainer.ContainsFocus)
                     {
                         List<NameCardData> nameCardList = this.mainForm.SelectedCategoryData;
-                        Clipboard.SetDataObject(nameCardList);
+                        Clipboard.SetDataObject(new DataObject(nameCardList));
                     }
 
                     if (this.mainForm.categoryThumbnailContainer.ContainsFocus)
                     {
                         CategoryThumbnailNode node = this.mainForm.categoryThumbnailContainer.Current;
-                        Clipboard.SetDataObject(node.CategoryData.NameCardList);
+                        Clipboard.SetDataObject(new DataObject(node.CategoryData.NameCardList));
                         if (node.CategoryKind == CategoryKind.MyList)
                         {
                             copiedMylistData = node.CategoryData.MyListData;
@@ -259,7 +259,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.MenuBar
 
                     if (node.DataKind == DataKind.Stock || node.DataKind == DataKind.Box)
                     {
-                        Clipboard.SetDataObject(node.BindData);
+                        Clipboard.SetDataObject(new DataObject(node.BindData));
                     }
 
                 }
@@ -276,7 +276,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.MenuBar
                             {
                                 bufferList.Add(data);
                             }
-                            Clipboard.SetDataObject(bufferList);
+                            Clipboard.SetDataObject(new DataObject(bufferList));
                         }
                     }
                     else if (this.mainForm.listDataGridView.CurrentCell != null)
@@ -290,7 +290,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.MenuBar
                     if (this.mainForm.categoryNameCatdContainer.ContainsFocus)
                     {
                         List<NameCardData> nameCardList = this.mainForm.SelectedCategoryData;
-                        Clipboard.SetDataObject(nameCardList);
+                        Clipboard.SetDataObject(new DataObject(nameCardList));
 
                         CategoryThumbnailNode node = this.mainForm.categoryThumbnailContainer.Current;
                         if (node.CategoryKind == CategoryKind.MyList)
@@ -302,7 +302,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.MenuBar
                     if (this.mainForm.categoryThumbnailContainer.ContainsFocus)
                     {
                         CategoryThumbnailNode node = this.mainForm.categoryThumbnailContainer.Current;
-                        Clipboard.SetDataObject(node.CategoryData.NameCardList);
+                        Clipboard.SetDataObject(new DataObject(node.CategoryData.NameCardList));
                         if (node.CategoryKind == CategoryKind.MyList)
                         {
                             copiedMylistData = node.CategoryData.MyListData;

@@ -74,7 +74,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.SideBar
                 bool coyote = this.node.DeviceId == DeviceIds.Coyote;
                 bool ocelot = this.node.DeviceId == DeviceIds.Ocelot;
 
-                IDataObject dataObject = Clipboard.GetDataObject();
+                IDataObject dataObject = Clipboard.GetDataObject() ?? new DataObject();
                 dataObject.GetDataPresent(typeof(Catseye2BoxData));
                 dataObject.GetDataPresent(typeof(StockManagementData));
 
