@@ -884,7 +884,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.CategoryView
                 // イベントを実行する
                 if (node.Selected)
                 {
-                    node.Focus();
+                    node.Select();
 
                     // Ctrlキーを押していない左クリックの場合は、選択したもの以外の選択状態を解除する
                     if (e.Button == MouseButtons.Left
@@ -939,7 +939,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.CategoryView
                 else
                 {
                     node.Selected = true;
-                    node.Focus();
+                    node.Select();
                 }
             }
             catch (Exception ex)
