@@ -8,7 +8,6 @@ using LansaNo.Briterel.Common.Forms.Common;
 using LansaNo.Briterel.Common.Util;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Constants;
-using LansaNo.Briterel.Common.Forms.Main.Action;
 
 namespace LansaNo.Briterel.Common.Forms.Main.CategoryView
 {
