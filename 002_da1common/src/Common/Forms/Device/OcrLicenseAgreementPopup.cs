@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using LansaNo.Briterel.Common.Device;
 using LansaNo.Briterel.Common.Forms.Common;
 using LansaNo.Briterel.Common.Util;
 using LansaNo.Briterel.Common.Windows.Forms;

@@ -5,7 +5,6 @@ using Microsoft.Win32;
 using System.ComponentModel;
 
 using LansaNo.Briterel.Common.Entity.Briterel;
-using LansaNo.Briterel.Common.Operate.Stock;
 using LansaNo.Briterel.Common.Forms.Common;
 using LansaNo.Briterel.Common.Windows.Forms;
 
