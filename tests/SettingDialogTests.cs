@@ -1,0 +1,154 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using LansaNo.Briterel.Common.Constants;
+using LansaNo.Briterel.Common.Entity.Briterel;
+using LansaNo.Briterel.Common.Entity.Coyote;
+using LansaNo.Briterel.Common.Forms.Device;
+using LansaNo.Briterel.Common.Forms.Library;
+using LansaNo.Briterel.Common.Forms.Main.CategoryView;
+using LansaNo.Briterel.Common.Forms.Stock;
+using LansaNo.Briterel.Common.Model;
+using LansaNo.Briterel.Common.Model.Setteings;
+using LansaNo.Briterel.Common.Util;
+using Xunit;
+
+namespace LansaNo.Briterel.Tests
+{
+    /// <summary>振り分け・取り込み・表示の選択を返すダイアログを、呼び出し元と同じように開いて操作する</summary>
+    public class SettingDialogTests
+    {
+        private static DialogResult ShowAndDo(Form form, System.Action action)
+        {
+            form.Shown += (s, e) => action();
+            return form.ShowDialog();
+        }
+
+        /// <summary>ファイルをドロップする（エクスプローラーからのドラッグ＆ドロップ）</summary>
+        private static void Drop(Control target, params string[] paths)
+        {
+            var data = new DataObject(DataFormats.FileDrop, paths);
+            var args = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { args });
+        }
+
+        /// <summary>A2/A9: MQ10 の振り分け方法。新規グループはその行の既存グループの次の番号になる</summary>
+        [Fact]
+        public void CoyoteImportMethodIsTheChosenOne()
+        {
+            var group = new CategoryData { CoyoteRowIndex = 27, CoyoteSubIndex = 27, CoyoteGroupIndex = 3 };
+            using (var form = new SaveCoyoteDataPopup(false))
+            {
+                form.ExistsGroupList = new List<CategoryData> { group };
+                form.LanguageMode = LanguageMode.Japanese;
+                form.SelectedImportMethodData = new CoyoteImportMethodData();
+                var ok = TestUtil.Field<Button>(form, "okButton");
+                bool enabledBeforeChoice = true;
+                DialogResult result = ShowAndDo(form, () =>
+                {
+                    enabledBeforeChoice = ok.Enabled;
+                    TestUtil.Field<RadioButton>(form, "saveToNewGroupRadioButton").Checked = true;
+                    TestUtil.Field<ComboBox>(form, "newGroupComboBox").SelectedIndex = 27;
+                    ok.PerformClick();
+                });
+                Assert.False(enabledBeforeChoice);
+                Assert.Equal(DialogResult.OK, result);
+                CoyoteImportMethodData data = form.SelectedImportMethodData;
+                Assert.Equal(CoyoteImportMethods.SaveToNewGroup, data.ImportMethod);
+                Assert.Equal(27, data.RowIndex);
+                Assert.Equal(4, data.GroupIndex);
+                Assert.False(form.FixAction);
+            }
+        }
+
+        /// <summary>A6: ライブラリ・ストックへの取り込み。ドロップしたものだけが取り込み一覧になり、空では取り込めない</summary>
+        [Fact]
+        public void ImportListsHoldWhatWasDropped()
+        {
+            SystemDatabaseModel model = SystemDatabaseModel.Instance;
+            model.Initialize();
+            string dir = TestUtil.NewTempDir();
+            string stockDir = Directory.CreateDirectory(Path.Combine(dir, "stock")).FullName;
+            var library = new LibraryManagementData { LibraryId = GuidFactory.CreateNewId(), LibraryName = "取り込み先", Path = dir, DisplayOrder = model.GetLibraryMaxDisplayOrder() + 1 };
+            model.InsertLibraryManagementData(library);
+            try
+            {
+                using (var form = new ImportToLibraryPopup { TargetLibrary = library })
+                {
+                    var ok = TestUtil.Field<Button>(form, "okButton");
+                    bool enabledWhenEmpty = true;
+                    DialogResult result = ShowAndDo(form, () =>
+                    {
+                        enabledWhenEmpty = ok.Enabled;
+                        Drop(TestUtil.Field<ListBox>(form, "importPathListBox"), stockDir, Path.Combine(dir, "none"));
+                        ok.PerformClick();
+                    });
+                    Assert.False(enabledWhenEmpty);
+                    Assert.Equal(DialogResult.OK, result);
+                    Assert.Equal(library.LibraryId, form.TargetLibrary.LibraryId);
+                    Assert.Equal(new List<string> { stockDir }, form.ImportPathList);
+                }
+                var stock = new StockManagementData { StockName = "名刺" };
+                using (var form = new ImportToStockPopup { TargetStock = stock })
+                {
+                    ShowAndDo(form, () =>
+                    {
+                        Drop(TestUtil.Field<ListBox>(form, "importPathListBox"), stockDir);
+                        TestUtil.Field<Button>(form, "okButton").PerformClick();
+                    });
+                    Assert.Same(stock, form.TargetStock);
+                    Assert.Equal(new string[] { stockDir, null }, form.ImportPathList[0]);
+                }
+            }
+            finally
+            {
+                model.DeleteLibraryManagementData(library);
+            }
+        }
+
+        /// <summary>A2: ライブラリのプロパティ。保存先を変えると名前はそのフォルダー名になる</summary>
+        [Fact]
+        public void LibraryPropertyTakesTheNewFolder()
+        {
+            string dir = TestUtil.NewTempDir();
+            string moved = Path.Combine(dir, "移動先");
+            using (var form = new LibraryPropertyPopup { InputLibraryName = "名刺データ", InputPath = dir, StockCount = 2 })
+            {
+                DialogResult result = ShowAndDo(form, () =>
+                {
+                    var path = TestUtil.Field<TextBox>(form, "libraryPathTextBox");
+                    path.Text = moved;
+                    typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(path, new object[] { System.EventArgs.Empty });
+                    TestUtil.Field<Button>(form, "okButton").PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Equal("移動先", form.InputLibraryName);
+                Assert.Equal(moved, form.InputPath);
+            }
+        }
+
+        /// <summary>A3: 表示するカテゴリーのタブ。外したタブはストックの設定から消え、変更が知らされる</summary>
+        [Fact]
+        public void CategoryTabChoiceIsSavedPerStock()
+        {
+            SystemDatabaseModel.Instance.Initialize();
+            string stockId = GuidFactory.CreateNewId();
+            using (var form = new SelectCategoryTabPopup(stockId, DeviceIds.Catseye3))
+            {
+                int changed = 0;
+                form.SelectionChanged += (s, e) => changed++;
+                ShowAndDo(form, () =>
+                {
+                    var list = TestUtil.Field<CheckedListBox>(form, "categoryCheckedListBox");
+                    list.SetItemChecked(list.Items.IndexOf("氏名"), false);
+                    form.Close();
+                });
+                Assert.Equal(1, changed);
+            }
+            List<CategoryKind> visible = CommonSettings.GetVisibleCategoryKind(stockId, DeviceIds.Catseye3);
+            Assert.DoesNotContain(CategoryKind.Name, visible);
+            Assert.Contains(CategoryKind.ContactTime, visible);
+        }
+    }
+}
