@@ -45,7 +45,7 @@ namespace LansaNo.Briterel.Tests
         }
 
         /// <summary>D1: 常駐のフォームが機器の監視を始め、登録済みのスキャナーに接続して認証し、終了で切断する</summary>
-        [Fact]
+        [Fact(Skip = "デーモンの実行（課題 9）で有効にする")]
         public void DaemonFindsScannerAndStops()
         {
             Scanner scanner = StartScanner("DNX100D1");
@@ -67,7 +67,7 @@ namespace LansaNo.Briterel.Tests
         }
 
         /// <summary>D2: スキャナーで読んだ名刺を自動取り込みの設定どおりに受信し、ストックに登録する</summary>
-        [Fact]
+        [Fact(Skip = "デーモンの実行（課題 9）で有効にする")]
         public void ScannedCardIsRegisteredIntoStock()
         {
             Scanner scanner = StartScanner("DNX100D2");

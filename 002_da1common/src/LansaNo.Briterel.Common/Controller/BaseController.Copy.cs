@@ -7,6 +7,7 @@ using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Entity.Catseye2;
 using LansaNo.Briterel.Common.Entity.Coyote;
 using LansaNo.Briterel.Common.Forms.Common;
+using LansaNo.Briterel.Common.Forms.Device;
 using LansaNo.Briterel.Common.Model.NameCard;
 using LansaNo.Briterel.Common.Model.Settings;
 

@@ -1,12 +1,7 @@
 using LansaNo.Briterel.Common.Constants;
-using LansaNo.Briterel.Common.Dao.Catseye2.IO.Common;
-using LansaNo.Briterel.Common.Dao.NameCard;
-using LansaNo.Briterel.Common.Dao.NameCard.Entities;
 using LansaNo.Briterel.Common.Entity.Catseye;
 using LansaNo.Briterel.Common.Entity.Catseye2;
-using LansaNo.Briterel.Common.Entity.NameCard;
 using LansaNo.Briterel.Common.Forms.Common;
-using LansaNo.Briterel.Common.Model.Device;
 using LansaNo.Briterel.Common.Model.NameCard;
 using LansaNo.Briterel.Common.Properties;
 using LansaNo.Briterel.Common.Windows.Forms;

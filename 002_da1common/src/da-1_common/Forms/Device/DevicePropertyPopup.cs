@@ -3,7 +3,6 @@ using LansaNo.Briterel.Common.Drawing;
 using LansaNo.Briterel.Common.Entity.Coyote;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Forms.Common;
-using LansaNo.Briterel.Common.Model.FeatureDatabase;
 using LansaNo.Briterel.Common.Model.NameCard;
 using LansaNo.Briterel.Common.Model.Settings;
 using LansaNo.Briterel.Common.Util;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Entity.Briterel;
-using LansaNo.Briterel.Common.Extensions;
 using LansaNo.Briterel.Common.Model.NameCard;
 using LansaNo.Briterel.Common.Properties;
 using LansaNo.Briterel.Common.Util;

@@ -6,13 +6,11 @@ using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Model.Settings;
 using LansaNo.Briterel.Common.Windows.Forms;
 using LansaNo.Briterel.Common.Model.NameCard;
-using LansaNo.Briterel.Common.Entity.Stock;
 using LansaNo.Briterel.Common.Entity.Coyote;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Util;
 using LansaNo.Briterel.Common.Forms.Device;
 using LansaNo.Briterel.Common.Forms.Common;
-using LansaNo.Briterel.Common.Model.Common;
 using LansaNo.Briterel.Common.Model.Setteings;
 
 namespace LansaNo.Briterel.Common.Forms.Stock
