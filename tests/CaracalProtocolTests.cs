@@ -12,11 +12,7 @@ namespace LansaNo.Briterel.Tests
     {
         static CaracalProtocolTests()
         {
-            // 要求タイムアウトの設定を短くする（テストホストでは .config の applicationSettings が読まれないため）
-            var settings = (System.Configuration.ApplicationSettingsBase)typeof(CaracalTcpIF).Assembly
-                .GetType("LansaNo.Briterel.Common.Properties.Settings").GetProperty("Default").GetValue(null);
-            settings["CaracalRequestTimeoutSecond"] = 1;
-            settings["CaracalRequestRetryCount"] = 1;
+            TestUtil.ShortenCaracalTimeout();
         }
 
         private static CaracalTcpIF Connect(Scanner scanner)

@@ -20,6 +20,11 @@ namespace LansaNo.Briterel.Tests
     [Collection("Daemon")]
     public class DaemonTests
     {
+        static DaemonTests()
+        {
+            TestUtil.ShortenCaracalTimeout();
+        }
+
         /// <summary>条件が満たされるまで（最長 20 秒）メッセージを処理しながら待つ</summary>
         private static bool WaitFor(Func<bool> condition)
         {
@@ -38,14 +43,15 @@ namespace LansaNo.Briterel.Tests
             Scanner scanner = new Scanner { TcpPort = 0, UdpPort = 0, SerialNumber = serialNumber, Log = TextWriter.Null };
             scanner.Start();
             SystemDatabaseModel.Instance.Initialize();
-            SystemDatabaseModel.Instance.InsertDeviceManagementData(new DeviceManagementData {
-                SerialNumber = serialNumber, DeviceId = (int)DeviceIds.Caracal, DeviceName = serialNumber,
-                StaticIp = "127.0.0.1", StaticPortNumber = scanner.TcpPort });
+            var data = new DeviceManagementData { SerialNumber = serialNumber, DeviceId = (int)DeviceIds.Caracal, DeviceName = serialNumber,
+                StaticIp = "127.0.0.1", StaticPortNumber = scanner.TcpPort };
+            SystemDatabaseModel.Instance.DeleteDeviceData(data);
+            SystemDatabaseModel.Instance.InsertDeviceManagementData(data);
             return scanner;
         }
 
         /// <summary>D1: 常駐のフォームが機器の監視を始め、登録済みのスキャナーに接続して認証し、終了で切断する</summary>
-        [Fact(Skip = "デーモンの実行（課題 9）で有効にする")]
+        [Fact]
         public void DaemonFindsScannerAndStops()
         {
             Scanner scanner = StartScanner("DNX100D1");
@@ -67,14 +73,15 @@ namespace LansaNo.Briterel.Tests
         }
 
         /// <summary>D2: スキャナーで読んだ名刺を自動取り込みの設定どおりに受信し、ストックに登録する</summary>
-        [Fact(Skip = "デーモンの実行（課題 9）で有効にする")]
+        [Fact]
         public void ScannedCardIsRegisteredIntoStock()
         {
             Scanner scanner = StartScanner("DNX100D2");
             SystemDatabaseModel model = SystemDatabaseModel.Instance;
             var library = new LibraryManagementData { LibraryId = GuidFactory.CreateNewId(), LibraryName = "受信", Path = TestUtil.NewTempDir(), DisplayOrder = model.GetLibraryMaxDisplayOrder() + 1 };
             model.InsertLibraryManagementData(library);
-            var stock = new StockManagementData { StockId = GuidFactory.CreateNewId(), StockName = "DNX100", LibraryId = library.LibraryId, DeviceId = (int)DeviceIds.Caracal, SerialNumber = "DNX100D2", DisplayOrder = 1 };
+            var stock = new StockManagementData { StockId = GuidFactory.CreateNewId(), StockName = "DNX100", LibraryId = library.LibraryId, Path = library.Path, DeviceId = (int)DeviceIds.Caracal, SerialNumber = "DNX100D2", DisplayOrder = 1 };
+            using (NameCardDatabaseModel m = NameCardDatabaseModel.Initialize(stock)) m.CreateDatabase();
             model.InsertStockManagementData(stock);
             DaemonIpcServer.Instance.SetCaracalAutoSaveSettings("DNX100D2", new CaracalAutoSaveSettingsData {
                 SerialNumber = "DNX100D2", Edited = true, IsExecuteAutoSave = true, IsAutoStart = true,

@@ -14,6 +14,15 @@ namespace LansaNo.Briterel.Tests
             return dir;
         }
 
+        /// <summary>Caracal の要求タイムアウトの設定を短くする（テストホストでは .config の applicationSettings が読まれないため）</summary>
+        public static void ShortenCaracalTimeout()
+        {
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(LansaNo.Briterel.Common.Model.Daemon.CaracalTcpIF).Assembly
+                .GetType("LansaNo.Briterel.Common.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["CaracalRequestTimeoutSecond"] = 1;
+            settings["CaracalRequestRetryCount"] = 1;
+        }
+
         public static T Field<T>(object target, string name)
         {
             for (Type t = target.GetType(); t != null; t = t.BaseType)

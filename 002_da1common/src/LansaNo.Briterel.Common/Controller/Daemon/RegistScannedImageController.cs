@@ -137,6 +137,7 @@ namespace LansaNo.Briterel.Common.Controller.Daemon
                 data.Number = list.Count + 1;
                 data.ExportFrontImagePath = frontPath;
                 data.ExportFrontImagePathOrg = frontPath;
+                data.BackData = new NameCardData();
                 if (File.Exists(backPath))
                 {
                     data.ExportBackImagePath = backPath;

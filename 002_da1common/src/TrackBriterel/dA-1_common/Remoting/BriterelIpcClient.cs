@@ -28,7 +28,8 @@ namespace LansaNo.Briterel.Common.Model.Remoting
                 //Ipcチャンネル作成
                 icc = new IpcClientChannel();
                 //チャンネルを登録
-                ChannelServices.RegisterChannel(icc, true);
+                //（Mono の IPC チャンネル（UNIX ソケット）はセキュリティ保護を持たないため、Mono の上では求めない）
+                ChannelServices.RegisterChannel(icc, Type.GetType("Mono.Runtime") == null);
 
             }
         }

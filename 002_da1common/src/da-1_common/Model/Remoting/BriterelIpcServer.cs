@@ -245,8 +245,8 @@ namespace LansaNo.Briterel.Common.Model.Remoting
 
             //IpcServerChannelを作成
             isc = new IpcServerChannel(channelProp, null);
-            //チャンネルを登録する
-            ChannelServices.RegisterChannel(isc, true);
+            //チャンネルを登録する（Mono の IPC チャンネル（UNIX ソケット）はセキュリティ保護を持たないため、Mono の上では求めない）
+            ChannelServices.RegisterChannel(isc, Type.GetType("Mono.Runtime") == null);
 
             //リモートオブジェクトとして登録
             RemotingServices.Marshal(this, "service", typeof(BriterelIpcServer));
