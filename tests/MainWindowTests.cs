@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using LansaNo.Briterel.Common.Constants;
+using LansaNo.Briterel.Common.Controller;
+using LansaNo.Briterel.Common.Entity.Briterel;
+using LansaNo.Briterel.Common.Forms.Common;
+using LansaNo.Briterel.Common.Windows.Forms;
+using LansaNo.Briterel.Common.Forms.Main;
+using LansaNo.Briterel.Common.Forms.Main.CategoryView;
+using LansaNo.Briterel.Common.Forms.Main.SideBar;
+using LansaNo.Briterel.Common.Model;
+using LansaNo.Briterel.Common.Model.Backup;
+using LansaNo.Briterel.Common.Model.NameCard;
+using LansaNo.Briterel.Common.Util;
+using Xunit;
+
+namespace LansaNo.Briterel.Tests
+{
+    /// <summary>メイン画面：プログラムと同じように起動し、サイドバー・カテゴリ・詳細・メニューからジョブを動かす</summary>
+    public class MainWindowTests
+    {
+        /// <summary>次に開いたモーダルダイアログ T を操作する（ShowDialog のメッセージループの中で動くタイマー）</summary>
+        private static void WhenShown<T>(Action<T> action) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                timer.Dispose();
+                action(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>非公開のイベント発生メソッド（OnLostFocus など）を呼ぶ</summary>
+        private static void Raise(Control control, string method)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>A1: 起動の初期化をし、ライブラリとストック（名刺 2 枚）を用意してメイン画面を開く</summary>
+        private static MainForm StartWithStock(string stockName, params NameCardData[] cards)
+        {
+            Assert.Equal(ProcessResult.Success, new ApplicationController(null).InitializeApplication(new string[0]));
+            SystemDatabaseModel system = SystemDatabaseModel.Instance;
+            foreach (LibraryManagementData old in system.SelectAllLibrary())
+            {
+                system.DeleteStockDataByLibraryId(old.LibraryId);
+                system.DeleteLibraryManagementData(old);
+            }
+            var library = new LibraryManagementData { LibraryId = GuidFactory.CreateNewId(), LibraryName = "テスト", Path = TestUtil.NewTempDir(), DisplayOrder = 1 };
+            system.InsertLibraryManagementData(library);
+            Assert.Equal(ProcessResult.Success, new StockController(null).AddStock(library, stockName, DeviceIds.Jaguar));
+            using (NameCardDatabaseModel model = NameCardDatabaseModel.Initialize(system.SelectByStockName(stockName, library.LibraryId)))
+            {
+                model.Begin();
+                foreach (NameCardData card in cards)
+                {
+                    using (Image front = new Bitmap(800, 480))
+                    {
+                        model.AddNameCardData(card, front, null);
+                    }
+                }
+                model.Commit();
+            }
+
+            var mainForm = new MainForm();
+            mainForm.Show();
+            Application.DoEvents();
+            SideBarStockNode node = TestUtil.Field<Panel>(mainForm, "sideBarPanel").Controls.OfType<SideBarStockNode>().Single();
+            node.Selected = true;
+            Application.DoEvents();
+            return mainForm;
+        }
+
+        /// <summary>メイン画面が開いている名刺データベース</summary>
+        private static NameCardDatabaseModel Model(MainForm mainForm)
+        {
+            return (NameCardDatabaseModel)typeof(MainForm).GetProperty("CurrentNameCardDatabaseModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(mainForm);
+        }
+
+        private static NameCardData Card(string name, string company)
+        {
+            return new NameCardData { Name = name, CompanyName = company, Enabled = true };
+        }
+
+        /// <summary>A2/A3/A4: ストックを開くとカテゴリと詳細に名刺が出る。会社名の編集を元に戻し、名刺をコピーして貼り付け、空の名前ではストック名を変えない</summary>
+        [Fact]
+        public void StockOpensAndCardIsEditedUndoneAndPasted()
+        {
+            using (MainForm mainForm = StartWithStock("名刺", Card("山田太郎", "東京商事"), Card("佐藤花子", "大阪物産")))
+            {
+                NameCardDatabaseModel model = Model(mainForm);
+                Assert.Equal(2, model.NameCardCount);
+                Assert.Equal(2, TestUtil.Field<Control>(mainForm, "categoryThumbnailContainer").Controls.Count);
+
+                TestUtil.Field<CategoryNameCardContainer>(mainForm, "categoryNameCatdContainer").CurrentIndex = 0;
+                Application.DoEvents();
+                NameCardData current = mainForm.Current;
+                Assert.NotNull(current);
+                string company = current.CompanyName;
+
+                Assert.Equal(ProcessResult.Success, new NameCardController(mainForm).EditCompanyName(model, current, "名古屋工業"));
+                Assert.Equal("名古屋工業", model.GetNameCardData(current.NameCardId).CompanyName);
+                TestUtil.Field<ToolStripMenuItem>(mainForm, "undoToolStripMenuItem").PerformClick();
+                Assert.Equal(company, Model(mainForm).GetNameCardData(current.NameCardId).CompanyName);
+
+                TestUtil.Field<CategoryNameCardContainer>(mainForm, "categoryNameCatdContainer").CurrentIndex = 0;
+                Application.DoEvents();
+                TestUtil.Field<ToolStripMenuItem>(mainForm, "copyToolStripMenuItem").PerformClick();
+                TestUtil.Field<ToolStripMenuItem>(mainForm, "pasteToolStripMenuItem").PerformClick();
+                Assert.Equal(3, Model(mainForm).NameCardCount);
+
+                SideBarStockNode node = (SideBarStockNode)mainForm.SelectedNode;
+                node.BeginEdit();
+                TextBox textBox = TestUtil.Field<TextBox>(node, "textBox");
+                textBox.Text = "";
+                Raise(textBox, "OnLostFocus");
+                Assert.Equal("名刺", ((SideBarStockNode)mainForm.SelectedNode).BindData.StockName);
+            }
+        }
+
+        /// <summary>A5: ツールメニューの重複名刺の検索は、同じ会社名と氏名の名刺だけを並べる</summary>
+        [Fact]
+        public void DuplicateSearchShowsOnlyTheSameCards()
+        {
+            using (MainForm mainForm = StartWithStock("重複", Card("山田太郎", "東京商事"), Card("山田太郎", "東京商事"), Card("佐藤花子", "大阪物産")))
+            {
+                TestUtil.Field<ToolStripMenuItem>(mainForm, "searchByDuplicationToolStripMenuItem").PerformClick();
+                Application.DoEvents();
+                List<NameCardData> shown = TestUtil.Field<Control>(mainForm, "categoryThumbnailContainer").Controls.OfType<CategoryThumbnailNode>()
+                    .SelectMany(n => n.CategoryData.NameCardList).ToList();
+                Assert.Equal(2, shown.Count);
+                Assert.All(shown, c => Assert.Equal("山田太郎", c.Name));
+            }
+        }
+
+        /// <summary>A8: バックアップを展開するとき、違うパスワードには警告して聞き直し、正しいパスワードで通す</summary>
+        [Fact]
+        public void WrongBackupPasswordIsAskedAgain()
+        {
+            string dir = TestUtil.NewTempDir();
+            string backupPath = System.IO.Path.Combine(dir, "名刺.bbnc");
+            var stock = new StockManagementData { StockId = GuidFactory.CreateNewId(), StockName = "名刺", Path = dir, DeviceId = (int)DeviceIds.Caracal, SerialNumber = "B1" };
+            using (NameCardDatabaseModel model = NameCardDatabaseModel.Initialize(stock))
+            using (var backup = new BbncBackupDatabaseModel(backupPath))
+            {
+                model.CreateDatabase();
+                long size = backup.BeginWrite(model.RootPath, model.DeviceId);
+                backup.WriterHeader(model.PartNumber, model.SerialNumber, "pass1234", model.TotalNameCardCount);
+                for (long written = 0; written < size; )
+                {
+                    written += backup.WriteData(1024 * 1024);
+                }
+                backup.EndWrite();
+            }
+
+            var typed = new Queue<string>(new[] { "wrong99", "pass1234" });
+            int warnings = 0;
+            Action<ConfirmPasswordPopup> answer = null;
+            answer = popup =>
+            {
+                TestUtil.Field<TextBox>(popup, "passwordTextBox").Text = typed.Dequeue();
+                if (typed.Count > 0)
+                {
+                    WhenShown<SMessageBox>(box => { warnings++; WhenShown(answer); box.Close(); });
+                }
+                TestUtil.Field<Button>(popup, "okButton").PerformClick();
+            };
+            WhenShown(answer);
+            using (var backup = new BbncBackupDatabaseModel(backupPath))
+            {
+                Assert.True(new BackupController(null).AuthPassword(backup));
+            }
+            Assert.Equal(1, warnings);
+            Assert.Empty(typed);
+        }
+    }
+}
