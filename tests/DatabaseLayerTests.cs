@@ -124,6 +124,18 @@ namespace LansaNo.Briterel.Tests
             }
         }
 
+        /// <summary>A8: バックアップでないファイルのヘッダーは読み終わる（復元はそこでエラーになる）</summary>
+        [Fact]
+        public void ReadingFileThatIsNotBackupEnds()
+        {
+            string path = Path.Combine(TestUtil.NewTempDir(), "not.bbnc");
+            File.WriteAllBytes(path, Encoding.ASCII.GetBytes(new string('x', 300)));
+            using (var backup = new BbncBackupDatabaseModel(path))
+            {
+                Assert.True(backup.ReadHeader().Offset.Count < 100);
+            }
+        }
+
         /// <summary>A6: キャッツアイの名刺ファイルの画像（赤と青を入れ替えたRGB565）を書いて読み戻す</summary>
         [Fact]
         public void CatseyeNameCardFileKeepsImageColours()

@@ -398,7 +398,7 @@ namespace LansaNo.Briterel.Common.Model.Backup
             
             int size = ReadInt32(fileReader, 4);
             offsetList.Add(size);
-            while (this.fileReader.BaseStream.Seek(0, SeekOrigin.Current) < size)
+            while (this.fileReader.BaseStream.Seek(0, SeekOrigin.Current) < Math.Min(size, this.fileReader.BaseStream.Length))
             {
                 offsetList.Add(ReadInt32(fileReader, 4));
             }
