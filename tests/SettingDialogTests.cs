@@ -74,32 +74,33 @@ namespace LansaNo.Briterel.Tests
             model.InsertLibraryManagementData(library);
             try
             {
-                using (var form = new ImportToLibraryPopup { TargetLibrary = library })
-                {
-                    var ok = TestUtil.Field<Button>(form, "okButton");
-                    bool enabledWhenEmpty = true;
-                    DialogResult result = ShowAndDo(form, () =>
-                    {
-                        enabledWhenEmpty = ok.Enabled;
-                        Drop(TestUtil.Field<ListBox>(form, "importPathListBox"), stockDir, Path.Combine(dir, "none"));
-                        ok.PerformClick();
-                    });
-                    Assert.False(enabledWhenEmpty);
-                    Assert.Equal(DialogResult.OK, result);
-                    Assert.Equal(library.LibraryId, form.TargetLibrary.LibraryId);
-                    Assert.Equal(new List<string> { stockDir }, form.ImportPathList);
-                }
+                // 呼び出し元と同じくモードレスで開き、閉じたときに結果を読む
+                var form = new ImportToLibraryPopup { TargetLibrary = library };
+                DialogResult closedWith = DialogResult.None;
+                List<string> paths = null;
+                string targetId = null;
+                form.FormClosed += (s, e) => { closedWith = form.DialogResult; paths = form.ImportPathList; targetId = form.TargetLibrary.LibraryId; };
+                form.Show();
+                var ok = TestUtil.Field<Button>(form, "okButton");
+                Assert.False(ok.Enabled);
+                Drop(TestUtil.Field<ListBox>(form, "importPathListBox"), stockDir, Path.Combine(dir, "none"));
+                ok.PerformClick();
+                Application.DoEvents();
+                Assert.Equal(DialogResult.OK, closedWith);
+                Assert.Equal(library.LibraryId, targetId);
+                Assert.Equal(new List<string> { stockDir }, paths);
+
                 var stock = new StockManagementData { StockName = "名刺" };
-                using (var form = new ImportToStockPopup { TargetStock = stock })
-                {
-                    ShowAndDo(form, () =>
-                    {
-                        Drop(TestUtil.Field<ListBox>(form, "importPathListBox"), stockDir);
-                        TestUtil.Field<Button>(form, "okButton").PerformClick();
-                    });
-                    Assert.Same(stock, form.TargetStock);
-                    Assert.Equal(new string[] { stockDir, null }, form.ImportPathList[0]);
-                }
+                var stockForm = new ImportToStockPopup { TargetStock = stock };
+                List<string[]> stockPaths = null;
+                stockForm.FormClosed += (s, e) => stockPaths = stockForm.ImportPathList;
+                stockForm.Show();
+                Drop(TestUtil.Field<ListBox>(stockForm, "importPathListBox"), stockDir);
+                TestUtil.Field<Button>(stockForm, "okButton").PerformClick();
+                Application.DoEvents();
+                Assert.Equal(DialogResult.OK, stockForm.DialogResult);
+                Assert.Same(stock, stockForm.TargetStock);
+                Assert.Equal(new string[] { stockDir, null }, stockPaths[0]);
             }
             finally
             {

@@ -161,6 +161,7 @@ namespace LansaNo.Briterel.Common.Forms.Library
             this.okButton.TabIndex = 0;
             this.okButton.Text = "取り込む";
             this.okButton.UseVisualStyleBackColor = true;
+            this.okButton.Click += new System.EventHandler(this.closeButton_Click);
             // 
             // cancelButton
             // 
@@ -172,6 +173,7 @@ namespace LansaNo.Briterel.Common.Forms.Library
             this.cancelButton.TabIndex = 1;
             this.cancelButton.Text = "キャンセル";
             this.cancelButton.UseVisualStyleBackColor = true;
+            this.cancelButton.Click += new System.EventHandler(this.closeButton_Click);
             // 
             // folderBrowserDialog
             // 

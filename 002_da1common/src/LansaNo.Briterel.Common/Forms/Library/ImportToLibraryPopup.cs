@@ -122,6 +122,14 @@ namespace LansaNo.Briterel.Common.Forms.Library
         #region コントロールイベント
 
         /// <summary>
+        /// 取り込む・キャンセルボタン押下時は閉じます（モードレスで表示されるため、DialogResult だけでは閉じません）。
+        /// </summary>
+        private void closeButton_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        /// <summary>
         /// フォルダーを追加します。
         /// </summary>
         private void addFolderButton_Click(object sender, EventArgs e)

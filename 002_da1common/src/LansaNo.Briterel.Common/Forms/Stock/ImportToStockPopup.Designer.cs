@@ -158,6 +158,7 @@ namespace LansaNo.Briterel.Common.Forms.Stock
             this.okButton.TabIndex = 0;
             this.okButton.Text = "取り込む";
             this.okButton.UseVisualStyleBackColor = true;
+            this.okButton.Click += new System.EventHandler(this.closeButton_Click);
             // 
             // cancelButton
             // 
@@ -169,6 +170,7 @@ namespace LansaNo.Briterel.Common.Forms.Stock
             this.cancelButton.TabIndex = 1;
             this.cancelButton.Text = "キャンセル";
             this.cancelButton.UseVisualStyleBackColor = true;
+            this.cancelButton.Click += new System.EventHandler(this.closeButton_Click);
             // 
             // folderBrowserDialog
             // 

@@ -88,6 +88,14 @@ namespace LansaNo.Briterel.Common.Forms.Stock
         #endregion
 
         #region コントロールイベント
+
+        /// <summary>
+        /// 取り込む・キャンセルボタン押下時は閉じます（モードレスで表示されるため、DialogResult だけでは閉じません）。
+        /// </summary>
+        private void closeButton_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
         /// <summary>
         /// フォルダーを追加します。
         /// </summary>
