@@ -54,8 +54,13 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
 
         /// <summary>
         /// ダイアログを見せずに処理するかどうかを取得・設定します。
+        /// 見せないときはタスクバーにも出しません（表示後に変えるとウィンドウが作り直され、Mono ではモーダルのループが乱れるため、表示前に決めます）。
         /// </summary>
-        public bool Hidden { get; set; }
+        public bool Hidden
+        {
+            get { return !this.ShowInTaskbar; }
+            set { this.ShowInTaskbar = !value; }
+        }
 
         #endregion
 
@@ -100,7 +105,6 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
             if (this.Hidden)
             {
                 this.Opacity = 0;
-                this.ShowInTaskbar = false;
             }
             if (this.NotifyIcon != null)
             {
