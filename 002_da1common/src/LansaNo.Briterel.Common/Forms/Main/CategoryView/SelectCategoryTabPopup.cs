@@ -11,8 +11,15 @@ namespace LansaNo.Briterel.Common.Forms.Main.CategoryView
     /// チェックを切り替えるたびに、ストックごとの表示するカテゴリー種別（CommonSettings）を保存して
     /// SelectionChanged を発生させます。ほかをクリックするか Esc キーで閉じます。
     /// </summary>
-    public partial class SelectCategoryTabPopup : BaseDialog
+    public partial class SelectCategoryTabPopup : BaseDialog, IMessageFilter
     {
+        #region 定数
+
+        /// <summary>マウスのボタンが押されたときのメッセージ（WM_LBUTTONDOWN・WM_RBUTTONDOWN・WM_NCLBUTTONDOWN）</summary>
+        private static readonly int[] ButtonDownMessages = { 0x0201, 0x0204, 0x00A1 };
+
+        #endregion
+
         #region フィールド
 
         /// <summary>ストックの一意な ID</summary>
@@ -99,6 +106,37 @@ namespace LansaNo.Briterel.Common.Forms.Main.CategoryView
                 case CategoryKind.CoyoteCreateTime: return "登録日（MQ10）";
                 default: return string.Empty;
             }
+        }
+
+        /// <summary>
+        /// ポップアップの外でマウスのボタンが押されたら閉じます（モーダルで開くため、親をクリックしても非アクティブになりません）。
+        /// </summary>
+        public bool PreFilterMessage(ref Message m)
+        {
+            if (Array.IndexOf(ButtonDownMessages, m.Msg) >= 0 && !this.Bounds.Contains(Control.MousePosition))
+            {
+                this.Close();
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// 表示中は、ほかのクリックを監視します。
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            System.Windows.Forms.Application.AddMessageFilter(this);
+            base.OnShown(e);
+        }
+
+        /// <summary>
+        /// 閉じたら、ほかのクリックの監視をやめます。
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            System.Windows.Forms.Application.RemoveMessageFilter(this);
+            base.OnFormClosed(e);
         }
 
         /// <summary>
