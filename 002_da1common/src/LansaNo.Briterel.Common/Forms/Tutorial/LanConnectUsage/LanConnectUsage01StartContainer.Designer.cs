@@ -26,7 +26,7 @@ namespace LansaNo.Briterel.Common.Forms.Tutorial.LanConnectUsage
             this.titleLabel.Name = "titleLabel";
             this.titleLabel.Size = new System.Drawing.Size(614, 55);
             this.titleLabel.TabIndex = 3;
-            this.titleLabel.Text = "●「DNX100」のLAN接続での使い方";
+            this.titleLabel.Text = "●LAN接続での使い方";
             this.titleLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // messageLabel

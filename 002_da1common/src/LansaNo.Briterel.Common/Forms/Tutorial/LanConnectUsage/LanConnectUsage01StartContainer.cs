@@ -1,7 +1,7 @@
 namespace LansaNo.Briterel.Common.Forms.Tutorial.LanConnectUsage
 {
     /// <summary>
-    /// チュートリアル：「DNX100」のLAN接続での使い方
+    /// チュートリアル：LAN接続での使い方
     /// </summary>
     public partial class LanConnectUsage01StartContainer : BaseTutorialContainer
     {
