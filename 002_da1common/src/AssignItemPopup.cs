@@ -59,6 +59,11 @@ namespace LansaNo.Briterel.Common.Forms.Import
         public AssignItemPopup()
         {
             InitializeComponent();
+
+            // 割り当てる項目は項目名で表示し、選んだ列は割り当てに直接記録する
+            // （Mono の DataGridViewComboBoxCell は DisplayMember/ValueMember で表示も確定もしないため）
+            this.columnAssignmentDataGridView.CellFormatting += this.columnAssignmentDataGridView_CellFormatting;
+            this.columnAssignmentDataGridView.EditingControlShowing += this.columnAssignmentDataGridView_EditingControlShowing;
         }
 
         /// <summary>
@@ -645,6 +650,55 @@ namespace LansaNo.Briterel.Common.Forms.Import
         /// <param name="e"></param>
         private void DataGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
+        }
+
+        /// <summary>
+        /// 割り当てる項目の列番号を項目名で表示する
+        /// </summary>
+        private void columnAssignmentDataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.ColumnIndex == this.csvItemNameColumn.Index && e.Value is int && this.csvItemList != null)
+            {
+                var item = this.csvItemList.Find(x => x.Index == (int)e.Value);
+                if (item != null)
+                {
+                    e.Value = item.Name;
+                    e.FormattingApplied = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 割り当てる項目のコンボボックスで選んだ列を、その行の割り当てに記録する
+        /// </summary>
+        private void columnAssignmentDataGridView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            var comboBox = e.Control as ComboBox;
+            if (comboBox != null)
+            {
+                comboBox.SelectionChangeCommitted -= this.assignComboBox_SelectionChangeCommitted;
+                comboBox.SelectionChangeCommitted += this.assignComboBox_SelectionChangeCommitted;
+            }
+        }
+
+        private void assignComboBox_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            try
+            {
+                var item = ((ComboBox)sender).SelectedItem as CsvItemData;
+                if (item == null)
+                {
+                    return;
+                }
+                this.assignList[this.columnAssignmentDataGridView.CurrentCell.RowIndex].CsvColumnIndex = item.Index;
+                this.columnAssignmentDataGridView.CancelEdit();
+                this.columnAssignmentDataGridView.EndEdit();
+                this.ReloadData();
+            }
+            catch (Exception ex)
+            {
+                MessagePopup.ErrorRaiseException(this, ex);
+            }
         }
 
         /// <summary>

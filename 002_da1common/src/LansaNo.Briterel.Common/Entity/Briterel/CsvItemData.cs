@@ -25,5 +25,13 @@ namespace LansaNo.Briterel.Common.Entity.Briterel
             this.Index = index;
             this.Name = name;
         }
+
+        /// <summary>
+        /// 表示名を返します（一覧に項目を並べるときの表示）
+        /// </summary>
+        public override string ToString()
+        {
+            return this.Name;
+        }
     }
 }
