@@ -113,7 +113,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.CategoryView
         /// </summary>
         public bool PreFilterMessage(ref Message m)
         {
-            if (Array.IndexOf(ButtonDownMessages, m.Msg) >= 0 && !this.Bounds.Contains(Control.MousePosition))
+            if (this.Visible && Array.IndexOf(ButtonDownMessages, m.Msg) >= 0 && !this.Bounds.Contains(Control.MousePosition))
             {
                 this.Close();
                 return true;
@@ -131,12 +131,15 @@ namespace LansaNo.Briterel.Common.Forms.Main.CategoryView
         }
 
         /// <summary>
-        /// 閉じたら、ほかのクリックの監視をやめます。
+        /// 閉じて隠れたら、ほかのクリックの監視をやめます。
         /// </summary>
-        protected override void OnFormClosed(FormClosedEventArgs e)
+        protected override void OnVisibleChanged(EventArgs e)
         {
-            System.Windows.Forms.Application.RemoveMessageFilter(this);
-            base.OnFormClosed(e);
+            if (!this.Visible)
+            {
+                System.Windows.Forms.Application.RemoveMessageFilter(this);
+            }
+            base.OnVisibleChanged(e);
         }
 
         /// <summary>
