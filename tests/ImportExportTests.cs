@@ -70,7 +70,13 @@ namespace LansaNo.Briterel.Tests
         {
             string dir = TestUtil.NewTempDir();
             string csv = Path.Combine(dir, "取り込み.csv");
-            File.WriteAllText(csv, "社名,お名前,TEL\r\n東京商事,山田太郎,03-1234-5678\r\n", ShiftJis);
+            File.WriteAllText(csv, "社名,お名前,TEL,画像\r\n東京商事,山田太郎,03-1234-5678,front.jpg\r\n", ShiftJis);
+            Directory.CreateDirectory(Path.Combine(dir, "取り込み"));   // 画像は取り込みファイルと同じ名前のフォルダに置く
+            using (var image = new Bitmap(800, 480))
+            {
+                using (Graphics g = Graphics.FromImage(image)) g.Clear(Color.Red);
+                image.Save(Path.Combine(dir, "取り込み", "front.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
             var seen = new List<string>();
             using (NameCardDatabaseModel model = NewCaracalStock(dir))
             using (Drive(seen,
@@ -81,7 +87,7 @@ namespace LansaNo.Briterel.Tests
                     // 見出しが標準の名前でないので、利用者が項目ごとに列を選び直す
                     foreach (AssignData assign in Field<List<AssignData>>(f, "assignList"))
                     {
-                        assign.CsvColumnIndex = Array.IndexOf(new[] { "会社名", "氏名", "電話番号" }, assign.AppItemName);
+                        assign.CsvColumnIndex = Array.IndexOf(new[] { "会社名", "氏名", "電話番号", "名刺画像ファイル名（表面）" }, assign.AppItemName);
                     }
                     Click(f, "NextButton");
                 },
@@ -96,6 +102,10 @@ namespace LansaNo.Briterel.Tests
                 Assert.Equal("東京商事", card.CompanyName);
                 Assert.Equal("山田太郎", card.Name);
                 Assert.Equal("03-1234-5678", card.Tel1);
+                using (var front = (Bitmap)model.GetFrontImageOrg(card))
+                {
+                    Assert.True(front.GetPixel(front.Width / 2, front.Height / 2).R > 200);
+                }
             }
         }
 

@@ -796,7 +796,7 @@ namespace LansaNo.Briterel.Common.Entity.Briterel
 
       if (imageFolder == null || imageFolder == string.Empty)
       {
-        convertedFullPath = Path.Combine(folderPath + "\\" + fileNameWithoutExtension, imageName);
+        convertedFullPath = Path.Combine(folderPath + Path.DirectorySeparatorChar + fileNameWithoutExtension, imageName);
         if (File.Exists(convertedFullPath))
         {
           return convertedFullPath;
@@ -810,7 +810,7 @@ namespace LansaNo.Briterel.Common.Entity.Briterel
       }
       else
       {
-        var baseUri = new Uri(folderPath + "\\");
+        var baseUri = new Uri(folderPath + Path.DirectorySeparatorChar);
         var resultUri = new Uri(baseUri, imageName);
         convertedFullPath = resultUri.LocalPath;
         if (File.Exists(convertedFullPath))
@@ -818,7 +818,7 @@ namespace LansaNo.Briterel.Common.Entity.Briterel
           return convertedFullPath;
         }
 
-        convertedFullPath = Path.Combine(folderPath + "\\" + fileNameWithoutExtension, Path.GetFileName(imageName));
+        convertedFullPath = Path.Combine(folderPath + Path.DirectorySeparatorChar + fileNameWithoutExtension, Path.GetFileName(imageName));
         if (File.Exists(convertedFullPath))
         {
           return convertedFullPath;
