@@ -7,6 +7,7 @@ using LansaNo.Briterel.Common.Controller;
 using LansaNo.Briterel.Common.Dao.Catseye;
 using LansaNo.Briterel.Common.Entity.Catseye;
 using LansaNo.Briterel.Common.Entity.Briterel;
+using LansaNo.Briterel.Common.Model;
 using LansaNo.Briterel.Common.Model.Backup;
 using LansaNo.Briterel.Common.Model.NameCard;
 using LansaNo.Briterel.Common.Util;
@@ -147,6 +148,29 @@ namespace LansaNo.Briterel.Tests
             using (NameCardDatabaseModel restored = NameCardDatabaseModel.Initialize(NewStock(restoreDir, DeviceIds.Caracal, "C3")))
             {
                 Assert.Equal("鈴木", Assert.Single(restored.GetNameCardList()).Name);
+            }
+        }
+
+        /// <summary>A4/A6: プログラムと同じくライブラリに MQ10 のストックを作り、名刺を貼り付け（取り込み）て読み戻す</summary>
+        [Fact]
+        public void PasteCardIntoCoyoteStock()
+        {
+            SystemDatabaseModel.Instance.Initialize();
+            var library = new LibraryManagementData { LibraryId = GuidFactory.CreateNewId(), LibraryName = "MQ", Path = TestUtil.NewTempDir(), DisplayOrder = 9 };
+            SystemDatabaseModel.Instance.InsertLibraryManagementData(library);
+            StockManagementData coyote = new StockController(null).AddStock2(library, "MQ10", DeviceIds.Coyote);
+            using (NameCardDatabaseModel from = NameCardDatabaseModel.Initialize(NewStock(TestUtil.NewTempDir(), DeviceIds.Caracal, "C5")))
+            using (NameCardDatabaseModel to = NameCardDatabaseModel.Initialize(coyote))
+            {
+                from.CreateDatabase();
+                from.Begin();
+                using (Image front = new Bitmap(800, 480))
+                {
+                    from.AddNameCardData(NewCard("伊藤"), front, null);
+                }
+                from.Commit();
+                Assert.Equal(ProcessResult.Success, new ImportController(null).ImportNameCardList(to, from, from.GetNameCardList(), new List<GroupMasterData>(), new List<GroupMasterData>()));
+                Assert.Equal("伊藤", Assert.Single(to.GetNameCardList()).Name);
             }
         }
 
