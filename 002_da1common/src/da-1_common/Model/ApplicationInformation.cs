@@ -24,6 +24,7 @@ namespace LansaNo.Briterel.Common.Model {
                     keepProcessMutex.Close();
                     keepProcessMutex.Dispose();
                     keepProcessMutex = null;
+                    MutexLockFile.Unlock(AppSettings.DaemonMutexName);
                 }
                 return isDaemonRunning.Value;
             }
@@ -65,6 +66,12 @@ namespace LansaNo.Briterel.Common.Model {
             try {
                 mutex = new Mutex(false, mutexName);
                 if (mutex.WaitOne(0, false) == false) {
+                    mutex.Close();
+                    return null;
+                }
+
+                // 名前付きミューテックスがプロセスをまたがない環境（Mono）のため、同じ名前のロックファイルもロックする。
+                if (!MutexLockFile.Lock(mutexName)) {
                     mutex.Close();
                     return null;
                 }

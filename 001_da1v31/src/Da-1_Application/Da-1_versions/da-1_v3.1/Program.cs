@@ -172,6 +172,13 @@ namespace LansaNo.Briterel
                     return null;
                 }
 
+                // 名前付きミューテックスがプロセスをまたがない環境（Mono）のため、同じ名前のロックファイルもロックする。
+                if (!MutexLockFile.Lock(mutexName))
+                {
+                    mutex.Close();
+                    return null;
+                }
+
                 // 呼び出し元の終了前(mainを抜ける前に)にCloseしてはいけない。
                 // 閉じると判定が無効になる。
                 return mutex;

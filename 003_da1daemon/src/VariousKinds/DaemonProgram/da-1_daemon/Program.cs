@@ -6,7 +6,6 @@ using LansaNo.Briterel.Common.Model.Settings;
 using LansaNo.Briterel.Common.Util;
 using LansaNo.Briterel.Common.Util.Daemon;
 using System;
-using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -104,15 +103,11 @@ namespace LansaNo.Briterel.Daemon
                     daemonRunning.Close();
                     return null;
                 }
-                // 名前付きミューテックスがプロセスをまたがない環境（Mono）のため、先に起動した同じプログラムのプロセスも確かめる。
-                Process current = Process.GetCurrentProcess();
-                foreach (Process process in Process.GetProcessesByName(current.ProcessName))
+                // 名前付きミューテックスがプロセスをまたがない環境（Mono）のため、同じ名前のロックファイルもロックする。
+                if (!MutexLockFile.Lock(mutexName))
                 {
-                    if (process.Id != current.Id && process.StartTime <= current.StartTime)
-                    {
-                        daemonRunning.Close();
-                        return null;
-                    }
+                    daemonRunning.Close();
+                    return null;
                 }
                 return daemonRunning;
             }
