@@ -10,6 +10,7 @@ using LansaNo.Briterel.Common.Forms.Daemon;
 using LansaNo.Briterel.Common.Model;
 using LansaNo.Briterel.Common.Model.Daemon;
 using LansaNo.Briterel.Common.Model.NameCard;
+using LansaNo.Briterel.Common.Model.Setteings;
 using LansaNo.Briterel.Common.Util;
 using LansaNo.Briterel.Stubs.CaracalScanner;
 using Xunit;
@@ -26,7 +27,7 @@ namespace LansaNo.Briterel.Tests
         }
 
         /// <summary>条件が満たされるまで（最長 20 秒）メッセージを処理しながら待つ</summary>
-        private static bool WaitFor(Func<bool> condition)
+        internal static bool WaitFor(Func<bool> condition)
         {
             DateTime limit = DateTime.Now.AddSeconds(20);
             while (!condition() && DateTime.Now < limit)
@@ -83,6 +84,7 @@ namespace LansaNo.Briterel.Tests
             var stock = new StockManagementData { StockId = GuidFactory.CreateNewId(), StockName = "DNX100", LibraryId = library.LibraryId, Path = library.Path, DeviceId = (int)DeviceIds.Caracal, SerialNumber = "DNX100D2", DisplayOrder = 1 };
             using (NameCardDatabaseModel m = NameCardDatabaseModel.Initialize(stock)) m.CreateDatabase();
             model.InsertStockManagementData(stock);
+            CommonSettings.IsShowCaracalNotify = false;   // 未取得画像の通知のバルーン（Mono では画面）を後のテストの画面に混ぜない
             DaemonIpcServer.Instance.SetCaracalAutoSaveSettings("DNX100D2", new CaracalAutoSaveSettingsData {
                 SerialNumber = "DNX100D2", Edited = true, IsExecuteAutoSave = true, IsAutoStart = true,
                 SaveTargetDataKind = DataKind.Stock, SaveTargetID = stock.StockId });

@@ -29,7 +29,7 @@ namespace LansaNo.Briterel.Tests
         /// 表示された次のティックで操作し、操作した画面の種類の名前を順に記録する。進捗画面は自分で閉じるので操作しない。
         /// 30 秒たっても終わらなければ開いている画面を閉じる（テストが止まらないように）。
         /// </summary>
-        private static Timer Drive(List<string> seen, params Action<Form>[] steps)
+        internal static Timer Drive(List<string> seen, params Action<Form>[] steps)
         {
             var queue = new Queue<Action<Form>>(steps);
             var done = new HashSet<Form>();

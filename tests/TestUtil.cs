@@ -14,13 +14,18 @@ namespace LansaNo.Briterel.Tests
             return dir;
         }
 
-        /// <summary>Caracal の要求タイムアウトの設定を短くする（テストホストでは .config の applicationSettings が読まれないため）</summary>
+        /// <summary>共通ライブラリのアプリケーション設定（テストホストでは .config の applicationSettings が読まれないため、テストが値を入れる）</summary>
+        public static System.Configuration.ApplicationSettingsBase Settings()
+        {
+            return (System.Configuration.ApplicationSettingsBase)typeof(LansaNo.Briterel.Common.Model.Daemon.CaracalTcpIF).Assembly
+                .GetType("LansaNo.Briterel.Common.Properties.Settings").GetProperty("Default").GetValue(null);
+        }
+
+        /// <summary>Caracal の要求タイムアウトの設定を短くする</summary>
         public static void ShortenCaracalTimeout()
         {
-            var settings = (System.Configuration.ApplicationSettingsBase)typeof(LansaNo.Briterel.Common.Model.Daemon.CaracalTcpIF).Assembly
-                .GetType("LansaNo.Briterel.Common.Properties.Settings").GetProperty("Default").GetValue(null);
-            settings["CaracalRequestTimeoutSecond"] = 1;
-            settings["CaracalRequestRetryCount"] = 1;
+            Settings()["CaracalRequestTimeoutSecond"] = 1;
+            Settings()["CaracalRequestRetryCount"] = 1;
         }
 
         public static T Field<T>(object target, string name)

@@ -113,8 +113,8 @@ namespace LansaNo.Briterel.Common.Forms.Main {
             //分類のついていないデータがあるか（coyoteのみ）
             //NOTE:ここだけ新着、編集あり、が含まれない
             Boolean hasCoyoteUnclassifiedData = (this.SelectedNode != null && ((this.SelectedNode.DeviceId == Constants.DeviceIds.Coyote) &&
-                ((this.SelectedNode.DataKind == Constants.DataKind.Stock) && ((Forms.Main.SideBar.SideBarStockNode)this.SelectedNode).HasCoyoteUnclassifiedData) ||
-                ((this.SelectedNode.DataKind == Constants.DataKind.Device) && ((Forms.Main.SideBar.SideBarDeviceNode)this.SelectedNode).HasCoyoteUnclassifiedData))
+                (((this.SelectedNode.DataKind == Constants.DataKind.Stock) && ((Forms.Main.SideBar.SideBarStockNode)this.SelectedNode).HasCoyoteUnclassifiedData) ||
+                ((this.SelectedNode.DataKind == Constants.DataKind.Device) && ((Forms.Main.SideBar.SideBarDeviceNode)this.SelectedNode).HasCoyoteUnclassifiedData)))
             );
 
             this.exportDmsImageButton.Visible = isTypeOcelot;
@@ -446,8 +446,8 @@ namespace LansaNo.Briterel.Common.Forms.Main {
             //分類のついていないデータがあるか（coyoteのみ）
             //NOTE:ここだけ新着、編集あり、が含まれない
             Boolean hasCoyoteUnclassifiedData = (this.SelectedNode != null && ((this.SelectedNode.DeviceId == Constants.DeviceIds.Coyote) &&
-                ((this.SelectedNode.DataKind == Constants.DataKind.Stock) && ((Forms.Main.SideBar.SideBarStockNode)this.SelectedNode).HasCoyoteUnclassifiedData) ||
-                ((this.SelectedNode.DataKind == Constants.DataKind.Device) && ((Forms.Main.SideBar.SideBarDeviceNode)this.SelectedNode).HasCoyoteUnclassifiedData))
+                (((this.SelectedNode.DataKind == Constants.DataKind.Stock) && ((Forms.Main.SideBar.SideBarStockNode)this.SelectedNode).HasCoyoteUnclassifiedData) ||
+                ((this.SelectedNode.DataKind == Constants.DataKind.Device) && ((Forms.Main.SideBar.SideBarDeviceNode)this.SelectedNode).HasCoyoteUnclassifiedData)))
             );
 
             this.exportDmsImageButton.Enabled = hasNameCardData;
