@@ -1,8 +1,10 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using LansaNo.Briterel.Common.Constants;
+using LansaNo.Briterel.Common.Controller;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Entity.Coyote;
 using LansaNo.Briterel.Common.Forms.Device;
@@ -10,6 +12,7 @@ using LansaNo.Briterel.Common.Forms.Library;
 using LansaNo.Briterel.Common.Forms.Main.CategoryView;
 using LansaNo.Briterel.Common.Forms.Stock;
 using LansaNo.Briterel.Common.Model;
+using LansaNo.Briterel.Common.Model.NameCard;
 using LansaNo.Briterel.Common.Model.Setteings;
 using LansaNo.Briterel.Common.Util;
 using Xunit;
@@ -62,7 +65,7 @@ namespace LansaNo.Briterel.Tests
             }
         }
 
-        /// <summary>A6: ライブラリ・ストックへの取り込み。ドロップしたものだけが取り込み一覧になり、空では取り込めない</summary>
+        /// <summary>A6: ライブラリ・ストックへの取り込み。ドロップしたものだけが取り込み一覧になり、空では取り込めない。.bnc のストックへドロップした .bnc は名刺が画像ごと入る</summary>
         [Fact]
         public void ImportListsHoldWhatWasDropped()
         {
@@ -90,20 +93,40 @@ namespace LansaNo.Briterel.Tests
                 Assert.Equal(library.LibraryId, targetId);
                 Assert.Equal(new List<string> { stockDir }, paths);
 
-                var stock = new StockManagementData { StockName = "名刺" };
+                var controller = new StockController(null);
+                StockManagementData from = controller.AddStock2(library, "StockA", DeviceIds.Jaguar);
+                StockManagementData stock = controller.AddStock2(library, "StockB", DeviceIds.Jaguar);
+                using (NameCardDatabaseModel fromModel = NameCardDatabaseModel.Initialize(from))
+                using (Image front = new Bitmap(800, 480))
+                {
+                    fromModel.Begin();
+                    fromModel.AddNameCardData(new NameCardData { Name = "山田太郎", Enabled = true }, front, null);
+                    fromModel.Commit();
+                }
+                string bnc = Path.Combine(dir, "StockA.bnc");
                 var stockForm = new ImportToStockPopup { TargetStock = stock };
                 List<string[]> stockPaths = null;
                 stockForm.FormClosed += (s, e) => stockPaths = stockForm.ImportPathList;
                 stockForm.Show();
-                Drop(TestUtil.Field<ListBox>(stockForm, "importPathListBox"), stockDir);
+                Drop(TestUtil.Field<ListBox>(stockForm, "importPathListBox"), bnc);
                 TestUtil.Field<Button>(stockForm, "okButton").PerformClick();
                 Application.DoEvents();
                 Assert.Equal(DialogResult.OK, stockForm.DialogResult);
                 Assert.Same(stock, stockForm.TargetStock);
-                Assert.Equal(new string[] { stockDir, null }, stockPaths[0]);
+                Assert.Equal(new string[] { bnc, null }, stockPaths[0]);
+
+                // 呼び出し元と同じく、閉じたときの取り込み先と一覧で取り込む
+                Assert.Equal(ProcessResult.Success, controller.ImportStockData(stockForm.TargetStock, stockPaths));
+                using (NameCardDatabaseModel toModel = NameCardDatabaseModel.Initialize(stock))
+                {
+                    NameCardData card = Assert.Single(toModel.GetNameCardList());
+                    Assert.Equal("山田太郎", card.Name);
+                    using (Image image = toModel.GetFrontImageOrg(card)) Assert.NotNull(image);
+                }
             }
             finally
             {
+                model.DeleteStockDataByLibraryId(library.LibraryId);
                 model.DeleteLibraryManagementData(library);
             }
         }

@@ -1124,8 +1124,9 @@ namespace LansaNo.Briterel.Common.Controller
 				{
 					using (var fromNameCardDatabase = NameCardDatabaseModel.Initialize(fromStockData))
 					{
-						if (toStockData.DeviceId == (int)DeviceIds.Caracal ||
-							toStockData.DeviceId == (int)DeviceIds.CaracalLite)
+						// ボックスのない .bnc のストックは、取り込み先でも取り込み元でもストック単位でインポートする
+						if ((toStockData.DeviceId == (int)DeviceIds.Caracal ||
+							toStockData.DeviceId == (int)DeviceIds.CaracalLite) && !(nameCardDatabase is CaracalNameCardDatabaseModel))
 						{
 							if (fromStockData.DeviceId == (int)DeviceIds.Caracal ||
 								fromStockData.DeviceId == (int)DeviceIds.CaracalLite)
@@ -1183,8 +1184,8 @@ namespace LansaNo.Briterel.Common.Controller
 						}
 						else
 						{
-							if (fromStockData.DeviceId == (int)DeviceIds.Caracal ||
-								fromStockData.DeviceId == (int)DeviceIds.CaracalLite)
+							if ((fromStockData.DeviceId == (int)DeviceIds.Caracal ||
+								fromStockData.DeviceId == (int)DeviceIds.CaracalLite) && !(fromNameCardDatabase is CaracalNameCardDatabaseModel))
 							{
 								// 取り込み元がCaracalの時は、ボックス単位でインポートする
 
