@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using LansaNo.Briterel.Common.Constants;
+using LansaNo.Briterel.Common.Constants.Ocelot;
 using LansaNo.Briterel.Common.Controller;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Forms.Common;
@@ -186,16 +187,19 @@ namespace LansaNo.Briterel.Tests
             }
         }
 
-        /// <summary>A7: モバイルストックを DMS の書き出し画面から書き出すと、取り込みと同じパスワードの zip に名刺の JSON と画像が入る</summary>
+        /// <summary>A7: 「DA-1モバイルを利用する」と同じく作り、サイドバーと同じく読み出したモバイルストックを DMS の書き出し画面から書き出すと、
+        /// 取り込みと同じパスワードの zip に名刺の JSON と画像が入る</summary>
         [Fact]
         public void A7_ExportMobileStockToDms()
         {
             SystemDatabaseModel.Instance.Initialize();
             string dir = TestUtil.NewTempDir();
-            var stock = new StockManagementData { StockId = GuidFactory.CreateNewId(), StockName = "モバイル", Path = dir, DeviceId = (int)DeviceIds.Ocelot, SerialNumber = "M1" };
+            Directory.CreateDirectory(FileNameConstants.OcelotDatabaseFolderPath);
+            var stockController = new StockController(null);
+            string stockId = stockController.AddStock2(OcelotConstants.OcelotLibraryData, "モバイル", DeviceIds.Ocelot).StockId;
+            StockManagementData stock = stockController.LoadStockList(OcelotConstants.OcelotLibraryData).Single(s => s.StockId == stockId);
             using (var model = (OcelotNameCardDatabaseModel)NameCardDatabaseModel.Initialize(stock))
             {
-                model.CreateDatabase();
                 model.Begin();
                 using (Image front = new Bitmap(800, 480))
                 {

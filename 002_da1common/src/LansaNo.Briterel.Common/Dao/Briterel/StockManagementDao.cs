@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Dao;
 
@@ -69,7 +70,7 @@ CREATE TABLE IF NOT EXISTS stock_management
             string sql = @"
 SELECT
     stock_management.*,
-    library_management.path
+    ifnull(library_management.path, @mobile_path) AS path
 FROM
     stock_management
         left outer join library_management on
@@ -87,6 +88,8 @@ And
             // パラメータを追加
             executor.AddParameter("@stock_name", stockName);
             executor.AddParameter("@library_id", libraryId);
+            // ライブラリ一覧にないモバイルライブラリのストックはモバイルのフォルダ
+            executor.AddParameter("@mobile_path", FileNameConstants.OcelotDatabaseFolderPath);
 
             // 読み込み要素定義
             executor.AddReadColumn("stock_id", "StockId");
@@ -110,7 +113,7 @@ And
             string sql = @"
 SELECT
     stock_management.*,
-    library_management.path
+    ifnull(library_management.path, @mobile_path) AS path
 FROM
     stock_management
         left outer join library_management on
@@ -124,6 +127,8 @@ WHERE
 
             // パラメータを追加
             executor.AddParameter("@stock_id", stockId);
+            // ライブラリ一覧にないモバイルライブラリのストックはモバイルのフォルダ
+            executor.AddParameter("@mobile_path", FileNameConstants.OcelotDatabaseFolderPath);
 
             // 読み込み要素定義
             executor.AddReadColumn("stock_id", "StockId");
@@ -345,7 +350,7 @@ ORDER BY
             string sql = @"
 SELECT
     stock_management.*,
-    library_management.path
+    ifnull(library_management.path, @mobile_path) AS path
 FROM
     stock_management
         left outer join library_management on
@@ -362,6 +367,8 @@ ORDER BY
 
             // パラメータを追加
             executor.AddParameter("@library_id", libraryId);
+            // ライブラリ一覧にないモバイルライブラリのストックはモバイルのフォルダ
+            executor.AddParameter("@mobile_path", FileNameConstants.OcelotDatabaseFolderPath);
 
             // 読み込み要素定義
             executor.AddReadColumn("stock_id", "StockId");
