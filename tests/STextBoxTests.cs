@@ -30,7 +30,7 @@ namespace LansaNo.Briterel.Tests
         [InlineData(AcceptKeys.NumberOnly, "1a2", "12")]
         [InlineData(AcceptKeys.NumberAndAlphabet, "a1-", "a1")]
         [InlineData(AcceptKeys.FileName, ".a/b", "ab")]
-        [InlineData(AcceptKeys.FilePath, "a/b", "ab")]
+        [InlineData(AcceptKeys.FilePath, "/a/b", "/a/b")]
         [InlineData(AcceptKeys.CaracalHostName, "AB-1c", "AB-1")]
         public void AcceptsOnlyItsKindOfCharacters(AcceptKeys keys, string typed, string expected)
         {

@@ -452,6 +452,8 @@ namespace LansaNo.Briterel.Common.Windows.Forms
                     // 無効なパス文字を追加
                     foreach (char ch in invalidPathChars)
                     {
+                        // 環境のパス区切り文字は受け付ける
+                        if (ch == Path.DirectorySeparatorChar) continue;
                         switch (ch)
                         {
                             case ':':
