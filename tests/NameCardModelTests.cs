@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.ComponentModel;
+using System.Windows.Forms;
 using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Controller;
 using LansaNo.Briterel.Common.Dao.Catseye;
@@ -174,19 +175,12 @@ namespace LansaNo.Briterel.Tests
             }
         }
 
-        /// <summary>取り込みを呼び出すためのコントローラ</summary>
-        private class ImportTestController : BaseController
-        {
-            public ImportTestController() : base(null) { }
-            public ProcessResult Import(NameCardDatabaseModel to, NameCardDatabaseModel from) { return ImportToDatabase(to, from, null); }
-        }
-
-        /// <summary>A6/A8: 展開したキャッツアイのデータ（名刺ファイル、しおり、パスワード）を読み、カラカルのストックへ取り込む</summary>
+        /// <summary>A6: DNH10データの取り込みで名刺データ（NC）のフォルダを選ぶと、キャッツアイの名刺ファイル・しおり・パスワードのフォルダを読み、カラカルのストックへ取り込む</summary>
         [Fact]
         public void ImportCatseyeFolderIntoStock()
         {
             string dir = TestUtil.NewTempDir();
-            string folder = Path.Combine(dir, "PBU");
+            string folder = Path.Combine(dir, "DNH10");
             Directory.CreateDirectory(folder);
             var bookmark = new CatseyeBookmarkData { Name = "取引先" };
             using (var writer = new CatseyeBookmarkFileWriter(Path.Combine(folder, "bookmark.nc"))) writer.WriteAll(new List<CatseyeBookmarkData> { bookmark });
@@ -200,15 +194,15 @@ namespace LansaNo.Briterel.Tests
                 writer.CreateFile(data, front, null);
             }
 
-            using (NameCardDatabaseModel from = NameCardDatabaseModel.Initialize(new StockManagementData { StockId = GuidFactory.CreateNewId(), StockName = "PBU", Path = dir, DeviceId = (int)DeviceIds.Catseye }))
+            var seen = new List<string>();
             using (NameCardDatabaseModel to = NameCardDatabaseModel.Initialize(NewStock(dir, DeviceIds.Caracal, "C4")))
+            using (ImportExportTests.Drive(seen,
+                f => { TestUtil.Field<RadioButton>(f, "ncRadioButton").Checked = true; TestUtil.Field<Button>(f, "okButton").PerformClick(); },
+                f => { TestUtil.Field<FolderBrowserDialog>(f, "owner").SelectedPath = folder; f.DialogResult = DialogResult.OK; }))
             {
-                Assert.Equal("N10A9999999", from.SerialNumber);
-                Assert.False(from.PasswordCheck);
                 to.CreateDatabase();
-                to.Begin();
-                Assert.Equal(ProcessResult.Success, new ImportTestController().Import(to, from));
-                to.Commit();
+                Assert.Equal(ProcessResult.Success, new ImportController(null).ImportCatseyeData(to));
+                Assert.Equal(new[] { "SelectCatseyeNcOrPbuPopup", "DialogForm" }, seen);
                 NameCardData read = Assert.Single(to.GetNameCardList());
                 Assert.Equal("高橋", read.Name);
                 Assert.Equal("取引先", Assert.Single(read.BookmarkList).GroupName);

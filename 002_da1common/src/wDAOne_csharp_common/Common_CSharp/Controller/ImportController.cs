@@ -185,7 +185,7 @@ namespace LansaNo.Briterel.Common.Controller
             stockData.StockId = GuidFactory.CreateNewId();
             stockData.StockName = Path.GetFileName(folderPath);
             stockData.Path = Path.GetDirectoryName(folderPath);
-            stockData.DeviceId = (int)DeviceIds.Coyote;
+            stockData.DeviceId = (int)DeviceIds.Catseye;
 
             // 名刺データの取得
             using (NameCardDatabaseModel createModel = NameCardDatabaseModel.Initialize(stockData))
