@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Controller.Daemon;
@@ -73,7 +74,8 @@ namespace LansaNo.Briterel.Tests
             }
         }
 
-        /// <summary>D2: スキャナーで読んだ名刺を自動取り込みの設定どおりに受信し、ストックに登録する</summary>
+        /// <summary>D2: 自動取り込み（確認する・文字認識する）で受信した 2 枚は、文字認識が OCR の認証で拒まれたあと、
+        /// 登録の前に取得画像の確認（ScanImageListPopup）に出て、「登録」でストックに入る</summary>
         [Fact]
         public void ScannedCardIsRegisteredIntoStock()
         {
@@ -85,23 +87,72 @@ namespace LansaNo.Briterel.Tests
             using (NameCardDatabaseModel m = NameCardDatabaseModel.Initialize(stock)) m.CreateDatabase();
             model.InsertStockManagementData(stock);
             CommonSettings.IsShowCaracalNotify = false;   // 未取得画像の通知のバルーン（Mono では画面）を後のテストの画面に混ぜない
+            CommonSettings.SetIsFirstScanFalse("DNX100D2");   // 初回の画像位置の調整（AdjustImagePositionPopup）は出さない
             DaemonIpcServer.Instance.SetCaracalAutoSaveSettings("DNX100D2", new CaracalAutoSaveSettingsData {
-                SerialNumber = "DNX100D2", Edited = true, IsExecuteAutoSave = true, IsAutoStart = true,
+                SerialNumber = "DNX100D2", Edited = true, IsExecuteAutoSave = true, IsAutoStart = true, IsConfirmImage = true, IsExecuteOcr = true,
                 SaveTargetDataKind = DataKind.Stock, SaveTargetID = stock.StockId });
+            string logPath = Path.Combine(TestUtil.NewTempDir(), "daemon.log");
+            Logger.Initialize(logPath);
+            Func<int> count = () => { using (NameCardDatabaseModel m = NameCardDatabaseModel.Initialize(stock)) return m.NameCardCount; };
+            int listed = -1, countWhenListed = -1;
+            string logWhenListed = null;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                // 取得画像の確認が開いたら、その時の枚数・登録数・ログを見て「登録」
+                ScanImageListPopup popup = Application.OpenForms.OfType<ScanImageListPopup>().FirstOrDefault(f => f.Visible);
+                if (popup == null) return;
+                timer.Stop();
+                listed = popup.NameCardeList.Count;
+                countWhenListed = count();
+                logWhenListed = File.ReadAllText(logPath);
+                TestUtil.Field<Button>(popup, "registerButton").PerformClick();
+            };
+            try
+            {
+                scanner.Scan();
+                System.Threading.Thread.Sleep(1100);   // 受信画像のファイル名は読み取り時刻（秒）
+                scanner.Scan();
+                timer.Start();
+                using (DummyForm form = new DummyForm())
+                {
+                    form.Show();
+                    Assert.True(WaitFor(() => count() == 2));
+                    DeviceManager.Instance.Terminate();
+                }
+                Assert.Equal(2, listed);
+                Assert.Equal(0, countWhenListed);
+                Assert.Contains("OCR が認証されていないため", logWhenListed);
+            }
+            finally
+            {
+                timer.Dispose();
+                scanner.Stop();
+            }
+        }
+
+        /// <summary>D2: 自動取り込みをしない設定で名刺を読むと、未取得の画像をタスクトレイのバルーンで知らせる</summary>
+        [Fact]
+        public void ScannedCardWithoutAutoSaveIsNotified()
+        {
+            Scanner scanner = StartScanner("DNX100D3");
+            CommonSettings.IsShowCaracalNotify = true;
+            DaemonIpcServer.Instance.SetCaracalAutoSaveSettings("DNX100D3", new CaracalAutoSaveSettingsData { SerialNumber = "DNX100D3" });
             try
             {
                 using (DummyForm form = new DummyForm())
                 {
+                    bool shown = false;
+                    TestUtil.Field<NotifyIcon>(form, "notifyIcon").BalloonTipShown += (s, e) => shown = true;
                     form.Show();
-                    Assert.True(WaitFor(() => DeviceManager.Instance.GetCaracalController("DNX100D2") != null));
                     scanner.Scan();
-                    Func<int> count = () => { using (NameCardDatabaseModel m = NameCardDatabaseModel.Initialize(stock)) return m.NameCardCount; };
-                    Assert.True(WaitFor(() => count() == 1));
+                    Assert.True(WaitFor(() => shown));
                     DeviceManager.Instance.Terminate();
                 }
             }
             finally
             {
+                CommonSettings.IsShowCaracalNotify = false;
                 scanner.Stop();
             }
         }

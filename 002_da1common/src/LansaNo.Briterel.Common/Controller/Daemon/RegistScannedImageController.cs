@@ -79,8 +79,14 @@ namespace LansaNo.Briterel.Common.Controller.Daemon
                     return;
                 }
 
+                // 文字認識（自動取り込みの設定で実行するとき）
+                if (settings.IsExecuteOcr)
+                {
+                    ExecuteOcr(nameCardList);
+                }
+
                 // 画像の確認（切り抜き、回転、文字認識）
-                if (settings.IsConfirmImage && !this.Hidden)
+                if (settings.IsConfirmImage)
                 {
                     using (ScanImageListPopup popup = new ScanImageListPopup())
                     {
@@ -147,6 +153,51 @@ namespace LansaNo.Briterel.Common.Controller.Daemon
                 list.Add(data);
             }
             return list;
+        }
+
+        /// <summary>
+        /// 受信画像（表面）の文字認識を行い、結果を名刺データに入れます。OCR が認証されていなければ行いません。
+        /// </summary>
+        /// <param name="nameCardList">受信画像を指す名刺データ</param>
+        private static void ExecuteOcr(List<NameCardData> nameCardList)
+        {
+            OcrModel ocrModel = new OcrModel();
+            if (!ocrModel.IsActivated)
+            {
+                Logger.Warn("OCR が認証されていないため、受信画像の文字認識を行いません");
+                return;
+            }
+            foreach (NameCardData data in nameCardList)
+            {
+                NameCardData result = ocrModel.Execute(data.ExportFrontImagePath, OcrLanguage.Default, true);
+                if (result == null)
+                {
+                    continue;
+                }
+                data.CompanyName = result.CompanyName;
+                data.CompanyNameKana = result.CompanyNameKana;
+                data.Name = result.Name;
+                data.NameKana = result.NameKana;
+                data.Title = result.Title;
+                data.Department = result.Department;
+                data.ZipCode1 = result.ZipCode1;
+                data.ZipCode2 = result.ZipCode2;
+                data.Address1 = result.Address1;
+                data.Address2 = result.Address2;
+                data.Tel1 = result.Tel1;
+                data.Tel2 = result.Tel2;
+                data.Tel3 = result.Tel3;
+                data.Fax1 = result.Fax1;
+                data.Fax2 = result.Fax2;
+                data.Fax3 = result.Fax3;
+                data.Url1 = result.Url1;
+                data.Url2 = result.Url2;
+                data.Mail1 = result.Mail1;
+                data.Mail2 = result.Mail2;
+                data.OcrLanguage = result.OcrLanguage;
+                data.OcrResultLanguage = result.OcrResultLanguage;
+                data.IsOcrProcessed = true;
+            }
         }
 
         /// <summary>

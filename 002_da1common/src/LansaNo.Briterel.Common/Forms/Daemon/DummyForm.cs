@@ -134,7 +134,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
                 this.contextMenuStrip.Items.Insert(i, deviceItem);
 
                 // 未取得画像があれば通知する
-                if (controller.CaracalStatus == CaracalStatus.HasData && !controller.AutoSaveFlag)
+                if (controller.CaracalStatus == CaracalStatus.HasData && controller.AutoSaveFlag)
                 {
                     if (this.notifiedSerialNumbers.Add(controller.SerialNumber) && CommonSettings.IsShowCaracalNotify)
                     {
