@@ -174,26 +174,7 @@ namespace LansaNo.Briterel.Common.Controller.Daemon
                 {
                     continue;
                 }
-                data.CompanyName = result.CompanyName;
-                data.CompanyNameKana = result.CompanyNameKana;
-                data.Name = result.Name;
-                data.NameKana = result.NameKana;
-                data.Title = result.Title;
-                data.Department = result.Department;
-                data.ZipCode1 = result.ZipCode1;
-                data.ZipCode2 = result.ZipCode2;
-                data.Address1 = result.Address1;
-                data.Address2 = result.Address2;
-                data.Tel1 = result.Tel1;
-                data.Tel2 = result.Tel2;
-                data.Tel3 = result.Tel3;
-                data.Fax1 = result.Fax1;
-                data.Fax2 = result.Fax2;
-                data.Fax3 = result.Fax3;
-                data.Url1 = result.Url1;
-                data.Url2 = result.Url2;
-                data.Mail1 = result.Mail1;
-                data.Mail2 = result.Mail2;
+                ImportController.CopyOcrResult(result, data);
                 data.OcrLanguage = result.OcrLanguage;
                 data.OcrResultLanguage = result.OcrResultLanguage;
                 data.IsOcrProcessed = true;

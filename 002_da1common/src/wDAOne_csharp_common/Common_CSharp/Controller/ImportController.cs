@@ -1540,7 +1540,7 @@ namespace LansaNo.Briterel.Common.Controller
                 }
                 else
                 {
-                    this.CopyOcrResult(ocrNameCardData, nameCardData);
+                    CopyOcrResult(ocrNameCardData, nameCardData);
                     nameCardData.OcrResultLanguage = ocrNameCardData.OcrResultLanguage;
                     nameCardList.Add(nameCardData);
                 }
@@ -1552,7 +1552,7 @@ namespace LansaNo.Briterel.Common.Controller
         /// </summary>
         /// <param name="sourceData">識別結果が入った名刺データ</param>
         /// <param name="destData">画像を持っている名刺データ</param>
-        private void CopyOcrResult(NameCardData sourceData, NameCardData destData)
+        internal static void CopyOcrResult(NameCardData sourceData, NameCardData destData)
         {
             // OCRに関わるもののみ
             destData.CompanyName = sourceData.CompanyName;
