@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Controller;
 using LansaNo.Briterel.Common.Entity.Briterel;
@@ -179,6 +182,33 @@ namespace LansaNo.Briterel.Tests
             }
             Assert.Equal(1, warnings);
             Assert.Empty(typed);
+        }
+
+        /// <summary>
+        /// A1: 半分で切れた user.config で DA-1.exe を起動すると、読み込めなかったそのファイルを消して起動し直し、次の起動は既定の設定で進む
+        /// （/Q で画面を開かずに終わる。常駐プログラムを起動しないように、常駐プログラムのないフォルダへプログラムを写して起動する）
+        /// </summary>
+        [Fact]
+        public void A1_BrokenUserConfigIsDeletedAndTheRestartReadsDefaults()
+        {
+            string bin = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(MainWindowTests).Assembly.Location), "../../../../bin/Debug"));
+            string dir = TestUtil.NewTempDir();
+            foreach (string file in Directory.GetFiles(bin).Where(f => !Path.GetFileName(f).StartsWith("da-1_daemon")))
+            {
+                File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+            }
+            Func<Process> start = () => Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "DA-1.exe") + "\" /Q") { UseShellExecute = false });
+            Assert.True(start().WaitForExit(60000));
+            string config = Directory.GetFiles(Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".local/share/DA-1"), "user.config", SearchOption.AllDirectories)
+                .OrderBy(File.GetLastWriteTime).Last();
+            string text = File.ReadAllText(config);
+            File.WriteAllText(config, text.Substring(0, text.Length / 2));
+
+            Assert.True(start().WaitForExit(60000));
+            DateTime limit = DateTime.Now.AddSeconds(60);
+            Func<bool> readable = () => { try { XDocument.Load(config); return true; } catch { return false; } };
+            while (!readable() && DateTime.Now < limit) System.Threading.Thread.Sleep(500);
+            Assert.True(readable());
         }
     }
 }

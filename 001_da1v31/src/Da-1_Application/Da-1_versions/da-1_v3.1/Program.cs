@@ -76,8 +76,8 @@ namespace LansaNo.Briterel
             {
                 // Settingsの自動移行動作にエラーが発生した場合
                 Logger.Error("例外発生", ex);
-                Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
-                File.Delete(config.FilePath);
+                // 読み込めなかった設定ファイル（例外、またはその内側の例外のファイル）を削除する
+                File.Delete((ex as ConfigurationErrorsException)?.Filename ?? (ex.InnerException as ConfigurationErrorsException)?.Filename);
                 Application.Restart();
                 return;
             }
