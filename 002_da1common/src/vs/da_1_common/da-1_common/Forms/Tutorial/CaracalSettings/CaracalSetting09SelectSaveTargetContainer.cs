@@ -145,6 +145,13 @@ namespace LansaNo.Briterel.Common.Forms.Tutorial.CaracalSettings
             var inputStockName = inputStockNameTextBox.Text;
             StockName = inputStockName;
 
+            // ストックを本体の自動保存の設定の保存先にする
+            var model = SystemDatabaseModel.Instance;
+            var stock = model.SelectByStockName(inputStockName.Trim(), model.SelectByLibraryPath(inputLibraryPath).LibraryId);
+            var settings = Model.Remoting.BriterelIpcClient.GetCaracalAutoSaveSettings(this.SerialNumber);
+            settings.SaveTargetDataKind = DataKind.Stock;
+            settings.SaveTargetID = stock.StockId;
+            Model.Remoting.BriterelIpcClient.SetCaracalAutoSaveSettings(this.SerialNumber, settings);
 
 
             // 次へ進む。
@@ -167,6 +174,13 @@ namespace LansaNo.Briterel.Common.Forms.Tutorial.CaracalSettings
             try
             {
                 library = model.SelectByLibraryPath(beforLibraryPath);
+                // ライブラリがまだない（新しいユーザーの）場合は、表示したフォルダをライブラリとして登録する
+                if (library == null && model.SelectAllLibrary().Count == 0)
+                {
+                    library = new LibraryManagementData { LibraryId = GuidFactory.CreateNewId(), LibraryName = Path.GetFileName(beforLibraryPath),
+                        Path = beforLibraryPath, DisplayOrder = model.GetLibraryMaxDisplayOrder() + 1 };
+                    model.InsertLibraryManagementData(library);
+                }
                 // データベースが見つからない場合
                 if (library == null)
                 {
@@ -365,7 +379,7 @@ namespace LansaNo.Briterel.Common.Forms.Tutorial.CaracalSettings
                     try
                     {
                         var libraries = model.SelectAllLibrary();
-                        LibraryPath = libraries[0].Path;
+                        LibraryPath = libraries.Count > 0 ? libraries[0].Path : FileNameConstants.DefaultNameCardDataFolderPath;
                     }
                     catch (Exception ex)
                     {
