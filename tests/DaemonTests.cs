@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -103,6 +104,26 @@ namespace LansaNo.Briterel.Tests
             finally
             {
                 scanner.Stop();
+            }
+        }
+
+        /// <summary>D2: 取得画像の確認で名刺の表面を右クリックするとメニューが開き、180°回転で表面の向きが変わる</summary>
+        [Fact]
+        public void ScannedImageIsRotatedFromTheRightClickMenu()
+        {
+            string front = Path.Combine(TestUtil.NewTempDir(), "front.jpg");
+            using (Bitmap image = new Bitmap(910, 550)) image.Save(front, System.Drawing.Imaging.ImageFormat.Jpeg);
+            var card = new NameCardData { Number = 1, ExportFrontImagePath = front, ExportFrontImagePathOrg = front, BackData = new NameCardData() };
+            using (var popup = new ScanImageListPopup { NameCardeList = new List<NameCardData> { card } })
+            {
+                popup.Show();
+                Application.DoEvents();
+                var grid = TestUtil.Field<DataGridView>(popup, "scanImageDataGridView");
+                int column = TestUtil.Field<DataGridViewColumn>(popup, "frontImagePathDataGridViewTextBoxColumn").Index;
+                TestUtil.RightClick(grid, grid.GetCellDisplayRectangle(column, 0, false).Location + new Size(5, 5));
+                Assert.True(TestUtil.Field<ContextMenuStrip>(popup, "nameCardDataContextMenuStrip").Visible);
+                TestUtil.Field<ToolStripMenuItem>(popup, "rotate180ToolStripMenuItem").PerformClick();
+                Assert.Equal(180, card.FrontImageAngle);
             }
         }
 

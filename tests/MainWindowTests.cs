@@ -11,6 +11,7 @@ using LansaNo.Briterel.Common.Forms.Common;
 using LansaNo.Briterel.Common.Windows.Forms;
 using LansaNo.Briterel.Common.Forms.Main;
 using LansaNo.Briterel.Common.Forms.Main.CategoryView;
+using LansaNo.Briterel.Common.Forms.Main.ListView;
 using LansaNo.Briterel.Common.Forms.Main.SideBar;
 using LansaNo.Briterel.Common.Model;
 using LansaNo.Briterel.Common.Model.Backup;
@@ -89,7 +90,7 @@ namespace LansaNo.Briterel.Tests
             return new NameCardData { Name = name, CompanyName = company, Enabled = true };
         }
 
-        /// <summary>A2/A3/A4: ストックを開くとカテゴリと詳細に名刺が出る。会社名の編集を元に戻し、名刺をコピーして貼り付け、空の名前ではストック名を変えない</summary>
+        /// <summary>A2/A3/A4: ストックを開くとカテゴリと詳細に名刺が出る。リスト表示のセルでの会社名の編集（右クリックでメニュー）を元に戻し、名刺をコピーして貼り付け、空の名前ではストック名を変えない</summary>
         [Fact]
         public void StockOpensAndCardIsEditedUndoneAndPasted()
         {
@@ -105,10 +106,23 @@ namespace LansaNo.Briterel.Tests
                 Assert.NotNull(current);
                 string company = current.CompanyName;
 
-                Assert.Equal(ProcessResult.Success, new NameCardController(mainForm).EditCompanyName(model, current, "名古屋工業"));
+                // 会社名はリスト表示のセルで編集する。現在のセルの右クリックでリスト編集のメニューが開く
+                TestUtil.Field<ToolStripMenuItem>(mainForm, "changeToListViewToolStripMenuItem").PerformClick();
+                Application.DoEvents();
+                var list = TestUtil.Field<ListDataGridView>(mainForm, "listDataGridView");
+                int row = list.Rows.Cast<DataGridViewRow>().Single(r => ((NameCardData)r.DataBoundItem).NameCardId == current.NameCardId).Index;
+                list.CurrentCell = list[TestUtil.Field<DataGridViewColumn>(mainForm, "companyNameDataGridViewTextBoxColumn").Index, row];
+                TestUtil.RightClick(list, list.GetCellDisplayRectangle(list.CurrentCell.ColumnIndex, row, false).Location + new Size(5, 5));
+                ContextMenuStrip menu = TestUtil.Field<ContextMenuStrip>(mainForm, "listEditContextMenuStrip");
+                Assert.True(menu.Visible && TestUtil.Field<ToolStripMenuItem>(mainForm, "listEditCopyToolStripMenuItem").Visible);
+                menu.Close();
+                Assert.True(list.BeginEdit(true));
+                list.EditingControl.Text = "名古屋工業";
+                Assert.True(list.EndEdit());
                 Assert.Equal("名古屋工業", model.GetNameCardData(current.NameCardId).CompanyName);
                 TestUtil.Field<ToolStripMenuItem>(mainForm, "undoToolStripMenuItem").PerformClick();
                 Assert.Equal(company, Model(mainForm).GetNameCardData(current.NameCardId).CompanyName);
+                TestUtil.Field<ToolStripMenuItem>(mainForm, "changeToCategoryViewToolStripMenuItem").PerformClick();
 
                 TestUtil.Field<CategoryNameCardContainer>(mainForm, "categoryNameCatdContainer").CurrentIndex = 0;
                 Application.DoEvents();

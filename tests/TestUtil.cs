@@ -28,6 +28,16 @@ namespace LansaNo.Briterel.Tests
             Settings()["CaracalRequestRetryCount"] = 1;
         }
 
+        /// <summary>コントロールの点 point を右クリックする（WM_RBUTTONDOWN と WM_RBUTTONUP をウィンドウプロシージャへ送る）</summary>
+        public static void RightClick(System.Windows.Forms.Control control, System.Drawing.Point point)
+        {
+            MethodInfo wndProc = typeof(System.Windows.Forms.Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (int msg in new[] { 0x0204, 0x0205 })
+            {
+                wndProc.Invoke(control, new object[] { System.Windows.Forms.Message.Create(control.Handle, msg, IntPtr.Zero, (IntPtr)((point.Y << 16) | point.X)) });
+            }
+        }
+
         public static T Field<T>(object target, string name)
         {
             for (Type t = target.GetType(); t != null; t = t.BaseType)

@@ -71,6 +71,43 @@ namespace LansaNo.Briterel.Common.Windows.Forms
             }
         }
 
+        /// <summary>
+        /// MouseUp イベントを発生させます。
+        /// Mono は CellContextMenuStripNeeded を発生させないため、右クリックでここから発生させ、選ばれたメニューを表示します。
+        /// </summary>
+        /// <param name="e">イベント データを格納している MouseEventArgs。</param>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            HitTestInfo hit = this.HitTest(e.X, e.Y);
+            if (e.Button == MouseButtons.Right && hit.Type != DataGridViewHitTestType.None && Type.GetType("Mono.Runtime") != null)
+            {
+                // Mono が右クリックで始めた現在のセルの編集を終える
+                this.EndEdit();
+                var args = new DataGridViewCellContextMenuStripNeededEventArgs(hit.ColumnIndex, hit.RowIndex);
+                this.OnCellContextMenuStripNeeded(args);
+                if (args.ContextMenuStrip != null)
+                {
+                    args.ContextMenuStrip.Show(this, e.Location);
+                }
+            }
+        }
+
+        /// <summary>
+        /// ダイアログ キーを処理します。
+        /// Mono は Enter で現在のセルを動かす途中で編集を終えるため、CellEndEdit で一覧を読み直すと動かす先のセルを見失います。先に編集を終えます。
+        /// </summary>
+        /// <param name="keyData">処理するキー。</param>
+        /// <returns>キーを処理した場合は true。</returns>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData == Keys.Enter && this.IsCurrentCellInEditMode && Type.GetType("Mono.Runtime") != null)
+            {
+                this.EndEdit();
+            }
+            return base.ProcessDialogKey(keyData);
+        }
+
         #endregion
     }
 }

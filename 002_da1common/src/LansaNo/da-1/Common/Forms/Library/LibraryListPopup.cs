@@ -275,6 +275,8 @@ namespace LansaNo.Briterel.Common.Forms.Library
                 masterLibraryManagementData.BeforeLibraryName = masterLibraryManagementData.LibraryName;
             }
 
+            // Mono は一覧を差し替えるとき前の一覧の位置で現在のセルを動かすため、先頭に戻しておく
+            libraryManagementDataBindingSource.Position = 0;
             // ライブラリ管理情報一覧をバインディングリストに格納
             libraryManagementDataBindingSource.DataSource = new SortableBindingList<LibraryManagementData>(libraryManagementDataList);
             // データバインド情報再表示

@@ -69,15 +69,15 @@ namespace LansaNo.Briterel.Common.Windows.Forms
         {
             // 基本動作
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-            // 編集用コントロールの取得
+            // 編集用コントロールの取得（Mono の DataGridViewTextBoxCell は EditType によらず自分の編集用コントロールに差し替えるため、Mono では null）
             STextBoxEditingControl tb = this.DataGridView.EditingControl as STextBoxEditingControl;
-            // ドッキング済みを指定
-            tb.Dock = DockStyle.Fill;
 
             if (rowIndex >= 0)
             {
                 if (tb != null)
                 {
+                    // ドッキング済みを指定
+                    tb.Dock = DockStyle.Fill;
                     // コントロールに値を設定
                     tb.Text = (initialFormattedValue == null) ? "" : initialFormattedValue.ToString();
 
