@@ -79,16 +79,27 @@ namespace LansaNo.Briterel.Common.Windows.Forms
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
-            HitTestInfo hit = this.HitTest(e.X, e.Y);
+            ShowCellContextMenuStrip(this, e, this.OnCellContextMenuStripNeeded);
+        }
+
+        /// <summary>
+        /// Mono で右クリックしたセルの CellContextMenuStripNeeded を発生させ、選ばれたメニューを表示します。
+        /// </summary>
+        /// <param name="grid">右クリックされたグリッド</param>
+        /// <param name="e">MouseUp のイベント データ</param>
+        /// <param name="raise">グリッドの OnCellContextMenuStripNeeded</param>
+        internal static void ShowCellContextMenuStrip(DataGridView grid, MouseEventArgs e, Action<DataGridViewCellContextMenuStripNeededEventArgs> raise)
+        {
+            HitTestInfo hit = grid.HitTest(e.X, e.Y);
             if (e.Button == MouseButtons.Right && hit.Type != DataGridViewHitTestType.None && Type.GetType("Mono.Runtime") != null)
             {
                 // Mono が右クリックで始めた現在のセルの編集を終える
-                this.EndEdit();
+                grid.EndEdit();
                 var args = new DataGridViewCellContextMenuStripNeededEventArgs(hit.ColumnIndex, hit.RowIndex);
-                this.OnCellContextMenuStripNeeded(args);
+                raise(args);
                 if (args.ContextMenuStrip != null)
                 {
-                    args.ContextMenuStrip.Show(this, e.Location);
+                    args.ContextMenuStrip.Show(grid, e.Location);
                 }
             }
         }

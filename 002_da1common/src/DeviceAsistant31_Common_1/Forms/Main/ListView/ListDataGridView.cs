@@ -1430,16 +1430,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.ListView
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
-            HitTestInfo hit = this.HitTest(e.X, e.Y);
-            if (e.Button == MouseButtons.Right && hit.Type != DataGridViewHitTestType.None && Type.GetType("Mono.Runtime") != null) {
-                // Mono が右クリックで始めた現在のセルの編集を終える
-                this.EndEdit();
-                var args = new DataGridViewCellContextMenuStripNeededEventArgs(hit.ColumnIndex, hit.RowIndex);
-                this.OnCellContextMenuStripNeeded(args);
-                if (args.ContextMenuStrip != null) {
-                    args.ContextMenuStrip.Show(this, e.Location);
-                }
-            }
+            SDataGridView.ShowCellContextMenuStrip(this, e, this.OnCellContextMenuStripNeeded);
         }
 
         protected override void Dispose(bool disposing)
