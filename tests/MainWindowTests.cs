@@ -38,9 +38,23 @@ namespace LansaNo.Briterel.Tests
         }
 
         /// <summary>非公開のイベント発生メソッド（OnLostFocus など）を呼ぶ</summary>
-        private static void Raise(Control control, string method)
+        private static void Raise(Control control, string method, EventArgs e = null)
         {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e ?? EventArgs.Empty });
+        }
+
+        /// <summary>キーを押す：ウィンドウと同じく、フォーカスのあるコントロールの ProcessCmdKey から親へたどる</summary>
+        private static void Press(Control form, Keys keys)
+        {
+            Control focused = form.Controls.Cast<Control>().SelectMany(Descendants).FirstOrDefault(c => c.Focused);
+            Assert.NotNull(focused);
+            Message keyDown = Message.Create(focused.Handle, 0x100, (IntPtr)(keys & Keys.KeyCode), IntPtr.Zero);
+            typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(focused, new object[] { keyDown, keys });
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            return new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(Descendants));
         }
 
         /// <summary>A1: 起動の初期化をし、ライブラリとストック（名刺 2 枚）を用意してメイン画面を開く</summary>
@@ -110,10 +124,19 @@ namespace LansaNo.Briterel.Tests
                 TestUtil.Field<ToolStripMenuItem>(mainForm, "undoToolStripMenuItem").PerformClick();
                 Assert.Equal(company, Model(mainForm).GetNameCardData(current.NameCardId).CompanyName);
 
-                TestUtil.Field<CategoryNameCardContainer>(mainForm, "categoryNameCatdContainer").CurrentIndex = 0;
-                Application.DoEvents();
-                TestUtil.Field<ToolStripMenuItem>(mainForm, "copyToolStripMenuItem").PerformClick();
+                // 利用者と同じく、取り込み完了のメッセージを閉じたあとで名刺をクリックし、Ctrl+C でコピーして編集メニューから貼り付ける
+                WhenShown<SMessageBox>(box => box.Close());
+                MessagePopup.InfoCompleteImportCsv(mainForm);
+                CategoryNameCardNode card = TestUtil.Field<FlowLayoutPanel>(TestUtil.Field<CategoryNameCardContainer>(mainForm, "categoryNameCatdContainer"), "flowLayoutPanel")
+                    .Controls.OfType<CategoryNameCardNode>().First();
+                Raise(card, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                Raise(card, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                Press(mainForm, Keys.Control | Keys.C);
+                ToolStripMenuItem edit = TestUtil.Field<ToolStripMenuItem>(mainForm, "editToolStripMenuItem");
+                edit.ShowDropDown();
+                Assert.True(TestUtil.Field<ToolStripMenuItem>(mainForm, "pasteToolStripMenuItem").Enabled);
                 TestUtil.Field<ToolStripMenuItem>(mainForm, "pasteToolStripMenuItem").PerformClick();
+                edit.HideDropDown();
                 Assert.Equal(3, Model(mainForm).NameCardCount);
 
                 SideBarStockNode node = (SideBarStockNode)mainForm.SelectedNode;

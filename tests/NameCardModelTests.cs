@@ -151,7 +151,7 @@ namespace LansaNo.Briterel.Tests
             }
         }
 
-        /// <summary>A4/A6: プログラムと同じくライブラリに MQ10 のストックを作り、名刺を貼り付け（取り込み）て読み戻す</summary>
+        /// <summary>A4/A6: プログラムと同じくライブラリに MQ10 のストックを作り、名刺を貼り付け（取り込み）て読み戻し、開き直す</summary>
         [Fact]
         public void PasteCardIntoCoyoteStock()
         {
@@ -171,6 +171,22 @@ namespace LansaNo.Briterel.Tests
                 from.Commit();
                 Assert.Equal(ProcessResult.Success, new ImportController(null).ImportNameCardList(to, from, from.GetNameCardList(), new List<GroupMasterData>(), new List<GroupMasterData>()));
                 Assert.Equal("伊藤", Assert.Single(to.GetNameCardList()).Name);
+            }
+
+            // 画面と同じくストックを開いて裏で読み込む：読み込みは MEQRU2.DAT を書き直さない（書き直すと画面の読み取りとぶつかる）
+            using (NameCardDatabaseModel opened = NameCardDatabaseModel.Initialize(coyote))
+            {
+                string master = ((CoyoteNameCardDatabaseModel)opened).MasterFilePath;
+                System.DateTime written = File.GetLastWriteTimeUtc(master);
+                bool loaded = false;
+                opened.BeginRead(null, delegate { loaded = true; });
+                for (int i = 0; i < 500 && !loaded; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                Assert.True(loaded);
+                Assert.Equal(written, File.GetLastWriteTimeUtc(master));
             }
         }
 

@@ -130,7 +130,8 @@ namespace LansaNo.Briterel.Common.Forms.Main
 			{
 				if (msg.Msg == 256)
 				{
-					if (Form.ActiveForm != this)
+					// ウィンドウマネージャのない X では ActiveForm が常に null
+					if (Form.ActiveForm != null && Form.ActiveForm != this)
 					{
 						return false;
 					}

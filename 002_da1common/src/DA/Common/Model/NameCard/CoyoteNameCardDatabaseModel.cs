@@ -209,6 +209,8 @@ namespace LansaNo.Briterel.Common.Model.NameCard
 
 		protected override void OnBegin()
 		{
+			// トランザクションの外で読んだ内容は Commit で書き戻さない（読み込みのたびに書き直し、画面からの読み取りとぶつかっていた）
+			if (transaction == 0) Close();
 			transaction++;
 		}
 

@@ -885,6 +885,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.CategoryView
                 if (node.Selected)
                 {
                     node.Select();
+                    node.Focus();   // Mono ではダイアログを閉じたあとフォーカスがフォームに戻らず、Select() だけでは移らない
 
                     // Ctrlキーを押していない左クリックの場合は、選択したもの以外の選択状態を解除する
                     if (e.Button == MouseButtons.Left
@@ -940,6 +941,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.CategoryView
                 {
                     node.Selected = true;
                     node.Select();
+                    node.Focus();
                 }
             }
             catch (Exception ex)
