@@ -8,6 +8,7 @@ using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Controller;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Forms.Common;
+using LansaNo.Briterel.Common.Forms.Group;
 using LansaNo.Briterel.Common.Windows.Forms;
 using LansaNo.Briterel.Common.Forms.Main;
 using LansaNo.Briterel.Common.Forms.Main.CategoryView;
@@ -145,6 +146,59 @@ namespace LansaNo.Briterel.Tests
                 textBox.Text = "";
                 Raise(textBox, "OnLostFocus");
                 Assert.Equal("名刺", ((SideBarStockNode)mainForm.SelectedNode).BindData.StockName);
+            }
+        }
+
+        /// <summary>画面に見えている一覧の項目にチェックの印があるか（チェックボックスの内側に黒い点があるか）</summary>
+        private static bool SeenTicked(CheckedListBox list, int index)
+        {
+            Rectangle item = list.RectangleToScreen(list.GetItemRectangle(index));
+            using (var shot = new Bitmap(item.Height, item.Height))
+            {
+                using (Graphics g = Graphics.FromImage(shot)) g.CopyFromScreen(item.Location, Point.Empty, shot.Size);
+                int top = (item.Height - 11) / 2;
+                for (int x = 4; x <= 10; x++)
+                    for (int y = top + 3; y <= top + 9; y++)
+                        if (shot.GetPixel(x, y).GetBrightness() < 0.2f) return true;
+            }
+            return false;
+        }
+
+        /// <summary>A4: 名刺をマイリストとしおりに入れる：グループの編集で名前を打って追加するとチェック付きで見え、OK で名刺とグループの関係が保存される</summary>
+        [Fact]
+        public void CardIsPutIntoMyListAndBookmark()
+        {
+            using (MainForm mainForm = StartWithStock("グループ", Card("山田太郎", "東京商事"), Card("佐藤花子", "大阪物産")))
+            {
+                NameCardData card = Model(mainForm).GetNameCardList()[0];
+                var seen = new List<string>();
+                foreach (GroupKind kind in new[] { GroupKind.MyList, GroupKind.Bookmark })
+                {
+                    WhenShown<EditGroupRelationPopup>(popup =>
+                    {
+                        for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }   // 利用者が打つ前に画面は描き終わっている
+                        STextBox name = TestUtil.Field<STextBox>(popup, "nameTextBox");
+                        foreach (char c in "Key" + kind)
+                        {
+                            Message m = Message.Create(name.Handle, 0x0102, (IntPtr)c, IntPtr.Zero);   // WM_CHAR：打った文字
+                            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(name, new object[] { m });
+                        }
+                        TestUtil.Field<SButton>(popup, "addButton").PerformClick();
+                        Application.DoEvents();
+                        CheckedListBox list = TestUtil.Field<CheckedListBox>(popup, "groupCheckedListBox");
+                        seen.Add(list.Items.Count == 0 ? "" : list.Items[0] + (SeenTicked(list, 0) ? " ✓" : ""));
+                        TestUtil.Field<SButton>(popup, "okButton").PerformClick();
+                    });
+                    new GroupMasterController(mainForm, kind).EditGroupRelation(Model(mainForm), card);
+                }
+                Assert.Equal(new[] { "KeyMyList ✓", "KeyBookmark ✓" }, seen);
+
+                using (NameCardDatabaseModel reopened = NameCardDatabaseModel.Initialize((StockManagementData)Model(mainForm).StockOrDeviceData))
+                {
+                    NameCardData read = reopened.GetNameCardData(card.NameCardId);
+                    Assert.Equal("KeyMyList", Assert.Single(read.MylistList).GroupName);
+                    Assert.Equal("KeyBookmark", Assert.Single(read.BookmarkList).GroupName);
+                }
             }
         }
 

@@ -90,6 +90,7 @@ namespace LansaNo.Briterel.Common.Forms.Group
             // 
             // nameTextBox
             // 
+            this.nameTextBox.AcceptKeys = LansaNo.Briterel.Common.Windows.Forms.AcceptKeys.All;
             this.nameTextBox.Location = new System.Drawing.Point(20, 260);
             this.nameTextBox.MaxLength = 20;
             this.nameTextBox.Name = "nameTextBox";

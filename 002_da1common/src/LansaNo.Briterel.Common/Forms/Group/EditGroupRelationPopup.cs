@@ -91,6 +91,8 @@ namespace LansaNo.Briterel.Common.Forms.Group
             {
                 this.groupCheckedListBox.Items.Add(this.afterCloneList[i].GroupName, this.afterCloneList[i].Checked);
             }
+            // Mono は項目を足すたびにすぐ描き、チェックはそのあとで付くため、最後の項目のチェックが描かれないまま残る
+            this.groupCheckedListBox.Invalidate();
         }
 
         #endregion
