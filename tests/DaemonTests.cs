@@ -153,6 +153,8 @@ namespace LansaNo.Briterel.Tests
             }
             finally
             {
+                // Mono のバルーンは DummyForm を閉じても開いたままの画面（BalloonWindow）なので、ここで閉じる
+                foreach (Form balloon in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "BalloonWindow").ToList()) balloon.Close();
                 CommonSettings.IsShowCaracalNotify = false;
                 scanner.Stop();
             }
