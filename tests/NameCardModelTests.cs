@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.IO;
 using System.ComponentModel;
@@ -10,6 +11,7 @@ using LansaNo.Briterel.Common.Entity.Catseye;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Model;
 using LansaNo.Briterel.Common.Model.Backup;
+using LansaNo.Briterel.Common.Model.Huffman;
 using LansaNo.Briterel.Common.Model.NameCard;
 using LansaNo.Briterel.Common.Util;
 using Xunit;
@@ -27,6 +29,55 @@ namespace LansaNo.Briterel.Tests
         private static NameCardData NewCard(string name)
         {
             return new NameCardData { Name = name, CompanyName = "東京商事", Tel1 = "03-1234-5678", Enabled = true };
+        }
+
+        private static LibraryManagementData NewLibrary(string name)
+        {
+            SystemDatabaseModel.Instance.Initialize();
+            var library = new LibraryManagementData { LibraryId = GuidFactory.CreateNewId(), LibraryName = name, Path = TestUtil.NewTempDir(), DisplayOrder = 9 };
+            SystemDatabaseModel.Instance.InsertLibraryManagementData(library);
+            return library;
+        }
+
+        /// <summary>ボックスのあるストックは最初のボックスを開いて、名刺を 1 枚登録する</summary>
+        private static void AddCardToFirstBox(NameCardDatabaseModel model, string name)
+        {
+            model.BoxId = model.BoxList[0].BoxId;
+            model.Begin();
+            using (Image front = new Bitmap(800, 480))
+            {
+                model.AddNameCardData(NewCard(name), front, null);
+            }
+            model.Commit();
+        }
+
+        /// <summary>ストックがその機種のもので、最初のボックスにその名前の名刺だけがある</summary>
+        private static void AssertFirstBoxHoldsOnly(StockManagementData stock, DeviceIds deviceId, string name)
+        {
+            Assert.Equal((int)deviceId, stock.DeviceId);
+            using (NameCardDatabaseModel model = NameCardDatabaseModel.Initialize(stock))
+            {
+                model.BoxId = model.BoxList[0].BoxId;
+                Assert.Equal(name, Assert.Single(model.GetNameCardList()).Name);
+            }
+        }
+
+        /// <summary>Mono のファイルダイアログで、利用者と同じくファイル名を入れて開く（保存する）</summary>
+        private static void ChooseFile(Form dialogForm, string path)
+        {
+            var dialog = TestUtil.Field<FileDialog>(dialogForm, "owner");
+            TestUtil.Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+            TestUtil.Field<Button>(dialog, "openSaveButton").PerformClick();
+        }
+
+        /// <summary>バックアップの展開を、ファイルを選び「新しくストックを作成して、展開する」で行う</summary>
+        private static void RestoreAsNewStock(NameCardDatabaseModel current, string backupPath)
+        {
+            using (ImportExportTests.Drive(new List<string>(), f => ChooseFile(f, backupPath),
+                f => { TestUtil.Field<RadioButton>(f, "newCreateStockRadioButton").Checked = true; TestUtil.Field<Button>(f, "okButton").PerformClick(); }))
+            {
+                Assert.Equal(ProcessResult.Success, new BackupController(null).OpenBackupFile(current, new[] { Path.GetExtension(backupPath).Substring(1) }, BackupExpandMethod.Unknown));
+            }
         }
 
         /// <summary>A2/A4: カラカルのストックを作り、名刺を登録・編集・削除して読み戻す</summary>
@@ -156,9 +207,7 @@ namespace LansaNo.Briterel.Tests
         [Fact]
         public void PasteCardIntoCoyoteStock()
         {
-            SystemDatabaseModel.Instance.Initialize();
-            var library = new LibraryManagementData { LibraryId = GuidFactory.CreateNewId(), LibraryName = "MQ", Path = TestUtil.NewTempDir(), DisplayOrder = 9 };
-            SystemDatabaseModel.Instance.InsertLibraryManagementData(library);
+            LibraryManagementData library = NewLibrary("MQ");
             StockManagementData coyote = new StockController(null).AddStock2(library, "MQ10", DeviceIds.Coyote);
             using (NameCardDatabaseModel from = NameCardDatabaseModel.Initialize(NewStock(TestUtil.NewTempDir(), DeviceIds.Caracal, "C5")))
             using (NameCardDatabaseModel to = NameCardDatabaseModel.Initialize(coyote))
@@ -188,6 +237,87 @@ namespace LansaNo.Briterel.Tests
                 }
                 Assert.True(loaded);
                 Assert.Equal(written, File.GetLastWriteTimeUtc(master));
+            }
+        }
+
+        /// <summary>A2/A8: ストックの作成と同じく DNH11 のストックを作って名刺を入れ、バックアップデータの確認と同じくバックアップを作って
+        /// NPBU に書き出し、ほかのストックからバックアップの展開で新しいストックとして展開すると、名刺の入った DNH11 のストックになる</summary>
+        [Fact]
+        public void Dnh11StockIsBackedUpToNpbuAndRestoredAsNewStock()
+        {
+            LibraryManagementData library = NewLibrary("NPBU");
+            var stockController = new StockController(null);
+            string npbu = Path.Combine(TestUtil.NewTempDir(), "控え.npbu");
+            using (NameCardDatabaseModel dnh11 = NameCardDatabaseModel.Initialize(stockController.AddStock2(library, "S11", DeviceIds.Catseye2)))
+            using (ImportExportTests.Drive(new List<string>(), f => f.Close(), f => f.Close(), f => ChooseFile(f, npbu)))   // パスワードなし、作成の完了、書き出し先
+            {
+                AddCardToFirstBox(dnh11, "小林");
+                var controller = new BackupController(null);
+                Assert.Equal(ProcessResult.Success, controller.CreateNpbuBackupFile(dnh11, controller.CreateBudbBackupFile(dnh11)));
+            }
+            using (NameCardDatabaseModel current = NameCardDatabaseModel.Initialize(stockController.AddStock2(library, "今の名刺", DeviceIds.Jaguar)))
+            {
+                RestoreAsNewStock(current, npbu);
+            }
+            AssertFirstBoxHoldsOnly(SystemDatabaseModel.Instance.SelectByStockName("控え", library.LibraryId), DeviceIds.Catseye2, "小林");
+        }
+
+        /// <summary>A2/A6: ストックの作成と同じく DNH20 のストックを作って名刺を入れ、そのフォルダをストックデータの取り込みで別のライブラリへ
+        /// 取り込むと、そのライブラリのストックの検索が DNH20 のストックとして名刺ごと見つける</summary>
+        [Fact]
+        public void Dnh20StockIsImportedIntoAnotherLibrary()
+        {
+            var stockController = new StockController(null);
+            LibraryManagementData from = NewLibrary("元"), to = NewLibrary("先");
+            using (NameCardDatabaseModel dnh20 = NameCardDatabaseModel.Initialize(stockController.AddStock2(from, "S20", DeviceIds.Catseye3)))
+            {
+                AddCardToFirstBox(dnh20, "中村");
+            }
+            Assert.Equal(ProcessResult.Success, new LibraryController(null).ImportDatabaseFile(to, new List<string> { Path.Combine(from.Path, "S20") }));
+            AssertFirstBoxHoldsOnly(Assert.Single(stockController.LoadStockList(to)), DeviceIds.Catseye3, "中村");
+        }
+
+        /// <summary>A8: キャッツアイのバックアップ（PBU）を、バックアップの展開で新しいストックとして展開する。PBU は DA-1 の NC の書き出しで作った
+        /// 名刺ファイルを、HuffmanUtility が読む正規ハフマン符号（0 は 1 ビット、ほかの値と終わりの印 256 は 9 ビット）で圧縮して作る</summary>
+        [Fact]
+        public void RestorePbuAsNewStock()
+        {
+            string dir = TestUtil.NewTempDir();
+            string nc = Path.Combine(dir, "0001_N10A9999999.nc");
+            using (var writer = new CatseyeNameCardFileWriter(nc))
+            using (Image front = new Bitmap(800, 480))
+            {
+                writer.CreateFile(new CatseyeNameCardData { SerialNumber = "N10A9999999", MemoNumber = 1, Name = "高橋", CompanyName = "大阪物産" }, front, null);
+            }
+            byte[] lengths = Enumerable.Range(0, 257).Select(v => (byte)(v == 0 ? 1 : 9)).ToArray();
+            List<HuffmanCanonicalData> codes = HuffmanUtility.ReadHeader(lengths.Concat(new byte[1]).ToArray());
+            codes.Sort(new HuffmanCanonicalDataComparer(HuffmanCanonicalDataComparerType.CodeLen));
+            HuffmanUtility.AssignCanonicalCodes(codes);
+            int[][] code = codes.OrderBy(c => c.Value).Select(c => c.BitArray).ToArray();
+            List<int> bits = File.ReadAllBytes(nc).Select(b => (int)b).Concat(new[] { 256 }).SelectMany(v => code[v]).ToList();
+            byte[] compressed = lengths.Concat(Enumerable.Range(0, bits.Count / 8 + 2)
+                .Select(i => (byte)Enumerable.Range(0, 8).Sum(j => 8 * i + j < bits.Count ? bits[8 * i + j] << (7 - j) : 0))).ToArray();
+            string pbu = Path.Combine(dir, "旧名刺.pbu");
+            using (var w = new BinaryWriter(File.Create(pbu)))
+            {
+                w.Write(new byte[50]);
+                w.Write(Enumerable.Repeat((byte)'\n', 17).ToArray());   // パスワードなし
+                w.Write(new byte[201]);
+                w.Write((int)new FileInfo(nc).Length); w.Write(compressed.Length); w.Write(1); w.Write(compressed.Length);
+                w.Write(new byte[12000]);   // マイリストとしおりはなし
+                w.Write(compressed);
+            }
+
+            LibraryManagementData library = NewLibrary("PBU");
+            using (NameCardDatabaseModel current = NameCardDatabaseModel.Initialize(new StockController(null).AddStock2(library, "今の名刺", DeviceIds.Jaguar)))
+            {
+                RestoreAsNewStock(current, pbu);
+            }
+            using (NameCardDatabaseModel restored = NameCardDatabaseModel.Initialize(SystemDatabaseModel.Instance.SelectByStockName("旧名刺", library.LibraryId)))
+            {
+                NameCardData card = Assert.Single(restored.GetNameCardList());
+                Assert.Equal("大阪物産", card.CompanyName);
+                Assert.Equal("高橋", card.Name);
             }
         }
 

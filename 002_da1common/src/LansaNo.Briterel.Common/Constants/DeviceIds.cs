@@ -21,10 +21,10 @@ namespace LansaNo.Briterel.Common.Constants
         Ocelot = 6,
         /// <summary>ジャガー（DA-1 ベースデータ .bnc のストック。Caracal と同じ値）</summary>
         Jaguar = 3,
-        /// <summary>モノカル</summary>
-        Monocal = 8,
-        /// <summary>カラカルライト</summary>
-        CaracalLite = 9,
+        /// <summary>モノカル（DNH10。Catseye と同じ値）</summary>
+        Monocal = 1,
+        /// <summary>カラカルライト（DNH20。Catseye3 と同じ値）</summary>
+        CaracalLite = 5,
         /// <summary>DNH20（Catseye3 と同じ値）</summary>
         Dnh20 = 5,
     }

@@ -125,7 +125,9 @@ namespace LansaNo.Briterel.Common.Controller
             if ((toModel.DeviceId == DeviceIds.Catseye2 || toModel.DeviceId == DeviceIds.Catseye3) && toModel.BoxId <= 0)
             {
                 string boxName = fromModel.BoxId > 0 ? fromModel.BoxName : fromModel.DisplayName;
+                toModel.Commit();   // ボックスはトランザクションの外で作り、そのボックスのデータベースを開き直す（StockController と同じ）
                 toModel.BoxId = toModel.AddBox(boxName);
+                toModel.Begin();
             }
 
             // しおり・マイリストを登録する

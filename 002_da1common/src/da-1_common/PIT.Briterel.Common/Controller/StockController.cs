@@ -276,7 +276,7 @@ namespace LansaNo.Briterel.Common.Controller
                 // ストックの編集してDBを更新
                 stockData.StockName = afterName;
 
-                if (stockData.DeviceId == (int)DeviceIds.Caracal || stockData.DeviceId == (int)DeviceIds.CaracalLite)
+                if (stockData.DeviceId == (int)DeviceIds.Catseye2 || stockData.DeviceId == (int)DeviceIds.CaracalLite)
                 {
                     RewriteSerialNumber(stockData);
                 }
@@ -503,7 +503,7 @@ namespace LansaNo.Briterel.Common.Controller
                             // ストック管理データ のストック名を変更
                             stockData.StockName = inputStockName;
 
-                            if (stockData.DeviceId == (int)DeviceIds.Caracal || stockData.DeviceId == (int)DeviceIds.CaracalLite)
+                            if (stockData.DeviceId == (int)DeviceIds.Catseye2 || stockData.DeviceId == (int)DeviceIds.CaracalLite)
                             {
                                 RewriteSerialNumber(stockData);
                             }
@@ -636,7 +636,7 @@ namespace LansaNo.Briterel.Common.Controller
                     {
                         newStockData.SerialNumber = "N10A9999999";
                     }
-                    else if (inputDeviceId == (int)DeviceIds.Caracal)
+                    else if (inputDeviceId == (int)DeviceIds.Catseye2)
                     {
                         newStockData.SerialNumber = "N11A9999999";
                     }
@@ -898,7 +898,7 @@ namespace LansaNo.Briterel.Common.Controller
 
             foreach (var item in stockList)
             {
-                if (item.DeviceId == (int)DeviceIds.Caracal || item.DeviceId == (int)DeviceIds.CaracalLite)
+                if (item.DeviceId == (int)DeviceIds.Catseye2 || item.DeviceId == (int)DeviceIds.CaracalLite)
                 {
                     RewriteSerialNumber(item);
                 }
@@ -956,7 +956,7 @@ namespace LansaNo.Briterel.Common.Controller
                 var pathAndIDList = importToStockPopup.ImportPathList;
 
                 this.ImportStockData(toStockData, pathAndIDList);
-                if (toStockData.DeviceId == (int)DeviceIds.Caracal || toStockData.DeviceId == (int)DeviceIds.CaracalLite)
+                if (toStockData.DeviceId == (int)DeviceIds.Catseye2 || toStockData.DeviceId == (int)DeviceIds.CaracalLite)
                 {
                     ((MainForm)this.owner).ReloadSideBar();
                 }
@@ -1035,7 +1035,7 @@ namespace LansaNo.Briterel.Common.Controller
 				var data = this.ConvertToStockData(item[0], item[1]);
 				if (data != null)
 				{
-					if (data.DeviceId == (int)DeviceIds.Caracal ||
+					if (data.DeviceId == (int)DeviceIds.Catseye2 ||
 						data.DeviceId == (int)DeviceIds.CaracalLite)
 					{
 						string serialNumber = null;
@@ -1124,11 +1124,10 @@ namespace LansaNo.Briterel.Common.Controller
 				{
 					using (var fromNameCardDatabase = NameCardDatabaseModel.Initialize(fromStockData))
 					{
-						// ボックスのない .bnc のストックは、取り込み先でも取り込み元でもストック単位でインポートする
-						if ((toStockData.DeviceId == (int)DeviceIds.Caracal ||
-							toStockData.DeviceId == (int)DeviceIds.CaracalLite) && !(nameCardDatabase is CaracalNameCardDatabaseModel))
+						if (toStockData.DeviceId == (int)DeviceIds.Catseye2 ||
+							toStockData.DeviceId == (int)DeviceIds.CaracalLite)
 						{
-							if (fromStockData.DeviceId == (int)DeviceIds.Caracal ||
+							if (fromStockData.DeviceId == (int)DeviceIds.Catseye2 ||
 								fromStockData.DeviceId == (int)DeviceIds.CaracalLite)
 							{
 								// Caracalの一覧の時は、ボックス単位でインポートする
@@ -1184,8 +1183,8 @@ namespace LansaNo.Briterel.Common.Controller
 						}
 						else
 						{
-							if ((fromStockData.DeviceId == (int)DeviceIds.Caracal ||
-								fromStockData.DeviceId == (int)DeviceIds.CaracalLite) && !(fromNameCardDatabase is CaracalNameCardDatabaseModel))
+							if (fromStockData.DeviceId == (int)DeviceIds.Catseye2 ||
+								fromStockData.DeviceId == (int)DeviceIds.CaracalLite)
 							{
 								// 取り込み元がCaracalの時は、ボックス単位でインポートする
 
@@ -1333,7 +1332,7 @@ namespace LansaNo.Briterel.Common.Controller
                             }
                             newItem.StockName = Path.GetFileName(item);
                             newItem.Path = Path.GetDirectoryName(item);
-                            newItem.DeviceId = (int)DeviceIds.Caracal;
+                            newItem.DeviceId = (int)DeviceIds.Catseye2;
 
                             using (var model = NameCardDatabaseModel.Initialize(newItem))
                             {
@@ -1530,7 +1529,7 @@ namespace LansaNo.Briterel.Common.Controller
 
                     foreach (var item in stockList)
                     {
-                        if (item.DeviceId == (int)DeviceIds.Caracal || item.DeviceId == (int)DeviceIds.CaracalLite)
+                        if (item.DeviceId == (int)DeviceIds.Catseye2 || item.DeviceId == (int)DeviceIds.CaracalLite)
                         {
                             RewriteSerialNumber(item);
                         }
