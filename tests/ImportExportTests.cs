@@ -135,7 +135,8 @@ namespace LansaNo.Briterel.Tests
             }
         }
 
-        /// <summary>A7: ストックの名刺を、書き出し形式の選択で CSV・vCard 2.1・Excel（.xlsx）を選んで書き出し、ファイルを確かめる</summary>
+        /// <summary>A7: ストックの名刺を、書き出し形式の選択で選べる形式（.xls のほか）で書き出し、ファイルを確かめる。
+        /// 各社の CSV は新しいストックへ取り込むと、項目割り当てがその形式と見分け、会社名・氏名・電話番号・Eメールが入る</summary>
         [Fact]
         public void A7_ExportCardsToCsvVCardAndExcel()
         {
@@ -145,11 +146,11 @@ namespace LansaNo.Briterel.Tests
                 model.Begin();
                 using (Image front = new Bitmap(800, 480))
                 {
-                    model.AddNameCardData(new NameCardData { Name = "山田太郎", CompanyName = "東京商事", Tel1 = "03-1234-5678", Enabled = true }, front, null);
+                    model.AddNameCardData(new NameCardData { Name = "山田太郎", CompanyName = "東京商事", Tel1 = "03-1234-5678", Mail1 = "yamada@example.jp", Enabled = true }, front, null);
                 }
                 model.Commit();
 
-                foreach (string format in new[] { "csvRadioButton", "vCard21RadioButton", "xlsxRadioButton" })
+                foreach (string format in new[] { "csvRadioButton", "vCard21RadioButton", "xlsxRadioButton", "vCard30RadioButton", "gmailRadioButton", "yahooRadioButton", "outlookRadioButton", "winVista7RadioButton", "ymfpRadioButton" })
                 {
                     string path = Path.Combine(dir, format);
                     var seen = new List<string>();
@@ -173,6 +174,32 @@ namespace LansaNo.Briterel.Tests
                 Assert.Contains("\r\nORG;CHARSET=shift_jis:東京商事\r\nTEL;WORK;VOICE:03-1234-5678\r\n", vcf);
                 Assert.Contains("\r\nPHOTO;TYPE=JPEG;ENCODING=BASE64:\r\n /9j/", vcf);
                 Assert.EndsWith("END:VCARD\r\n", vcf);
+
+                string vcf30 = File.ReadAllText(Path.Combine(dir, "vCard30RadioButton.vcf"), Encoding.UTF8);
+                Assert.StartsWith("BEGIN:VCARD\r\nVERSION:3.0\r\nN:山田太郎\r\n", vcf30);
+                Assert.Contains("\r\nORG:東京商事\r\nTEL;TYPE=WORK,VOICE:03-1234-5678\r\nEMAIL;TYPE=PREF,INTERNET:yamada@example.jp\r\n", vcf30);
+                Assert.Contains("\r\nPHOTO;TYPE=JPEG;ENCODING=b:\r\n /9j/", vcf30);
+
+                var csvFormats = new Dictionary<string, FileType> { { "gmailRadioButton", FileType.GmailCsv }, { "yahooRadioButton", FileType.YahooMailCsv },
+                    { "outlookRadioButton", FileType.OutlookCsv }, { "winVista7RadioButton", FileType.WinAddressBookCsv }, { "ymfpRadioButton", FileType.YmfpCsv } };
+                foreach (KeyValuePair<string, FileType> format in csvFormats)
+                {
+                    var seen = new List<string>();
+                    FileType recognised = FileType.Unknown;
+                    using (NameCardDatabaseModel stock = NewCaracalStock(TestUtil.NewTempDir()))
+                    using (Drive(seen,
+                        f => { Field<TextBox>(f, "importTextBox").Text = Path.Combine(dir, format.Key + ".csv"); Click(f, "NextButton"); },
+                        f => { Field<RadioButton>(f, "addRadioButton").Checked = true; Click(f, "nextButton"); },
+                        f => { recognised = Field<FileType>(f, "fileType"); Click(f, "NextButton"); },
+                        f => Click(f, "ImportButton"),
+                        f => f.Close()))
+                    {
+                        Assert.Equal(ProcessResult.Success, new ImportController(null).ImportCsvXls(stock));
+                        Assert.Equal(format.Value, recognised);
+                        NameCardData card = Assert.Single(stock.GetNameCardList());
+                        Assert.Equal(new[] { "東京商事", "山田太郎", "03-1234-5678", "yamada@example.jp" }, new[] { card.CompanyName, card.Name, card.Tel1, card.Mail1 });
+                    }
+                }
 
                 // Excel のブックは取り込みと同じ読み方（ImportData）で読む
                 using (ImportData excel = new ImportData())

@@ -93,9 +93,14 @@ namespace LansaNo.Briterel.Common.Controller
             {
                 return new ExportVCard21Writer(model, filePath);
             }
-            if (fileType == FileType.Csv)
+            if (fileType == FileType.VCard30)
             {
-                return new ExportCsvWriter(model, filePath);
+                return new ExportVCard30Writer(model, filePath);
+            }
+            if (fileType == FileType.Csv || fileType == FileType.GmailCsv || fileType == FileType.YahooMailCsv
+                || fileType == FileType.OutlookCsv || fileType == FileType.WinAddressBookCsv || fileType == FileType.YmfpCsv)
+            {
+                return new ExportCsvWriter(model, filePath, fileType);
             }
             if (fileType != FileType.Xls && fileType != FileType.Xlsx)
             {

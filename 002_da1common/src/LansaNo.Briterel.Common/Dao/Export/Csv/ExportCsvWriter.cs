@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 using LansaNo.Briterel.Common.Constants;
@@ -8,19 +10,39 @@ using LansaNo.Briterel.Common.Model.NameCard;
 namespace LansaNo.Briterel.Common.Dao.Export.Csv
 {
     /// <summary>
-    /// CSVファイル（PITREC CSV形式）にエクスポートする際のライターです。
-    /// 名刺画像は書き出すファイルと同じ名前のフォルダに保存し、そのファイル名を書き込みます（取り込みでそのまま読めます）。
+    /// CSVファイル（PITREC CSV形式、Gmail・Yahoo!メール・Outlook・Windowsアドレス帳・やさしく名刺ファイリングPRO の CSV 形式）にエクスポートする際のライターです。
+    /// 項目名は取り込みの項目割り当てと同じ表（NameCardImportFileConstants）のその形式の列の名前で、Gmail は GmailCsvFileConstants に従います。
+    /// 名刺画像は、画像の列がある形式では書き出すファイルと同じ名前のフォルダに保存し、そのファイル名を書き込みます（取り込みでそのまま読めます）。
     /// </summary>
     public class ExportCsvWriter : ExportFileWriter
     {
+        /// <summary>
+        /// 項目の対応表（行は書き出す PITREC CSV の項目と同じ並び、列は ColumnMappingFileType のファイル形式）
+        /// </summary>
+        private static readonly string[,] Table = NameCardImportFileConstants.Catseye2ColumnMappingTable;
+
+        /// <summary>
+        /// 書き出す形式の対応表の列
+        /// </summary>
+        private readonly int column;
+
+        /// <summary>
+        /// 書き出す形式の項目名
+        /// </summary>
+        private readonly string[] header;
+
         /// <summary>
         /// コンストラクタ
         /// </summary>
         /// <param name="nameCardmodel">名刺データベースモデル</param>
         /// <param name="fileName">ファイル名</param>
-        public ExportCsvWriter(NameCardDatabaseModel nameCardmodel, string fileName)
-            : base(nameCardmodel, fileName, "Shift_JIS")
+        /// <param name="fileType">ファイル形式（ColumnMappingFileType のいずれか）</param>
+        public ExportCsvWriter(NameCardDatabaseModel nameCardmodel, string fileName, FileType fileType)
+            : base(nameCardmodel, fileName, fileType == FileType.GmailCsv ? GmailCsvFileConstants.Encoding : "Shift_JIS")
         {
+            this.column = Array.IndexOf(NameCardImportFileConstants.ColumnMappingFileType, fileType);
+            this.header = fileType == FileType.GmailCsv ? GmailCsvFileConstants.HeaderText
+                : Enumerable.Range(0, Table.GetLength(0)).Select(i => Table[i, this.column]).Where(name => name != null).Distinct().ToArray();
         }
 
         /// <summary>
@@ -29,7 +51,7 @@ namespace LansaNo.Briterel.Common.Dao.Export.Csv
         /// <param name="count">名刺の件数</param>
         public override void OnWriteHeader(int count)
         {
-            this.WriteLine(PitrecCsvFileConstants.HeaderText);
+            this.WriteLine(this.header);
         }
 
         /// <summary>
@@ -38,8 +60,11 @@ namespace LansaNo.Briterel.Common.Dao.Export.Csv
         /// <param name="data">名刺データ</param>
         public override void OnWrite(NameCardData data)
         {
-            this.WriteImage(data);
-            this.WriteLine(new string[]
+            if (Table[Array.IndexOf(PitrecCsvFileConstants.HeaderText, "名刺画像ファイル名（表面）"), this.column] != null)
+            {
+                this.WriteImage(data);
+            }
+            this.WriteLine(this.ToColumns(new string[]
             {
                 data.Number.ToString(),//No.
                 data.StarString,//スター
@@ -76,7 +101,18 @@ namespace LansaNo.Briterel.Common.Dao.Export.Csv
                 data.BackImageAngle.ToString(),//裏面縦横
                 Path.GetFileName(data.ExportFrontImagePath),//名刺画像ファイル名（表面）
                 Path.GetFileName(data.ExportBackImagePath),//名刺画像ファイル名（裏面）
-            });
+            }));
+        }
+
+        /// <summary>
+        /// PITREC CSVの並びの値を書き出す形式の項目の並びにします（1つの項目に複数の値が当たるのは Gmail だけで、GmailCsvFileConstants.Separater で区切ります）
+        /// </summary>
+        /// <param name="values">PITREC CSVの並びの値</param>
+        /// <returns>書き出す形式の項目の値</returns>
+        private string[] ToColumns(string[] values)
+        {
+            return this.header.Select(name => string.Join(GmailCsvFileConstants.Separater,
+                values.Where((value, i) => Table[i, this.column] == name && !string.IsNullOrEmpty(value)))).ToArray();
         }
 
         /// <summary>

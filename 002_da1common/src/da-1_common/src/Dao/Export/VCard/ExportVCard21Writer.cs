@@ -14,6 +14,13 @@ namespace LansaNo.Briterel.Common.Dao.Export.VCard {
             : base(nameCardmodel, fileName, "Shift_JIS") {
         }
 
+        /// <summary>
+        /// 文字コードを指定して初期化します（vCard 3.0 のライター用）。
+        /// </summary>
+        protected ExportVCard21Writer(NameCardDatabaseModel nameCardmodel, string fileName, string encoding)
+            : base(nameCardmodel, fileName, encoding) {
+        }
+
         protected override void Open(FileMode fileMode) {
             base.Open(fileMode);
 
@@ -134,7 +141,7 @@ namespace LansaNo.Briterel.Common.Dao.Export.VCard {
                 using (StringReader reader = new StringReader(s)) {
                     String row;
                     while ((row = reader.ReadLine()) != null) {
-                        streamWriter.WriteLine(row);
+                        WriteRow(row);
                     }
                 }
             } finally {
@@ -143,6 +150,14 @@ namespace LansaNo.Briterel.Common.Dao.Export.VCard {
                     image = null;
                 }
             }
+        }
+
+        /// <summary>
+        /// vCard の1行を書き込みます。
+        /// </summary>
+        /// <param name="row">vCard 2.1 の行</param>
+        protected virtual void WriteRow(String row) {
+            streamWriter.WriteLine(row);
         }
     }
 }
