@@ -32,6 +32,11 @@ namespace LansaNo.Briterel.Common.Dao.Export.Csv
         private readonly string[] header;
 
         /// <summary>
+        /// 書き出す形式に名刺画像の列があるか（あれば名刺画像を保存する）
+        /// </summary>
+        private readonly bool hasImageColumn;
+
+        /// <summary>
         /// コンストラクタ
         /// </summary>
         /// <param name="nameCardmodel">名刺データベースモデル</param>
@@ -43,6 +48,7 @@ namespace LansaNo.Briterel.Common.Dao.Export.Csv
             this.column = Array.IndexOf(NameCardImportFileConstants.ColumnMappingFileType, fileType);
             this.header = fileType == FileType.GmailCsv ? GmailCsvFileConstants.HeaderText
                 : Enumerable.Range(0, Table.GetLength(0)).Select(i => Table[i, this.column]).Where(name => name != null).Distinct().ToArray();
+            this.hasImageColumn = Table[Array.IndexOf(PitrecCsvFileConstants.HeaderText, "名刺画像ファイル名（表面）"), this.column] != null;
         }
 
         /// <summary>
@@ -60,7 +66,7 @@ namespace LansaNo.Briterel.Common.Dao.Export.Csv
         /// <param name="data">名刺データ</param>
         public override void OnWrite(NameCardData data)
         {
-            if (Table[Array.IndexOf(PitrecCsvFileConstants.HeaderText, "名刺画像ファイル名（表面）"), this.column] != null)
+            if (this.hasImageColumn)
             {
                 this.WriteImage(data);
             }
