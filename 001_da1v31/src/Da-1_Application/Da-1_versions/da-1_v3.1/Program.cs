@@ -77,9 +77,13 @@ namespace LansaNo.Briterel
                 // Settingsの自動移行動作にエラーが発生した場合
                 Logger.Error("例外発生", ex);
                 // 読み込めなかった設定ファイル（例外、またはその内側の例外のファイル）を削除する
-                File.Delete((ex as ConfigurationErrorsException)?.Filename ?? (ex.InnerException as ConfigurationErrorsException)?.Filename);
-                Application.Restart();
-                return;
+                string configFile = (ex as ConfigurationErrorsException)?.Filename ?? (ex.InnerException as ConfigurationErrorsException)?.Filename;
+                if (configFile != null)
+                {
+                    File.Delete(configFile);
+                    Application.Restart();
+                    return;
+                }
             }
 
             if (ApplicationInformation.IsDaemonInstalled)
