@@ -56,13 +56,13 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
 				{
 					var h = (decimal)imagePanel.ClientSize.Height - ((decimal)Image.Height * scale);
 					imageMargin.Top = (int)Math.Ceiling(h / 2);
-					imageMargin.Bottom = (int)Math.Floor(h / 2);
+					imageMargin.Bottom = (int)Math.Ceiling(h) - imageMargin.Top;
 				}
 				else
 				{
 					var w = (decimal)imagePanel.ClientSize.Width - ((decimal)Image.Width * scale);
 					imageMargin.Left = (int)Math.Ceiling(w / 2);
-					imageMargin.Right = (int)Math.Floor(w / 2);
+					imageMargin.Right = (int)Math.Ceiling(w) - imageMargin.Left;
 				}
 
 				if (this.Points == null)
