@@ -243,7 +243,7 @@ namespace LansaNo.Briterel.Common.Util
 				if (Directory.Exists(destPath) && destPath.ToUpper() != oldPath.ToUpper())
 				{
 					if (overwrite)
-						Directory.Delete(destPath);
+						Directory.Delete(destPath, true);
 					else
 					{
 						if (MessagePopup.QuestionOverwriteFile(null) == SDialogResult.OK)
