@@ -215,6 +215,7 @@ namespace LansaNo.Briterel.Common.Forms.Import
                     }
                     else
                     {
+                        this.importData.DataStartRow = 1;
                         this.startLineNumericUpDown.Value = 1;
                     }
 
