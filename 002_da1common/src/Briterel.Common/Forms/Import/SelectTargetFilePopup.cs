@@ -235,10 +235,10 @@ namespace LansaNo.Briterel.Common.Forms.Import
         {
             SheetSelectdataGridView.RowCount = 0;
             SheetSelectdataGridView.Enabled = false;
+            NextButton.Enabled = false;
 
             if (!File.Exists(importFileName))
             {
-                NextButton.Enabled = false;
                 return;
             }
 
