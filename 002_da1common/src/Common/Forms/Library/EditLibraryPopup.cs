@@ -113,6 +113,7 @@ namespace LansaNo.Briterel.Common.Forms.Library
 				this.libraryNameTextBox.Text = fileNameWithoutExtension;
 				this.inputLibraryName = fileNameWithoutExtension;
 				this.inputPath = text2;
+				this.SetEnabled();
 			}
 			catch (Exception exception)
 			{
