@@ -790,7 +790,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.DetailView
 				int height = 20;
 
 				// フォームに描画
-				String remain = memo;
+				String remain = memo ?? string.Empty;
 				for (int i = 0; i < 2; ++i)
 				{
 					// （はみ出さないように） テキスト描画できるか始める
