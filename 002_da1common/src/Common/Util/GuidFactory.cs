@@ -59,7 +59,11 @@ namespace LansaNo.Briterel.Common.Util
 
     public static byte[] GuidBytes(string str)
     {
-      return Guid.Parse(str).ToByteArray();
+      byte[] bytes = Guid.Parse(str).ToByteArray();
+      Array.Reverse(bytes, 0, 4);
+      Array.Reverse(bytes, 4, 2);
+      Array.Reverse(bytes, 6, 2);
+      return bytes;
     }
   }
 }
