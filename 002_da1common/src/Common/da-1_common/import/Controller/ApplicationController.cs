@@ -294,6 +294,8 @@ namespace LansaNo.Briterel.Common.Controller
 					}
 					else
 					{
+						// 取得に成功した情報がない場合も常駐時は何もせず終了
+						result = DialogResult.Cancel;
 						foreach (VersionCheckData versionData in versionCheckList)
 						{
 							if (versionData.Result == AppSettings.VersionCheckResultSuccess)
