@@ -714,7 +714,7 @@ namespace LansaNo.Briterel.Common.Model.Daemon
 					{
 					    // 受信
 						byte[] buffer = this.Receive();
-						if (buffer.Length > 0)
+						if (buffer != null && buffer.Length > 0)
 						{
 						    // 受信テレグラム組み立て
 							BaseCaracalTelegram responseTelegram = BaseCaracalTelegram.FromBinary(buffer);
