@@ -394,7 +394,7 @@ values
             exec.AddParameter("@engtab_open", data.EngtabOpen);
             exec.AddParameter("@kw_all", data.KwAll);
             exec.AddParameter("@kw_name", data.KwName);
-            exec.AddParameter("@kw_nameyomi", data.KwName);
+            exec.AddParameter("@kw_nameyomi", data.KwNameyomi);
             exec.AddParameter("@kw_co", data.KwCo);
             exec.AddParameter("@kw_coyomi", data.KwCoyomi);
             exec.AddParameter("@kw_busyo", data.KwBusyo);
