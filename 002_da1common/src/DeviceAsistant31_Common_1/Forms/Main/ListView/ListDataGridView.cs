@@ -640,8 +640,8 @@ namespace LansaNo.Briterel.Common.Forms.Main.ListView
                                     case "NameKana":
                                     case "Department":
                                     case "Title":
-                                    case "PostalCode1":
-                                    case "PostalCode2":
+                                    case "ZipCode1":
+                                    case "ZipCode2":
                                     case "Address1":
                                     case "Address2":
                                     case "Tel1":
@@ -701,6 +701,8 @@ namespace LansaNo.Briterel.Common.Forms.Main.ListView
                 }
 
                 nameCardModel.Commit();
+
+                this.cutData = null;
             }
             catch {
                 UndoManager.CancelRec();
@@ -1272,6 +1274,9 @@ namespace LansaNo.Briterel.Common.Forms.Main.ListView
                     else if (Cx > Lx) {
                         while (Cx > Lx) {
                             var address = new Point(list[Lx - 1].X + 1, list[Lx - 1].Y);
+                            if (address.X >= dataGridView.ColumnCount) {
+                                break;
+                            }
                             dataGridView[address.X, address.Y].Selected = true;
                             list.Add(address);
                             Lx++;
