@@ -33,6 +33,9 @@ namespace LansaNo.Briterel.Common.Forms.Device
 		/// <summary> 入力デフォルトゲートウェイ </summary>
 		private string beforeDefaultGateway;
 
+		/// <summary> IPアドレス自動取得 </summary>
+		private bool beforeAutoIp;
+
 		#endregion
 
 		/// <summary> デバイス情報 </summary>
@@ -225,6 +228,7 @@ namespace LansaNo.Briterel.Common.Forms.Device
 			this.beforeSubnetMask = responseTelegram.SubnetMask;
 			this.beforeDefaultGateway = responseTelegram.Gateway;
 			this.beforePortNumber = responseTelegram.TcpPortNumber;
+			this.beforeAutoIp = responseTelegram.Exchange == 3;
 
 			this.useNextIpRadioButton.Checked = true;
 			this.getAutoIpRadioButton.Checked = responseTelegram.Exchange == 3;
@@ -508,9 +512,11 @@ namespace LansaNo.Briterel.Common.Forms.Device
 			{
 
 				// 編集チェック
-				if (this.beforeIpAddress != this.InputIpAddress
+				if (this.beforeAutoIp != this.getAutoIpRadioButton.Checked
+					|| (this.getAutoIpRadioButton.Checked == false
+					&& (this.beforeIpAddress != this.InputIpAddress
 					|| this.beforeSubnetMask != this.InputSubnetMask
-					|| beforeDefaultGateway != this.InputDefaultGateway
+					|| beforeDefaultGateway != this.InputDefaultGateway))
 					|| this.beforePortNumber != this.InputPortNumber)
 				{
 					return true;
