@@ -206,7 +206,9 @@ namespace LansaNo.Briterel.Common.Util
             }
 
             // 1.左辺と右辺とを平行にする。
-            ParallelPoints(p1, p2, p3, p4, p5, p6, p7, p8);
+            Point[] parallel = ParallelPoints(p1, p2, p3, p4, p5, p6, p7, p8);
+            p1 = parallel[0]; p2 = parallel[1]; p3 = parallel[2]; p4 = parallel[3];
+            p5 = parallel[4]; p6 = parallel[5]; p7 = parallel[6]; p8 = parallel[7];
 
             double righSlopeheight2 = (double)(p4.Y - p3.Y) / (double)(p4.X - p3.X);
             double topSlopeheight2 = (double)-(p2.X - p1.X) / (double)(p2.Y - p1.Y);
@@ -237,7 +239,9 @@ namespace LansaNo.Briterel.Common.Util
             }
 
             // 2. 上辺と下辺とを平行にする。
-            ParallelPoints(p1, p2, p3, p4, p5, p6, p7, p8);
+            parallel = ParallelPoints(p1, p2, p3, p4, p5, p6, p7, p8);
+            p1 = parallel[0]; p2 = parallel[1]; p3 = parallel[2]; p4 = parallel[3];
+            p5 = parallel[4]; p6 = parallel[5]; p7 = parallel[6]; p8 = parallel[7];
 
             //お辞儀角度を求める。
             double radian = Math.Atan(-(p4.Y - p3.Y) / (double)(p4.X - p3.X));
@@ -661,7 +665,7 @@ namespace LansaNo.Briterel.Common.Util
             try
             {
                 // ロック解除のため、FileStreamを使用
-                using (FileStream fs = new FileStream(fileName, FileMode.Open))
+                using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     using (Image srcImage = Image.FromStream(fs))
                     {
