@@ -154,7 +154,7 @@ namespace LansaNo.Briterel.Common.Controller.Daemon
                     {
                         // USB-TCP
                         // TCPを優先させる
-                        if (existCaracalIf.IsUsb && (false == caracalIf.IsUsb))
+                        if ((false == existCaracalIf.IsUsb) && caracalIf.IsUsb)
                         {
                             // USBから追加
                             try
