@@ -695,6 +695,11 @@ namespace LansaNo.Briterel.Common.Controller
                     entryPath = entryPath.Replace('/', '\\');
                     //展開フォルダ指定
                     entryPath = Path.Combine(outputFolderPath, entryPath);
+                    string fullOutputFolderPath = Path.GetFullPath(outputFolderPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                    if (!Path.GetFullPath(entryPath).StartsWith(fullOutputFolderPath, StringComparison.OrdinalIgnoreCase))
+                    {
+                        throw new InvalidDataException("展開先フォルダ外のエントリ: " + entryData.EntryPath);
+                    }
 
                     //展開中のファイル名を表示
                     string reportProgresMessage = string.Format("{0} を解凍中．．．", entryData.EntryPath);
@@ -2068,8 +2073,8 @@ namespace LansaNo.Briterel.Common.Controller
                     string reportProgresMessage = string.Format("{0}を圧縮中", targetBox.Name);
                     backgroundWorker.ReportProgress(0, reportProgresMessage);
 
-                    // コピー前提に名称を持たせる
-                    string suffix = string.Format("budb_{0}_{1}", backupMainData.BackupId, targetBox.BoxId);
+                    // コピー前提に名称を持たせる(DNH20の場合は0固定)
+                    string suffix = string.Format("budb_{0}_{1}", 0, targetBox.BoxId);
 
                     // 1
                     FileInfo fromFileInfo = new FileInfo(Path.Combine(seikiDNH20Path,
@@ -2163,7 +2168,7 @@ namespace LansaNo.Briterel.Common.Controller
                     backgroundWorker.ReportProgress(100, reportProgresMessage);
 
                     Catseye3BackupSubData backupSubData = new Catseye3BackupSubData();
-                    backupSubData.BackupId = backupMainData.BackupId;
+                    backupSubData.BackupId = 0;   // (DNH20の場合は0固定)
                     backupSubData.BoxId = targetBox.BoxId;
                     backupSubData.BoxName = targetBox.Name;
                     backupSubData.ByteSize = cardBoxSizeDictionary[targetBox.BoxId];
