@@ -280,8 +280,15 @@ namespace LansaNo.Briterel.Common.Dao {
                             }
                             Type propertyType = prop.PropertyType;
 
-                            // キャスト
-                            value = Convert.ChangeType(value, propertyType);
+                            // BOOL値の場合は文字列→BOOL型変換する
+                            if (propertyType == typeof(bool) && value.ToString() == "0") {
+                                value = false;
+                            } else if (propertyType == typeof(bool) && value.ToString() == "1") {
+                                value = true;
+                            } else {
+                                // キャスト
+                                value = Convert.ChangeType(value, propertyType);
+                            }
 
                             //値のセット
                             prop.SetValue(entity, value, null);
