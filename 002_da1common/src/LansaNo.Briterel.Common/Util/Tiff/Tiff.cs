@@ -48,7 +48,7 @@ namespace LansaNo.Briterel.Common.Util.Tiff
             imageFileDirectories = new List<TiffImageFileDirectory>();
 
             // ファイルを開く
-            reader = new BinaryReader(new FileStream(this.fileName, FileMode.Open));
+            reader = new BinaryReader(new FileStream(this.fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
 
             // Image File Headerを読み込む
             ReadImageFileHeader(reader);
@@ -190,6 +190,7 @@ namespace LansaNo.Briterel.Common.Util.Tiff
                 }
             }
 
+            reader.BaseStream.Seek(offset + 2 + 12 * imageFileDirectory.Count, SeekOrigin.Begin);
             bytes = reader.ReadBytes(4);
             imageFileDirectory.NextIfdOffset = ParseInt32(bytes);
 
