@@ -126,6 +126,9 @@ namespace LansaNo.Briterel.Common.Windows.Forms
 
                 Drawing.DesignTheme oldTheme = this.designTheme;
                 this.designTheme = value;
+                var colors = DesignThemeColors.GetDesignThemeColors(value);
+                this.BackColor = colors.FormBackground;
+                this.ForeColor = colors.ControlForeground;
                 SetDesignTheme(this.Controls, oldTheme, value);
                 this.Invalidate(false);
             }
