@@ -30,6 +30,10 @@ namespace LansaNo.Briterel.Common.Windows.Forms
         private bool suspendLayoutFlag;
         /// <summary>レイアウト中かどうか</summary>
         private bool layouting;
+        /// <summary>水平スクロールバーを表示する設定かどうか</summary>
+        private bool horizontalShown;
+        /// <summary>垂直スクロールバーを表示する設定かどうか</summary>
+        private bool verticalShown;
 
         #endregion
 
@@ -216,6 +220,8 @@ namespace LansaNo.Briterel.Common.Windows.Forms
                 SetRange(this.verticalScrollBar, this.document.Height + this.scrollMargin.Vertical, height);
                 this.horizontalScrollBar.Visible = needH;
                 this.verticalScrollBar.Visible = needV;
+                this.horizontalShown = needH;
+                this.verticalShown = needV;
             }
             finally
             {
@@ -255,7 +261,7 @@ namespace LansaNo.Briterel.Common.Windows.Forms
             {
                 int x = this.document.Left;
                 int y = this.document.Top;
-                if (this.horizontalScrollBar.Visible)
+                if (this.horizontalShown)
                 {
                     x = this.scrollMargin.Left - this.horizontalScrollBar.Value;
                 }
@@ -263,7 +269,7 @@ namespace LansaNo.Briterel.Common.Windows.Forms
                 {
                     x = this.scrollMargin.Left;
                 }
-                if (this.verticalScrollBar.Visible)
+                if (this.verticalShown)
                 {
                     y = this.scrollMargin.Top - this.verticalScrollBar.Value;
                 }

@@ -501,7 +501,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.CategoryView
         private void ScrollPanelTo(CategoryNameCardNode node)
         {
             Windows.Forms.SScrollPanel panel = this.Parent as Windows.Forms.SScrollPanel;
-            if (panel == null || !panel.VerticalScrollBar.Visible)
+            if (panel == null || !panel.ShowVeticalScrollBar)
             {
                 return;
             }
