@@ -75,7 +75,11 @@ namespace LansaNo.Briterel.Common.Entity.Briterel {
 		public string ColorCodeHexString {
 			get {
 				Color? c = Color;
-				if (!c.HasValue) { c = GetColors((GroupKind)this.GroupKind)[0]; }
+				if (!c.HasValue) {
+					Color[] colors = GetColors((GroupKind)this.GroupKind);
+					if (colors.Length == 0) { return string.Empty; }
+					c = colors[0];
+				}
 				return c.Value.R.ToString("X2") + c.Value.G.ToString("X2") + c.Value.B.ToString("X2");
 			}
 			set {
