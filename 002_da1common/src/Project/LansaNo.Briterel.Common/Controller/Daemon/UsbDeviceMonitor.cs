@@ -100,7 +100,7 @@ namespace LansaNo.Briterel.Common.Controller.Daemon
             Logger.Info("WM_DEVICECHANGEを受信。Msg：" + m.ToString());
 
             // m.LParaがIntPtr.Zero(0)以外のとき参照できるため
-            if (m.LParam.ToInt32() == 0)
+            if (m.LParam.ToInt32() == 0 && m.WParam.ToInt32() != (int)DbtValues.DBT_DEVNODES_CHANGED)
             {
                 return;
             }
