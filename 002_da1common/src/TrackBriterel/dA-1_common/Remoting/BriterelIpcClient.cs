@@ -1123,6 +1123,10 @@ namespace LansaNo.Briterel.Common.Model.Remoting
 
                     if (progPopup.Error != null)
                     {
+                        if (progPopup.Error is BriterelException)
+                        {
+                            throw progPopup.Error;
+                        }
                         throw new Exception("", progPopup.Error);
                     }
 
