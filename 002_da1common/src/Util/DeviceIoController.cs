@@ -385,6 +385,7 @@ namespace LansaNo.Briterel.Common.Util
             // デバイスをOSから切り離すためにデバイスをイジェクトする
             if (result == DeviceIoControlResults.Success)
             {
+                result = DeviceIoControlResults.VolumeEjectFailed;
                 // デバイスアイコンを外さない様にするため、リトライしてイジェクトを試みる
                 for (int i = 1; i <= 3; i++)
                 {
