@@ -1812,6 +1812,7 @@ namespace LansaNo.Briterel.Common.Controller
                     srcImage = model.GetFrontImageOrg(data);
                     if (srcImage == null)
                     {
+                        model.Rollback();
                         UndoManager.CancelRec();
                         return ProcessResult.Success;
                     }
