@@ -2033,7 +2033,7 @@ namespace LansaNo.Briterel.Common.Model.NameCard
 
 			folSetDao.Update(boxData);
 
-			if (BoxId > 0)
+			if (BoxId > 0 && BoxId == boxData.BoxId)
 			{
 				UpdateNewestRegDate(boxData.BoxId);
 			}
