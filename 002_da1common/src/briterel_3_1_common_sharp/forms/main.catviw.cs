@@ -1154,7 +1154,8 @@ namespace LansaNo.Briterel.Common.Forms.Main.CategoryView {
 						isHalf = !isBeforeHalf && !isAfterHalf;
 
 						#region もし，真ん中に名刺データがdropされたら，mylistに追加する
-						if (isHalf || hasDropNameCardData || this.node.CategoryData.IsDummy) {
+						if (isHalf || hasDropNameCardData || this.node.CategoryData.IsDummy
+							|| dropCategoryData.MyListData == null || string.IsNullOrEmpty(dropCategoryData.MyListData.GroupId)) {
 
 							GroupMasterData mylistData = null;
 							if (this.node.CategoryData.IsDummy) {
