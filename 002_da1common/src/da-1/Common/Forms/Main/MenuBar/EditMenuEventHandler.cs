@@ -251,6 +251,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.MenuBar
                 }
 
                 copiedMylistData = null;
+                cutMylistData = null;
 
                 if (this.mainForm.sideBarScrollPanel.ContainsFocus)
                 {
@@ -565,7 +566,8 @@ namespace LansaNo.Briterel.Common.Forms.Main.MenuBar
                                     {
                                         // MyList
                                         GroupMasterData mylistData = mainForm.categoryThumbnailContainer.Current.CategoryData.MyListData;
-                                        if (srcModel == mainForm.CurrentNameCardDatabaseModel)
+                                        if (mainForm.CurrentNameCardDatabaseModel.UniqueId == srcModel.UniqueId
+                                            && mainForm.CurrentNameCardDatabaseModel.BoxId == boxId)
                                         {
                                             // 自分から
                                             NameCardController controller = new NameCardController(mainForm);
