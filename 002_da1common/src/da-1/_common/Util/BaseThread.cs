@@ -71,13 +71,13 @@ namespace LansaNo.Briterel.Common.Util
                 //スレッド停止処理
                 this.running = false;
                 Thread nowThread = this.thread;
-                if (nowThread != null)
+                if (nowThread != null && nowThread != Thread.CurrentThread)
                 {
-                    for (int i = 0; nowThread.ThreadState == ThreadState.Running && i < 50; i++)
+                    for (int i = 0; nowThread.IsAlive && i < 50; i++)
                     {
                         Thread.Sleep(100);
                     }
-                    if (nowThread.ThreadState == ThreadState.Running)
+                    if (nowThread.IsAlive)
                     {
                         Abort();
                     }
@@ -94,7 +94,7 @@ namespace LansaNo.Briterel.Common.Util
         {
             try
             {
-                if (this.thread.ThreadState == ThreadState.Running)
+                if (this.thread.IsAlive)
                 {
                     this.thread.Abort();
                 }
