@@ -40,6 +40,16 @@ namespace LansaNo.Briterel.Common.Model.NameCard {
         /// 機種ID
         /// </summary>
         private DeviceIds deviceId;
+
+        /// <summary>
+        /// 表面角度補正済みの名刺
+        /// </summary>
+        private HashSet<NameCardData> frontAngleAdjusted = new HashSet<NameCardData>();
+
+        /// <summary>
+        /// 裏面角度補正済みの名刺
+        /// </summary>
+        private HashSet<NameCardData> backAngleAdjusted = new HashSet<NameCardData>();
         #endregion
 
         #region コンストラクタ
@@ -216,7 +226,9 @@ namespace LansaNo.Briterel.Common.Model.NameCard {
                 Image image = ImageUtility.FromFileNoRotate(path);
                 if (image.Width < image.Height) {
                     image.RotateFlip(RotateFlipType.Rotate270FlipNone);
-                    data.FrontImageAngle = (data.FrontImageAngle + 90) % 360;
+                    if (frontAngleAdjusted.Add(data)) {
+                        data.FrontImageAngle = (data.FrontImageAngle + 90) % 360;
+                    }
                 }
 
                 return image;
@@ -254,7 +266,9 @@ namespace LansaNo.Briterel.Common.Model.NameCard {
                 Image image = ImageUtility.FromFileNoRotate(path);
                 if (image.Width < image.Height) {
                     image.RotateFlip(RotateFlipType.Rotate270FlipNone);
-                    data.BackImageAngle = (data.BackImageAngle + 90) % 360;
+                    if (backAngleAdjusted.Add(data)) {
+                        data.BackImageAngle = (data.BackImageAngle + 90) % 360;
+                    }
                 }
 
                 return image;
