@@ -48,6 +48,7 @@ namespace LansaNo.Briterel.Common.Dao.Catseye
                 Open();
             }
 
+            reader.BaseStream.Seek(0, SeekOrigin.Begin);
             byte[] byteArray = reader.ReadBytes(12638);
 
             CatseyeNameCardData data = CatseyeNameCardDataConverter.FromByteArray(byteArray);
