@@ -99,7 +99,7 @@ namespace LansaNo.Briterel.Common.Dao.Catseye
 
             // ファイルを初期化
             byte[] byteArray;
-            if (data.BackImageMark == 0)
+            if (backImage == null)
             {
                 byteArray = new byte[841038];
             }
@@ -145,7 +145,7 @@ namespace LansaNo.Briterel.Common.Dao.Catseye
             writer.Write(byteArray);
 
             // ファイルの裏面がなく、既存ファイルのサイズが大きかったら切り詰める
-            if (data.BackImageMark == 0 &&
+            if (backImage == null &&
                     841038 < writer.BaseStream.Length)
             {
                 writer.BaseStream.SetLength(841038);
