@@ -14,7 +14,7 @@ namespace LansaNo.Briterel.Common.Dao.Catseye.Converter
         /// <returns>シフトJISのByte配列</returns>
         public static byte[] ToShiftJIS(byte[] bytes)
         {
-            for (int i = 0; i < bytes.Length - 1; i += 2)
+            for (int i = 0; i < bytes.Length - 1; i += IsLeadByte(bytes[i]) ? 2 : 1)
             {
                 if (bytes[i] == 0x81)
                 {
@@ -65,7 +65,7 @@ namespace LansaNo.Briterel.Common.Dao.Catseye.Converter
         /// <returns>キャッツアイ特殊文字を含むByte配列</returns>
         public static byte[] FromShiftJIS(byte[] bytes)
         {
-            for (int i = 0; i < bytes.Length - 1; i += 2)
+            for (int i = 0; i < bytes.Length - 1; i += IsLeadByte(bytes[i]) ? 2 : 1)
             {
                 if (bytes[i] == 0x87)
                 {
@@ -102,6 +102,14 @@ namespace LansaNo.Briterel.Common.Dao.Catseye.Converter
                 }
             }
             return bytes;
+        }
+
+        /// <summary>
+        /// シフトJISの2バイト文字の第1バイトかどうかを返します。
+        /// </summary>
+        private static bool IsLeadByte(byte b)
+        {
+            return (b >= 0x81 && b <= 0x9f) || (b >= 0xe0 && b <= 0xfc);
         }
     }
 }
