@@ -1685,6 +1685,8 @@ namespace LansaNo.Briterel.Common.Entity.Catseye2
             this.MyCardDisplayNumber = data2.MyCardDisplayNumber;
             this.DuplicateFlag = data2.DuplicateFlag;
             this.ContinueImageData = data2.ContinueImageData;
+            this.bookmarkStringCache = string.Empty;
+            this.myListStringCache = string.Empty;
         }
         #endregion
     }

@@ -961,6 +961,9 @@ namespace LansaNo.Briterel.Common.Entity.Catseye
 
 			this.BackImageFileName = nameCard.BackImageFileName;
 			this.BackImageMark = nameCard.BackImageMark;
+			this.SmallImageMark = nameCard.SmallImageMark;
+			this.MiddleImageMark = nameCard.MiddleImageMark;
+			this.LargeImageMark = nameCard.LargeImageMark;
 			this.BookingDay = nameCard.BookingDay;
 			this.BookingHour = nameCard.BookingHour;
 			this.BookingMinute = nameCard.BookingMinute;
@@ -992,6 +995,8 @@ namespace LansaNo.Briterel.Common.Entity.Catseye
 			this.Bookmark.AddRange(nameCard.Bookmark);
 			this.MyList.Clear();
 			this.MyList.AddRange(nameCard.MyList);
+			this.bookmarkStringCache = string.Empty;
+			this.myListStringCache = string.Empty;
 		}
 		#endregion
 	}
