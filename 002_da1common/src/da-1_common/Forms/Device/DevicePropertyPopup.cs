@@ -191,7 +191,7 @@ namespace LansaNo.Briterel.Common.Forms.Device
 		private void GetCoyoteImportMethodData()
 		{
 			CoyoteImportMethodData item = UserSettings.GetCoyoteImportMethod(deviceData.SerialNumber);
-			string text = CoyoteImportMethodsName.ToString(item.ImportMethod);
+			string text = (item != null) ? CoyoteImportMethodsName.ToString(item.ImportMethod) : string.Empty;
 
 			if (item != null) {
 				if (item.ImportMethod == CoyoteImportMethods.SaveToExistsGroup) {
