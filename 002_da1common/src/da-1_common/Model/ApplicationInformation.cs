@@ -65,7 +65,15 @@ namespace LansaNo.Briterel.Common.Model {
             Mutex mutex = null;
             try {
                 mutex = new Mutex(false, mutexName);
-                if (mutex.WaitOne(0, false) == false) {
+                bool acquired;
+                try {
+                    acquired = mutex.WaitOne(0, false);
+                }
+                catch (AbandonedMutexException) {
+                    // 前の所有プロセスが解放せず終了した場合も所有権は取得できている
+                    acquired = true;
+                }
+                if (acquired == false) {
                     mutex.Close();
                     return null;
                 }

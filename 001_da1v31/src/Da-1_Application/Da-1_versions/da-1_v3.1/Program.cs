@@ -170,7 +170,17 @@ namespace LansaNo.Briterel
             {
                 mutex = new Mutex(false, mutexName);
 
-                if (!mutex.WaitOne(0, false))
+                bool acquired;
+                try
+                {
+                    acquired = mutex.WaitOne(0, false);
+                }
+                catch (AbandonedMutexException)
+                {
+                    // 前の所有プロセスが解放せず終了した場合も所有権は取得できている
+                    acquired = true;
+                }
+                if (!acquired)
                 {
                     mutex.Close();
                     return null;

@@ -98,7 +98,17 @@ namespace LansaNo.Briterel.Daemon
             {
                 daemonRunning = new Mutex(false, mutexName);
                 // 既に他のプロセスが所有している場合は、起動しない。
-                if (!daemonRunning.WaitOne(0, false))
+                bool acquired;
+                try
+                {
+                    acquired = daemonRunning.WaitOne(0, false);
+                }
+                catch (AbandonedMutexException)
+                {
+                    // 前の所有プロセスが解放せず終了した場合も所有権は取得できている
+                    acquired = true;
+                }
+                if (!acquired)
                 {
                     daemonRunning.Close();
                     return null;
