@@ -486,18 +486,18 @@ namespace LansaNo.Briterel.Common.Controller
                                 path += ".bnc";
                                 patha += ".bnc";
 
-                                FileUtil.RenameFile(path, patha);
+                                if (!FileUtil.RenameFile(path, patha)) return ProcessResult.Cancel;
                             }
                             else if (stockData.DeviceId == (int)DeviceIds.Ocelot)
                             {
                                 path += ".mbnc";
                                 patha += ".mbnc";
 
-                                FileUtil.RenameFile(path, patha);
+                                if (!FileUtil.RenameFile(path, patha)) return ProcessResult.Cancel;
                             }
                             else
                             {
-                                FileUtil.RenameDirectory(path, patha);
+                                if (!FileUtil.RenameDirectory(path, patha)) return ProcessResult.Cancel;
                             }
 
                             // ストック管理データ のストック名を変更
@@ -729,6 +729,8 @@ namespace LansaNo.Briterel.Common.Controller
             path2 += ".bnc";
 
             File.Delete(path2);
+
+            File.Delete(path + ".mbnc");
         }
 
         /// <summary>
