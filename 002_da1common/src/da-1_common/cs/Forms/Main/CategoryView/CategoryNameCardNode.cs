@@ -510,6 +510,7 @@ namespace LansaNo.Briterel.Common.Forms.Main.CategoryView
         public virtual void CancelEdit()
         {
             if (!Editable) return;
+            if (!this.nameTextBox.Visible) return;
             this.nameTextBox.Text = beforeText;
             this.nameLabel.Text = beforeText;
             this.nameLabel.Visible = true;
