@@ -72,7 +72,7 @@ namespace LansaNo.Briterel.Common.Dao.Export.VCard {
                     buf.AppendLine("TITLE;CHARSET=shift_jis:" + data.Title);
                 }
                 if (!String.IsNullOrEmpty(data.Memo)) {
-                    buf.AppendLine("NOTE;CHARSET=shift_jis:" + data.Memo);
+                    buf.AppendLine("NOTE;CHARSET=shift_jis:" + data.Memo.Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", "\\n"));
                 }
                 if (!String.IsNullOrEmpty(data.Tel1)) {
                     buf.AppendLine("TEL;WORK;VOICE:" + data.Tel1);
