@@ -135,7 +135,7 @@ namespace LansaNo.Briterel.Common.Windows.Forms
 				{
 					Type type = obj.GetType();
 					PropertyInfo property = type.GetProperty(DisplayMember);
-					object value = property.GetValue(obj, null);
+					object value = property != null ? property.GetValue(obj, null) : GetItemText(obj);
 					if (value == null)
 					{
 						text = string.Empty;
