@@ -45,14 +45,12 @@ namespace LansaNo.Briterel.Common.Forms.Export
         {
             try
             {
-                if (String.IsNullOrEmpty(this.exportFileName))
+                if (String.IsNullOrEmpty(this.exportFileName) == false)
                 {
-                    return;
+                    this.exportFileName = System.IO.Path.GetFileNameWithoutExtension(this.exportFileName);
+                    this.exportFileName = this.exportFileName.Trim();
+                    this.exportFileTextBox.Text = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop), this.exportFileName);
                 }
-
-                this.exportFileName = System.IO.Path.GetFileNameWithoutExtension(this.exportFileName);
-                this.exportFileName = this.exportFileName.Trim();
-                this.exportFileTextBox.Text = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop), this.exportFileName);
 
                 // Excel有無確認
                 if (ExcelApplication.IsInstalled == true)
