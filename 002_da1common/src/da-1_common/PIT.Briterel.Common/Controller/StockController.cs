@@ -757,7 +757,7 @@ namespace LansaNo.Briterel.Common.Controller
                     if (toStockData == null) return ProcessResult.Fail;
 
                     // 移動元のストックデータ該当フォルダなどを削除
-                    this.DeleteStock(stockData, false);
+                    if (this.DeleteStock(stockData, false) != ProcessResult.Success) return ProcessResult.Fail;
 
                     // 移動先のストック情報で更新する
                     stockData.StockId = toStockData.StockId;

@@ -226,6 +226,7 @@ namespace LansaNo.Briterel.Common.Controller {
                     nameCardDatabaseModel.Commit();
                 } catch {
                     nameCardDatabaseModel.Rollback();
+                    throw;
                 }
                 return ProcessResult.Success;
             } catch (Exception e) {
@@ -377,7 +378,17 @@ namespace LansaNo.Briterel.Common.Controller {
                 if (newBoxData == null) {
                     return ProcessResult.Fail;
                 }
-                DeleteBox(boxData, fromDatabaseModel, false);
+                ProcessResult deleteResult = DeleteBox(boxData, fromDatabaseModel, false);
+                if (deleteResult != ProcessResult.Success) {
+                    // 移動元を削除しなかった（ボックスが1つだけ）ときはコピーを消す。削除に失敗したときは移動元が欠けていることがあるためコピーを残す
+                    if (deleteResult == ProcessResult.Cancel) {
+                        try {
+                            toDatabaseModel.DeleteBox(newBoxData);
+                        } catch { }
+                    }
+                    UndoManager.CancelRec();
+                    return ProcessResult.Fail;
+                }
                 boxData.BoxId = newBoxData.BoxId;
                 boxData.Name = newBoxData.Name;
                 boxData.Current = newBoxData.Current;
