@@ -666,6 +666,31 @@ namespace LansaNo.Briterel.Common.Forms.Stock
         }
 
         /// <summary>
+        /// UIスレッドで処理を実行します。閉じたフォームはもう一度表示されるまで待ち、破棄された場合は false を返します。
+        /// </summary>
+        private bool TryInvoke(Delegate method, params object[] args)
+        {
+            while (!this.IsDisposed)
+            {
+                try
+                {
+                    this.Invoke(method, args);
+                    return true;
+                }
+                catch (ObjectDisposedException)
+                {
+                    return false;
+                }
+                catch (InvalidOperationException)
+                {
+                    // ウィンドウハンドルがない（閉じている）
+                    System.Threading.Thread.Sleep(10);
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
         /// ウィンドウの高さをアニメーションするメソッド
         /// </summary>
         /// <param name="heightObject">ウィンドウの高さ</param>
@@ -721,19 +746,23 @@ namespace LansaNo.Briterel.Common.Forms.Stock
                 {
                     newHeight = height;
                 }
-                this.Invoke(
-                    new SetWindowHeightDelegate(this._SetWindowHeight), new object[] { newHeight });
+                if (!this.TryInvoke(
+                    new SetWindowHeightDelegate(this._SetWindowHeight), new object[] { newHeight }))
+                {
+                    this.running = false;
+                    return;
+                }
                 System.Threading.Thread.Sleep(10);
             }
 
             //パスワードの表示状態にする
             if (showPasswordTextBox == true)
             {
-                this.Invoke(new MethodInvoker(this.ShowPasswordTextBox));
+                this.TryInvoke(new MethodInvoker(this.ShowPasswordTextBox));
             }
 
             //使用する、使用しない選択を有効にする
-            this.Invoke(new MethodInvoker(this.SetPassowrdUseRadioButtonEnabled));
+            this.TryInvoke(new MethodInvoker(this.SetPassowrdUseRadioButtonEnabled));
             this.running = false;
         }
         #endregion
