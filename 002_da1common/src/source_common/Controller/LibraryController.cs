@@ -559,6 +559,10 @@ namespace LansaNo.Briterel.Common.Controller
                         string afterName = popup.InputLibraryName;
                         string afterPath = popup.InputPath;
                         afterPath = Path.GetFullPath(afterPath);
+                        if (IsSamePath(libraryData.Path, afterPath))
+                        {
+                            afterPath = libraryData.Path;
+                        }
 
                         if (libraryData.LibraryName == afterName && libraryData.Path == afterPath)
                         {
@@ -612,6 +616,13 @@ namespace LansaNo.Briterel.Common.Controller
             return ret;
 
         }
+        /// <summary>同一フォルダ判定（末尾区切りを無視し、大文字小文字は Windows でだけ無視）</summary>
+        private static bool IsSamePath(string a, string b)
+        {
+            string x = Path.GetFullPath(a).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+            string y = Path.GetFullPath(b).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+            return string.Equals(x, y, Path.DirectorySeparatorChar == '\\' ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal);
+        }
         /// <summary>ライブラリサイズ取得</summary>
         /// <param name="directoryInfo">対象ディレクトリ情報</param>
         /// <returns>ファイルサイズ</returns>
@@ -647,7 +658,7 @@ namespace LansaNo.Briterel.Common.Controller
             {
 
                 // ライブラリパスが同一の場合
-                if (libraryData.Path.ToUpper() == afterPath.ToUpper())
+                if (IsSamePath(libraryData.Path, afterPath))
                 {
                     return ProcessResult.Cancel;
                 }
