@@ -2362,6 +2362,7 @@ namespace LansaNo.Briterel.Common.Controller
                                     }
                                 }
                                 successFileCount++;
+                                freeCardCount++;
                             }
                             finally
                             {
@@ -2552,6 +2553,7 @@ namespace LansaNo.Briterel.Common.Controller
                                 }
 
                                 successFileCount++;
+                                freeCardCount++;
                             }
                             finally
                             {
