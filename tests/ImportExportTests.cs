@@ -135,6 +135,30 @@ namespace LansaNo.Briterel.Tests
             }
         }
 
+        /// <summary>A6: CSV を選んだあとで取り込めない種類のファイルを入れると「次へ」は押せない（前の CSV を取り込まない）</summary>
+        [Fact]
+        public void A6_UnsupportedFileAfterCsvCannotGoNext()
+        {
+            string dir = TestUtil.NewTempDir();
+            string csv = Path.Combine(dir, "取り込み.csv");
+            string txt = Path.Combine(dir, "メモ.txt");
+            File.WriteAllText(csv, "社名,お名前\r\n東京商事,山田太郎\r\n", ShiftJis);
+            File.WriteAllText(txt, "memo");
+            bool nextEnabled = true;
+            using (NameCardDatabaseModel model = NewCaracalStock(dir))
+            using (Drive(new List<string>(), f =>
+            {
+                Field<TextBox>(f, "importTextBox").Text = csv;
+                Field<TextBox>(f, "importTextBox").Text = txt;
+                nextEnabled = Field<Button>(f, "NextButton").Enabled;
+                f.Close();
+            }))
+            {
+                Assert.Equal(ProcessResult.Cancel, new ImportController(null).ImportCsvXls(model));
+                Assert.False(nextEnabled);
+            }
+        }
+
         /// <summary>A7: ストックの名刺を、書き出し形式の選択で選べる形式（.xls のほか）で書き出し、ファイルを確かめる。
         /// 各社の CSV は新しいストックへ取り込むと、項目割り当てがその形式と見分け、会社名・氏名・電話番号・Eメールが入る</summary>
         [Fact]

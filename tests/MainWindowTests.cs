@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -15,6 +16,7 @@ using LansaNo.Briterel.Common.Forms.Group;
 using LansaNo.Briterel.Common.Windows.Forms;
 using LansaNo.Briterel.Common.Forms.Main;
 using LansaNo.Briterel.Common.Forms.Main.CategoryView;
+using LansaNo.Briterel.Common.Forms.Main.DetailView;
 using LansaNo.Briterel.Common.Forms.Main.ListView;
 using LansaNo.Briterel.Common.Forms.Main.SideBar;
 using LansaNo.Briterel.Common.Model;
@@ -166,6 +168,27 @@ namespace LansaNo.Briterel.Tests
             }
         }
 
+        /// <summary>A4: リスト表示で郵便番号のセルを切り取って別の名刺に貼り付けると、郵便番号は切り取った名刺から貼り付けた名刺へ移る</summary>
+        [Fact]
+        public void CutZipCodeIsMovedByPaste()
+        {
+            using (MainForm mainForm = StartWithStock("郵便", new NameCardData { Name = "山田太郎", CompanyName = "東京商事", ZipCode1 = "100", Enabled = true }, Card("佐藤花子", "大阪物産")))
+            {
+                TestUtil.Field<ToolStripMenuItem>(mainForm, "changeToListViewToolStripMenuItem").PerformClick();
+                Application.DoEvents();
+                var list = TestUtil.Field<ListDataGridView>(mainForm, "listDataGridView");
+                int zip = TestUtil.Field<DataGridViewColumn>(mainForm, "zipCode1DataGridViewTextBoxColumn").Index;
+                Func<string, DataGridViewCell> cell = name => list[zip, list.Rows.Cast<DataGridViewRow>().Single(r => ((NameCardData)r.DataBoundItem).Name == name).Index];
+                Func<string, string> stored = name => Model(mainForm).GetNameCardList().Single(c => c.Name == name).ZipCode1;
+                list.CurrentCell = cell("山田太郎");
+                Assert.True(list.Cut());
+                list.CurrentCell = cell("佐藤花子");
+                Assert.True(list.Paste(Model(mainForm)));
+                Assert.Equal("", stored("山田太郎"));
+                Assert.Equal("100", stored("佐藤花子"));
+            }
+        }
+
         /// <summary>画面に見えている一覧の項目にチェックの印があるか（チェックボックスの内側に黒い点があるか）</summary>
         private static bool SeenTicked(CheckedListBox list, int index)
         {
@@ -300,6 +323,74 @@ namespace LansaNo.Briterel.Tests
             Func<bool> readable = () => { try { XDocument.Load(config); return true; } catch { return false; } };
             while (!readable() && DateTime.Now < limit) System.Threading.Thread.Sleep(500);
             Assert.True(readable());
+        }
+
+        /// <summary>A1/A11: 起動時のアップデートの確認は、サーバーの答えがどれも成功でなくても 1 回で終わる（問い合わせを繰り返さない）</summary>
+        [Fact]
+        public void A1_VersionCheckEndsWhenNoResultIsSuccessful()
+        {
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(url);
+            listener.Start();
+            int requests = 0;
+            new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        requests++;
+                        byte[] body = System.Text.Encoding.UTF8.GetBytes("<response><result>1</result></response>");
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception) { }   // listener.Stop で終わる
+            }) { IsBackground = true }.Start();
+            object oldUrl = TestUtil.Settings()["VersionCheckUrl"];
+            TestUtil.Settings()["VersionCheckUrl"] = url;
+            try
+            {
+                using (var owner = new Form())
+                {
+                    ProcessResult result = ProcessResult.Unknown;
+                    var check = new System.Threading.Thread(() => result = new ApplicationController(owner).ConfirmSoftwareUpdate(VersionCheckMode.Auto)) { IsBackground = true };
+                    check.Start();
+                    Assert.True(check.Join(20000));
+                    Assert.Equal(ProcessResult.Success, result);
+                    Assert.Equal(1, requests);
+                }
+            }
+            finally
+            {
+                TestUtil.Settings()["VersionCheckUrl"] = oldUrl;
+                listener.Stop();
+            }
+        }
+
+        /// <summary>A3: DNH11 の詳細（メモのタブ）は、メモをまだ入れる前に描いても止まらない</summary>
+        [Fact]
+        public void MemoTabIsPaintedBeforeAnyMemoIsSet()
+        {
+            using (var container = new DetailCatseye2tab3Container())
+            {
+                MethodInfo paint = typeof(DetailCatseye2tab3Container).GetMethod("memoTextLabel_Paint", BindingFlags.Instance | BindingFlags.NonPublic);
+                var thread = new System.Threading.Thread(() =>
+                {
+                    using (var bitmap = new Bitmap(200, 40))
+                    using (Graphics g = Graphics.FromImage(bitmap))
+                    {
+                        paint.Invoke(container, new object[] { null, new PaintEventArgs(g, new Rectangle(0, 0, 200, 40)) });
+                    }
+                }) { IsBackground = true };
+                thread.Start();
+                Assert.True(thread.Join(10000));
+            }
         }
     }
 }

@@ -277,6 +277,69 @@ namespace LansaNo.Briterel.Tests
             AssertFirstBoxHoldsOnly(Assert.Single(stockController.LoadStockList(to)), DeviceIds.Catseye3, "中村");
         }
 
+        /// <summary>A2: DNH20 のストックで今のボックスでないボックスの名前を変えても、今のボックスの最新登録日時はそのボックスに書かれない</summary>
+        [Fact]
+        public void RenamingOtherCatseye3BoxKeepsItsNewestRegDate()
+        {
+            using (NameCardDatabaseModel model = NameCardDatabaseModel.Initialize(new StockController(null).AddStock2(NewLibrary("日時"), "S20", DeviceIds.Catseye3)))
+            {
+                AddCardToFirstBox(model, "中村");
+                int first = model.BoxId;
+                model.Begin();
+                int second = model.AddBox("ボックス２");
+                model.Commit();
+                string before = model.BoxData(second).NewestRegDate;
+                Assert.NotEqual(before, model.BoxData(first).NewestRegDate);
+
+                model.BoxId = first;
+                model.Begin();
+                Catseye2BoxDataRename(model, second, "取引先");
+                model.Commit();
+                Assert.Equal(before, model.BoxData(second).NewestRegDate);
+            }
+        }
+
+        /// <summary>A2: ライブラリのパスに今のフォルダを末尾の区切り付きで入れても、同じフォルダへの移動としてストックの名前を変えない</summary>
+        [Fact]
+        public void LibraryPathToSameFolderWithTrailingSeparatorKeepsStocks()
+        {
+            LibraryManagementData library = NewLibrary("同じ");
+            new StockController(null).AddStock2(library, "名刺", DeviceIds.Jaguar);
+            var seen = new List<string>();
+            using (ImportExportTests.Drive(seen, f => f.Close()))
+            {
+                Assert.Equal(ProcessResult.Cancel, new LibraryController(null).EditLibraryPath(library, library.Path + Path.DirectorySeparatorChar));
+            }
+            Assert.True(File.Exists(Path.Combine(library.Path, "名刺.bnc")));
+            Assert.Empty(seen);
+        }
+
+        /// <summary>A8: ストックのバックアップ（bbnc）を、バックアップの展開で新しいストックとして展開する</summary>
+        [Fact]
+        public void RestoreBbncAsNewStock()
+        {
+            LibraryManagementData library = NewLibrary("BBNC");
+            string bbnc = Path.Combine(TestUtil.NewTempDir(), "控え.bbnc");
+            using (NameCardDatabaseModel current = NameCardDatabaseModel.Initialize(new StockController(null).AddStock2(library, "今の名刺", DeviceIds.Jaguar)))
+            {
+                current.Begin();
+                using (Image front = new Bitmap(800, 480)) current.AddNameCardData(NewCard("鈴木"), front, null);
+                current.Commit();
+                using (var backup = new BbncBackupDatabaseModel(bbnc))
+                {
+                    long size = backup.BeginWrite(current.RootPath, current.DeviceId);
+                    backup.WriterHeader(current.PartNumber, current.SerialNumber, "", current.TotalNameCardCount);
+                    for (long written = 0; written < size; ) written += backup.WriteData(1024 * 1024);
+                    backup.EndWrite();
+                }
+                RestoreAsNewStock(current, bbnc);
+            }
+            using (NameCardDatabaseModel restored = NameCardDatabaseModel.Initialize(SystemDatabaseModel.Instance.SelectByStockName("控え", library.LibraryId)))
+            {
+                Assert.Equal("鈴木", Assert.Single(restored.GetNameCardList()).Name);
+            }
+        }
+
         /// <summary>A8: キャッツアイのバックアップ（PBU）を、バックアップの展開で新しいストックとして展開する。PBU は DA-1 の NC の書き出しで作った
         /// 名刺ファイルを、HuffmanUtility が読む正規ハフマン符号（0 は 1 ビット、ほかの値と終わりの印 256 は 9 ビット）で圧縮して作る</summary>
         [Fact]

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Text;
+using LansaNo.Briterel.Common.Dao.Catseye.Converter;
 using LansaNo.Briterel.Common.Entity.Briterel;
 using LansaNo.Briterel.Common.Model.Huffman;
 using LansaNo.Briterel.Common.Model.NameCard;
@@ -124,6 +125,49 @@ namespace LansaNo.Briterel.Tests
             Assert.Equal(System.Threading.ThreadState.WaitSleepJoin, thread.ThreadState);
             ThreadManager.StopAll();
             Assert.Equal(System.Threading.ThreadState.Stopped, thread.ThreadState);
+        }
+
+        /// <summary>D1: スレッドの停止は、眠っている（Running でない）スレッドも終わるまで待つ（再び Start しても 2 つ目のループが動かない）</summary>
+        [Fact]
+        public void StopWaitsForTheSleepingThreadToEnd()
+        {
+            var thread = new SleepingThread();
+            thread.Start();
+            System.Threading.Thread.Sleep(200);
+            var worker = TestUtil.Field<System.Threading.Thread>(thread, "thread");
+            thread.Stop();
+            Assert.False(worker.IsAlive);
+        }
+
+        /// <summary>A2: ストック名の変更で上書きを選ぶと、同じ名前の中身のあるフォルダを消して名前を変える</summary>
+        [Fact]
+        public void RenameDirectoryOverwritesFolderThatHoldsFiles()
+        {
+            string dir = TestUtil.NewTempDir();
+            Directory.CreateDirectory(Path.Combine(dir, "A"));
+            File.WriteAllText(Path.Combine(dir, "A", "a.txt"), "a");
+            Directory.CreateDirectory(Path.Combine(dir, "B"));
+            File.WriteAllText(Path.Combine(dir, "B", "b.txt"), "b");
+            Assert.True(FileUtil.RenameDirectory(Path.Combine(dir, "A"), "B", true));
+            Assert.True(File.Exists(Path.Combine(dir, "B", "a.txt")));
+            Assert.False(File.Exists(Path.Combine(dir, "B", "b.txt")));
+        }
+
+        /// <summary>A9: MQ10 のヘッダーに書いたシリアル番号（GUID）は、読むと同じ文字列に戻る</summary>
+        [Fact]
+        public void GuidBytesAndGuidStringRoundTrip()
+        {
+            string id = GuidFactory.CreateNewId();
+            Assert.Equal(id, GuidFactory.GuidString(GuidFactory.GuidBytes(id)));
+        }
+
+        /// <summary>A6/A8: キャッツアイの特殊文字の変換は、半角文字の後ろでも 2 バイト文字の区切りに合わせる</summary>
+        [Fact]
+        public void CatseyeSpecialCharsAfterHalfWidthCharacters()
+        {
+            byte[] text = Encoding.GetEncoding("Shift_JIS").GetBytes("1ｇア");
+            Assert.Equal(text, CatseyeSpecialCharConverter.FromShiftJIS((byte[])text.Clone()));
+            Assert.Equal(new byte[] { 0x31, 0x87, 0x83, 0, 0 }, CatseyeSpecialCharConverter.ToShiftJIS(new byte[] { 0x31, 0x81, 0xD0, 0, 0 }));
         }
 
         [Fact]
