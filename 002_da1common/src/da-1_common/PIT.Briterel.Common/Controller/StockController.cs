@@ -486,18 +486,18 @@ namespace LansaNo.Briterel.Common.Controller
                                 path += ".bnc";
                                 patha += ".bnc";
 
-                                FileUtil.RenameFile(path, patha);
+                                if (!FileUtil.RenameFile(path, patha)) return ProcessResult.Cancel;
                             }
                             else if (stockData.DeviceId == (int)DeviceIds.Ocelot)
                             {
                                 path += ".mbnc";
                                 patha += ".mbnc";
 
-                                FileUtil.RenameFile(path, patha);
+                                if (!FileUtil.RenameFile(path, patha)) return ProcessResult.Cancel;
                             }
                             else
                             {
-                                FileUtil.RenameDirectory(path, patha);
+                                if (!FileUtil.RenameDirectory(path, patha)) return ProcessResult.Cancel;
                             }
 
                             // ストック管理データ のストック名を変更
@@ -729,6 +729,8 @@ namespace LansaNo.Briterel.Common.Controller
             path2 += ".bnc";
 
             File.Delete(path2);
+
+            File.Delete(path + ".mbnc");
         }
 
         /// <summary>
@@ -755,7 +757,7 @@ namespace LansaNo.Briterel.Common.Controller
                     if (toStockData == null) return ProcessResult.Fail;
 
                     // 移動元のストックデータ該当フォルダなどを削除
-                    this.DeleteStock(stockData, false);
+                    if (this.DeleteStock(stockData, false) != ProcessResult.Success) return ProcessResult.Fail;
 
                     // 移動先のストック情報で更新する
                     stockData.StockId = toStockData.StockId;
