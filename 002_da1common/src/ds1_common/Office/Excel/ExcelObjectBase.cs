@@ -152,7 +152,7 @@ namespace LansaNo.Briterel.Common.Util.Office.Excel
 		/// <return>オブジェクトの文字列</return>
 		public string GetValue()
 		{
-			return (string)Convert.ToString(this.excelObject);
+			return Convert.ToString(this.excelObject);
 		}
 
         //! <summary>
