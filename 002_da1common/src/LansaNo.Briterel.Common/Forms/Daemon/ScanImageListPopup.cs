@@ -81,11 +81,11 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
         ocrLanguageDataList.Add(new OcrLanguageData(OcrLanguage.English, "英語"));
         ocrLanguageDataList.Add(new OcrLanguageData(OcrLanguage.Chinese, "中国語"));
         ocrLanguageDataList.Add(new OcrLanguageData(OcrLanguage.Korean, "韓国語"));
-        this.ocrLanguageDataBindingSource.DataSource = (object) ocrLanguageDataList;
+        this.ocrLanguageDataBindingSource.DataSource = ocrLanguageDataList;
         List<OcrResultData> ocrResultDataList = this.CreateOcrResultList();
-        this.ocrResultDataBindingSource.DataSource = (object) ocrResultDataList;
+        this.ocrResultDataBindingSource.DataSource = ocrResultDataList;
         this.scanImageDataBindingSource.SuspendBinding();
-        this.scanImageDataBindingSource.DataSource = (object) this.nameCardList;
+        this.scanImageDataBindingSource.DataSource = this.nameCardList;
         this.scanImageDataBindingSource.ResumeBinding();
         if (this.DeviceData == null)
         {
@@ -159,7 +159,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
       list[num + 17].Value = current == null ? string.Empty : current.Mail2;
       list[num + 18].Value = current == null ? string.Empty : current.Url1;
       list[num + 19].Value = current == null ? string.Empty : current.Url2;
-      this.ocrResultDataBindingSource.DataSource = (object) list;
+      this.ocrResultDataBindingSource.DataSource = list;
       this.ocrResultDataBindingSource.ResetBindings(true);
       this.ocrResultDataBindingSource.Position = 0;
       this.ocrResultDataGridView.AutoResizeRows(DataGridViewAutoSizeRowsMode.AllCells);
@@ -183,9 +183,9 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
       {
         this.ocrLanguageComboBox.Enabled = true;
         if (current.OcrLanguage == OcrLanguage.Default || (int) current.OcrLanguage == 0)
-          this.ocrLanguageComboBox.SelectedValue = (object) OcrLanguage.Mixed;
+          this.ocrLanguageComboBox.SelectedValue = OcrLanguage.Mixed;
         else
-          this.ocrLanguageComboBox.SelectedValue = (object) current.OcrLanguage;
+          this.ocrLanguageComboBox.SelectedValue = current.OcrLanguage;
       }
       this.ocrLanguageComboBox.Refresh();
     }
@@ -238,7 +238,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
           {
             this.scanImageDataBindingSource.ResetBindings(false);
             this.scanImageDataGridView.Invalidate();
-            this.scanImageDataGridView_SizeChanged((object) this, (EventArgs) null);
+            this.scanImageDataGridView_SizeChanged(this, null);
           }
           else
           {
@@ -299,7 +299,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
         Padding position2 = CommonSettings.GetBackImagePosition(this.DeviceData.SerialNumber);
         using (Bitmap image1 = new Bitmap(clipImagePopup.Image.Width + 40, clipImagePopup.Image.Height + 40))
         {
-          using (Graphics graphics = Graphics.FromImage((Image) image1))
+          using (Graphics graphics = Graphics.FromImage(image1))
           {
             graphics.Clear(Color.Black);
             graphics.DrawImage(clipImagePopup.Image, 20, 20);
@@ -351,7 +351,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
               graphics.FillRectangle((Brush) Brushes.Black, rect);
             }
           }
-          clipImagePopup.Image = (Image) image1;
+          clipImagePopup.Image = image1;
           if (clipImagePopup.ShowDialog() == DialogResult.OK)
           {
             if (isFront)
@@ -366,7 +366,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
             }
             string path = Path.GetRandomFileName() + ".jpg";
             string tempFile = Path.Combine(Path.GetTempPath(), path);
-            File.WriteAllBytes(tempFile, ImageUtility.ToBinary((Image) image1));
+            File.WriteAllBytes(tempFile, ImageUtility.ToBinary(image1));
             try
             {
               if (!OcrModel.MsScanClip.ExecuteClip(tempFile, exportImagePath, clipImagePopup.Points))
@@ -376,7 +376,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
               }
               else if (isFront)
               {
-                nameCard.CachedImage = (Image) null;
+                nameCard.CachedImage = null;
                 List<NameCardData> selectedList = new List<NameCardData>();
                 selectedList.Add(nameCard);
                 List<string> imageFileList = new List<string>();
@@ -384,7 +384,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
                 this.ExecuteOcr(selectedList, imageFileList, nameCard.OcrLanguage);
               }
               else
-                nameCard.BackData.CachedImage = (Image) null;
+                nameCard.BackData.CachedImage = null;
             }
             finally
             {
@@ -427,10 +427,10 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
         language = ocrModel.GetLanguage();
       using (OcrProgressPopup ocrProgressPopup = new OcrProgressPopup())
       {
-        ocrProgressPopup.Argument = (object) new object[2]
+        ocrProgressPopup.Argument = new object[2]
         {
-          (object) imageFileList,
-          (object) language
+          imageFileList,
+          language
         };
         ocrProgressPopup.BackgroundWorker.DoWork += new DoWorkEventHandler(this.OcrProgressPopup_BackgroundWorker_DoWork);
         ocrProgressPopup.TopMost = true;
@@ -486,7 +486,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
           index + 1,
           filePathList.Count
         };
-        ((BackgroundWorker) sender).ReportProgress(percentProgress, (object) userState);
+        ((BackgroundWorker) sender).ReportProgress(percentProgress, userState);
         NameCardData result = ocrModel.Execute(filePathList[index], language, true);
         if (result == null)
           result = ocrModel.MakeNameCardData(string.Empty, OcrLanguage.Default);
@@ -497,7 +497,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
           return;
         }
       }
-      e.Result = (object) nameCardDataList;
+      e.Result = nameCardDataList;
     }
 
     private void scanImageDataGridView_CellPainting(
@@ -534,8 +534,8 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
       if ((e.PaintParts & DataGridViewPaintParts.ContentForeground) == DataGridViewPaintParts.ContentForeground)
       {
         NameCardData dataBoundItem = this.scanImageDataGridView.Rows[e.RowIndex].DataBoundItem as NameCardData;
-        Image cachedImage = (Image) null;
-        int num1 = 0;
+        Image cachedImage = null;
+        int angle = 0;
         if (dataBoundItem != null)
         {
           if (e.ColumnIndex == this.frontImagePathDataGridViewTextBoxColumn.Index)
@@ -544,10 +544,10 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
             {
               string imagePath = dataBoundItem.ExportFrontImagePath;
               using (Image image = ImageUtility.FromFile(imagePath))
-                dataBoundItem.CachedImage = (Image) new Bitmap(image, new Size(728, 440));
+                dataBoundItem.CachedImage = new Bitmap(image, new Size(728, 440));
             }
             cachedImage = dataBoundItem.CachedImage;
-            num1 = dataBoundItem.FrontImageAngle;
+            angle = dataBoundItem.FrontImageAngle;
           }
           else
           {
@@ -555,26 +555,26 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
             {
               string imagePath = dataBoundItem.ExportBackImagePath;
               using (Image image = ImageUtility.FromFile(imagePath))
-                dataBoundItem.BackData.CachedImage = (Image) new Bitmap(image, new Size(728, 440));
+                dataBoundItem.BackData.CachedImage = new Bitmap(image, new Size(728, 440));
             }
             cachedImage = dataBoundItem.BackData.CachedImage;
-            num1 = dataBoundItem.BackImageAngle;
+            angle = dataBoundItem.BackImageAngle;
           }
         }
         Rectangle destRect = Rectangle.Empty;
         if (cachedImage != null)
         {
-          using (Image image = (Image) new Bitmap(cachedImage))
+          using (Image image = new Bitmap(cachedImage))
           {
-            if (num1 == 180)
+            if (angle == 180)
               image.RotateFlip(RotateFlipType.Rotate180FlipNone);
             destRect = new Rectangle(e.CellBounds.X + 10, e.CellBounds.Y + 10, e.CellBounds.Width - 20, e.CellBounds.Height - 20);
-            float num2 = (float) destRect.Width / (float) image.Width;
-            float num3 = (float) destRect.Height / (float) image.Height;
-            float num4 = num2 < num3 ? num2 : num3;
-            int num5 = (int) ((float) image.Width * num4);
-            int num6 = (int) ((float) image.Height * num4);
-            destRect = new Rectangle(e.CellBounds.X + (e.CellBounds.Width - num5) / 2, e.CellBounds.Y + (e.CellBounds.Height - num6) / 2, num5, num6);
+            float widthScale = (float) destRect.Width / image.Width;
+            float heightScale = (float) destRect.Height / image.Height;
+            float scale = widthScale < heightScale ? widthScale : heightScale;
+            int width = (int) (image.Width * scale);
+            int height = (int) (image.Height * scale);
+            destRect = new Rectangle(e.CellBounds.X + (e.CellBounds.Width - width) / 2, e.CellBounds.Y + (e.CellBounds.Height - height) / 2, width, height);
             Rectangle srcRect = new Rectangle(0, 0, image.Width, image.Height);
             e.Graphics.DrawImage(image, destRect, srcRect, GraphicsUnit.Pixel);
           }
@@ -620,7 +620,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
               Rectangle destRect1 = new Rectangle(e.CellBounds.X + e.CellBounds.Width - 72, e.CellBounds.Y + e.CellBounds.Height - 72, 64, 64);
               if (destRect1.Contains(client))
               {
-                e.Graphics.DrawImage((Image) Resources.sw_clip, destRect1);
+                e.Graphics.DrawImage(Resources.sw_clip, destRect1);
               }
               else
               {
@@ -633,7 +633,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
                   new float[5]{ 0.0f, 0.0f, 0.0f, 0.5f, 0.0f },
                   new float[5]{ 0.0f, 0.0f, 0.0f, 0.0f, 1f }
                 }));
-                e.Graphics.DrawImage((Image) Resources.sw_clip, destRect1, 0, 0, Resources.sw_clip.Width, Resources.sw_clip.Height, GraphicsUnit.Pixel, imageAttr);
+                e.Graphics.DrawImage(Resources.sw_clip, destRect1, 0, 0, Resources.sw_clip.Width, Resources.sw_clip.Height, GraphicsUnit.Pixel, imageAttr);
               }
               this.scanImageDataGridView.InvalidateCell(e.ColumnIndex, e.RowIndex);
             }
@@ -649,7 +649,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
                 new float[5]{ 0.0f, 0.0f, 0.0f, 0.5f, 0.0f },
                 new float[5]{ 0.0f, 0.0f, 0.0f, 0.0f, 1f }
               }));
-              e.Graphics.DrawImage((Image) Resources.sw_clip, destRect2, 0, 0, Resources.sw_clip.Width, Resources.sw_clip.Height, GraphicsUnit.Pixel, imageAttr);
+              e.Graphics.DrawImage(Resources.sw_clip, destRect2, 0, 0, Resources.sw_clip.Width, Resources.sw_clip.Height, GraphicsUnit.Pixel, imageAttr);
             }
           }
         }
@@ -939,12 +939,12 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
           if (nameCard.CachedImage != null)
           {
             nameCard.CachedImage.Dispose();
-            nameCard.CachedImage = (Image) null;
+            nameCard.CachedImage = null;
           }
           if (nameCard.BackData.CachedImage != null)
           {
             nameCard.BackData.CachedImage.Dispose();
-            nameCard.BackData.CachedImage = (Image) null;
+            nameCard.BackData.CachedImage = null;
           }
         }
       }
@@ -1012,12 +1012,12 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
                 if (nameCard.CachedImage != null)
                 {
                   nameCard.CachedImage.Dispose();
-                  nameCard.CachedImage = (Image) null;
+                  nameCard.CachedImage = null;
                 }
                 if (nameCard.BackData.CachedImage != null)
                 {
                   nameCard.BackData.CachedImage.Dispose();
-                  nameCard.BackData.CachedImage = (Image) null;
+                  nameCard.BackData.CachedImage = null;
                 }
               }
               if (MessagePopup.QuestionConfirmAutoClip((IWin32Window) this) == SDialogResult.OK)
@@ -1049,7 +1049,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
     {
       BackgroundWorker backgroundWorker = sender as BackgroundWorker;
       int percentProgress = 0;
-      backgroundWorker.ReportProgress(percentProgress, (object) "名刺画像の背景を調整中．．．");
+      backgroundWorker.ReportProgress(percentProgress, "名刺画像の背景を調整中．．．");
       this.HideImageBackgroundLightness(this.nameCardList);
       if (backgroundWorker.CancellationPending)
       {
@@ -1061,7 +1061,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
         foreach (NameCardData nameCard in this.nameCardList)
         {
           percentProgress = 20 + 80 * num / this.nameCardList.Count;
-          backgroundWorker.ReportProgress(percentProgress, (object) string.Format("名刺画像の位置を認識中．．．{0}枚中{1}枚目)", (object) this.nameCardList.Count, (object) (num + 1)));
+          backgroundWorker.ReportProgress(percentProgress, string.Format("名刺画像の位置を認識中．．．{0}枚中{1}枚目)", this.nameCardList.Count, (num + 1)));
           ++num;
           bool flag = false;
           Point[] pointArray = OcrModel.MsScanClip.DetectClipPoints(nameCard.ExportFrontImagePath);
@@ -1080,11 +1080,11 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
           }
           nameCard.FrontImageClipPoints = pointArray;
           nameCard.BackData.BackImageClipPoints = pointArray;
-          bool flag1 = false;
+          bool clipped = false;
           Point[] points = OcrModel.MsScanClip.DetectClipPoints(nameCard.ExportBackImagePath);
           if (points != null)
-            flag1 = OcrModel.MsScanClip.ExecuteClip(nameCard.ExportBackImagePath, nameCard.ExportBackImagePath, points);
-          if (!flag1)
+            clipped = OcrModel.MsScanClip.ExecuteClip(nameCard.ExportBackImagePath, nameCard.ExportBackImagePath, points);
+          if (!clipped)
           {
             using (Image image = ImageUtility.FromFileNoRotate(nameCard.ExportBackImagePathOrg))
               points = new Point[4]
@@ -1121,10 +1121,10 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
             {
               using (Bitmap image1 = new Bitmap(bitmap.Width + 40, bitmap.Height + 40))
               {
-                using (Graphics graphics = Graphics.FromImage((Image) image1))
+                using (Graphics graphics = Graphics.FromImage(image1))
                 {
                   graphics.FillRectangle(Brushes.Black, new Rectangle(Point.Empty, image1.Size));
-                  graphics.DrawImage((Image) bitmap, 20, 20);
+                  graphics.DrawImage(bitmap, 20, 20);
                   int width = image1.Width;
                   int y = position2.Top + 20;
                   Rectangle rect = new Rectangle(0, 0, width, y);
@@ -1134,7 +1134,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
                   rect.Location = new Point(0, image1.Height - rect.Height + 1);
                   graphics.FillRectangle((Brush) Brushes.Black, rect);
                 }
-                data = ImageUtility.ToBinary((Image) image1);
+                data = ImageUtility.ToBinary(image1);
               }
             }
             File.WriteAllBytes(nameCard.ExportFrontImagePath, data);
@@ -1150,10 +1150,10 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
             {
               using (Bitmap image2 = new Bitmap(bitmap.Width + 40, bitmap.Height + 40))
               {
-                using (Graphics graphics = Graphics.FromImage((Image) image2))
+                using (Graphics graphics = Graphics.FromImage(image2))
                 {
                   graphics.FillRectangle(Brushes.Black, new Rectangle(Point.Empty, image2.Size));
-                  graphics.DrawImage((Image) bitmap, 20, 20);
+                  graphics.DrawImage(bitmap, 20, 20);
                   int width = image2.Width;
                   int y = position1.Top + 20;
                   Rectangle rect = new Rectangle(0, 0, width, y);
@@ -1163,7 +1163,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
                   rect.Location = new Point(0, image2.Height - rect.Height + 1);
                   graphics.FillRectangle((Brush) Brushes.Black, rect);
                 }
-                data = ImageUtility.ToBinary((Image) image2);
+                data = ImageUtility.ToBinary(image2);
               }
             }
             File.WriteAllBytes(nameCard.ExportBackImagePath, data);
@@ -1182,10 +1182,10 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
             {
               using (Bitmap image = new Bitmap(bitmap.Width + 40, bitmap.Height + 40))
               {
-                using (Graphics graphics = Graphics.FromImage((Image) image))
+                using (Graphics graphics = Graphics.FromImage(image))
                 {
                   graphics.FillRectangle(Brushes.Black, new Rectangle(Point.Empty, image.Size));
-                  graphics.DrawImage((Image) bitmap, 20, 20);
+                  graphics.DrawImage(bitmap, 20, 20);
                   int width = image.Width;
                   int y = position1.Top + 20;
                   Rectangle rect = new Rectangle(0, 0, width, y);
@@ -1195,7 +1195,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
                   rect.Location = new Point(0, image.Height - rect.Height + 1);
                   graphics.FillRectangle((Brush) Brushes.Black, rect);
                 }
-                data = ImageUtility.ToBinary((Image) image);
+                data = ImageUtility.ToBinary(image);
               }
             }
             File.WriteAllBytes(nameCard.ExportFrontImagePath, data);
@@ -1211,10 +1211,10 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
             {
               using (Bitmap image = new Bitmap(bitmap.Width + 40, bitmap.Height + 40))
               {
-                using (Graphics graphics = Graphics.FromImage((Image) image))
+                using (Graphics graphics = Graphics.FromImage(image))
                 {
                   graphics.FillRectangle(Brushes.Black, new Rectangle(Point.Empty, image.Size));
-                  graphics.DrawImage((Image) bitmap, 20, 20);
+                  graphics.DrawImage(bitmap, 20, 20);
                   int width = image.Width;
                   int y = position2.Top + 20;
                   Rectangle rect = new Rectangle(0, 0, width, y);
@@ -1224,7 +1224,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
                   rect.Location = new Point(0, image.Height - rect.Height + 1);
                   graphics.FillRectangle((Brush) Brushes.Black, rect);
                 }
-                data = ImageUtility.ToBinary((Image) image);
+                data = ImageUtility.ToBinary(image);
               }
             }
             File.WriteAllBytes(nameCard.ExportBackImagePath, data);
@@ -1568,13 +1568,13 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
       ((ISupportInitialize) this.ocrLanguageDataBindingSource).BeginInit();
       this.ocrDescriptionPanel.SuspendLayout();
       this.SuspendLayout();
-      this.bottomPanel.Controls.Add((Control) this.cancelButton);
-      this.bottomPanel.Controls.Add((Control) this.registerButton);
+      this.bottomPanel.Controls.Add(this.cancelButton);
+      this.bottomPanel.Controls.Add(this.registerButton);
       this.bottomPanel.Location = new Point(0, 600);
       this.bottomPanel.Size = new Size(898, 50);
-      this.centerPanel.Controls.Add((Control) this.scrollPanel);
-      this.centerPanel.Controls.Add((Control) this.ocrResultPanel);
-      this.centerPanel.Controls.Add((Control) this.borderAdjustPanel);
+      this.centerPanel.Controls.Add(this.scrollPanel);
+      this.centerPanel.Controls.Add(this.ocrResultPanel);
+      this.centerPanel.Controls.Add(this.borderAdjustPanel);
       this.centerPanel.Location = new Point(0, 30);
       this.centerPanel.Padding = new Padding(10, 5, 10, 5);
       this.centerPanel.Size = new Size(898, 570);
@@ -1595,7 +1595,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
       gridViewCellStyle1.WrapMode = DataGridViewTriState.True;
       this.scanImageDataGridView.ColumnHeadersDefaultCellStyle = gridViewCellStyle1;
       this.scanImageDataGridView.Columns.AddRange((DataGridViewColumn) this.frontImagePathDataGridViewTextBoxColumn, (DataGridViewColumn) this.swapButtonColumn, (DataGridViewColumn) this.backImagePathDataGridViewTextBoxColumn, (DataGridViewColumn) this.dataGridViewCheckBoxColumn, (DataGridViewColumn) this.numberColumn, (DataGridViewColumn) this.numberDataGridViewTextBoxColumn);
-      this.scanImageDataGridView.DataSource = (object) this.scanImageDataBindingSource;
+      this.scanImageDataGridView.DataSource = this.scanImageDataBindingSource;
       gridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleLeft;
       gridViewCellStyle2.BackColor = Color.FromArgb(48, 48, 48);
       gridViewCellStyle2.Font = new Font("メイリオ", 9f, FontStyle.Regular, GraphicsUnit.Point, (byte) 128);
@@ -1662,14 +1662,14 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
       this.numberDataGridViewTextBoxColumn.HeaderText = "Number";
       this.numberDataGridViewTextBoxColumn.Name = "numberDataGridViewTextBoxColumn";
       this.numberDataGridViewTextBoxColumn.Visible = false;
-      this.scanImageDataBindingSource.DataSource = (object) typeof (NameCardData);
+      this.scanImageDataBindingSource.DataSource = typeof (NameCardData);
       this.scanImageDataBindingSource.CurrentChanged += new EventHandler(this.scanImageDataBindingSource_CurrentChanged);
       this.registerButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
       this.registerButton.DialogResult = DialogResult.OK;
       this.registerButton.ImageIndex = 0;
       this.registerButton.Location = new Point(577, 5);
-      this.registerButton.MouseDownImage = (Image) null;
-      this.registerButton.MouseOverImage = (Image) null;
+      this.registerButton.MouseDownImage = null;
+      this.registerButton.MouseOverImage = null;
       this.registerButton.Name = "registerButton";
       this.registerButton.Size = new Size(150, 40);
       this.registerButton.TabIndex = 0;
@@ -1679,15 +1679,15 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
       this.cancelButton.DialogResult = DialogResult.Cancel;
       this.cancelButton.ImageIndex = 0;
       this.cancelButton.Location = new Point(731, 5);
-      this.cancelButton.MouseDownImage = (Image) null;
-      this.cancelButton.MouseOverImage = (Image) null;
+      this.cancelButton.MouseDownImage = null;
+      this.cancelButton.MouseOverImage = null;
       this.cancelButton.Name = "cancelButton";
       this.cancelButton.Size = new Size(150, 40);
       this.cancelButton.TabIndex = 1;
       this.cancelButton.Text = "キャンセル";
       this.cancelButton.UseVisualStyleBackColor = true;
       this.scrollPanel.BorderStyle = BorderStyle.FixedSingle;
-      this.scrollPanel.Controls.Add((Control) this.scanImageDataGridView);
+      this.scrollPanel.Controls.Add(this.scanImageDataGridView);
       this.scrollPanel.DataGridView = this.scanImageDataGridView;
       this.scrollPanel.Dock = DockStyle.Fill;
       this.scrollPanel.Location = new Point(10, 5);
@@ -1726,7 +1726,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
       this.clipImageToolStripMenuItem.Size = new Size(213, 22);
       this.clipImageToolStripMenuItem.Text = "画像切り抜き位置の調整(&A)";
       this.clipImageToolStripMenuItem.Click += new EventHandler(this.clipImageToolStripMenuItem_Click);
-      this.borderAdjustPanel.Controls.Add((Control) this.borderAdjustLinkLabel);
+      this.borderAdjustPanel.Controls.Add(this.borderAdjustLinkLabel);
       this.borderAdjustPanel.Dock = DockStyle.Bottom;
       this.borderAdjustPanel.Location = new Point(10, 541);
       this.borderAdjustPanel.Name = "borderAdjustPanel";
@@ -1745,7 +1745,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
       this.borderAdjustLinkLabel.TextAlign = ContentAlignment.MiddleRight;
       this.borderAdjustLinkLabel.VisitedLinkColor = Color.White;
       this.borderAdjustLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.imagePositionLinkLabel_LinkClicked);
-      this.ocrResultPanel.Controls.Add((Control) this.ocrResultGroupBox);
+      this.ocrResultPanel.Controls.Add(this.ocrResultGroupBox);
       this.ocrResultPanel.Dock = DockStyle.Right;
       this.ocrResultPanel.Location = new Point(588, 5);
       this.ocrResultPanel.Name = "ocrResultPanel";
@@ -1753,9 +1753,9 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
       this.ocrResultPanel.Size = new Size(300, 536);
       this.ocrResultPanel.TabIndex = 1;
       this.ocrResultGroupBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-      this.ocrResultGroupBox.Controls.Add((Control) this.ocrResultDataGridViewScrollPanel);
-      this.ocrResultGroupBox.Controls.Add((Control) this.ocrReInvokePanel);
-      this.ocrResultGroupBox.Controls.Add((Control) this.ocrDescriptionPanel);
+      this.ocrResultGroupBox.Controls.Add(this.ocrResultDataGridViewScrollPanel);
+      this.ocrResultGroupBox.Controls.Add(this.ocrReInvokePanel);
+      this.ocrResultGroupBox.Controls.Add(this.ocrDescriptionPanel);
       this.ocrResultGroupBox.Location = new Point(10, 0);
       this.ocrResultGroupBox.Name = "ocrResultGroupBox";
       this.ocrResultGroupBox.Padding = new Padding(10, 5, 10, 10);
@@ -1764,7 +1764,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
       this.ocrResultGroupBox.TabStop = false;
       this.ocrResultGroupBox.Text = "OCR結果";
       this.ocrResultDataGridViewScrollPanel.BorderStyle = BorderStyle.FixedSingle;
-      this.ocrResultDataGridViewScrollPanel.Controls.Add((Control) this.ocrResultDataGridView);
+      this.ocrResultDataGridViewScrollPanel.Controls.Add(this.ocrResultDataGridView);
       this.ocrResultDataGridViewScrollPanel.DataGridView = this.ocrResultDataGridView;
       this.ocrResultDataGridViewScrollPanel.Dock = DockStyle.Fill;
       this.ocrResultDataGridViewScrollPanel.Location = new Point(10, 103);
@@ -1787,7 +1787,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
       this.ocrResultDataGridView.ColumnHeadersDefaultCellStyle = gridViewCellStyle5;
       this.ocrResultDataGridView.ColumnHeadersVisible = false;
       this.ocrResultDataGridView.Columns.AddRange((DataGridViewColumn) this.keyDataGridViewTextBoxColumn, (DataGridViewColumn) this.valueDataGridViewTextBoxColumn);
-      this.ocrResultDataGridView.DataSource = (object) this.ocrResultDataBindingSource;
+      this.ocrResultDataGridView.DataSource = this.ocrResultDataBindingSource;
       gridViewCellStyle6.Alignment = DataGridViewContentAlignment.MiddleLeft;
       gridViewCellStyle6.BackColor = Color.FromArgb(48, 48, 48);
       gridViewCellStyle6.Font = new Font("メイリオ", 9f, FontStyle.Regular, GraphicsUnit.Point, (byte) 128);
@@ -1827,9 +1827,9 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
       this.valueDataGridViewTextBoxColumn.Name = "valueDataGridViewTextBoxColumn";
       this.valueDataGridViewTextBoxColumn.Resizable = DataGridViewTriState.False;
       this.valueDataGridViewTextBoxColumn.SortMode = DataGridViewColumnSortMode.Automatic;
-      this.ocrResultDataBindingSource.DataSource = (object) typeof (OcrResultData);
-      this.ocrReInvokePanel.Controls.Add((Control) this.ocrReInvokeButton);
-      this.ocrReInvokePanel.Controls.Add((Control) this.ocrLanguageComboBox);
+      this.ocrResultDataBindingSource.DataSource = typeof (OcrResultData);
+      this.ocrReInvokePanel.Controls.Add(this.ocrReInvokeButton);
+      this.ocrReInvokePanel.Controls.Add(this.ocrLanguageComboBox);
       this.ocrReInvokePanel.Dock = DockStyle.Top;
       this.ocrReInvokePanel.Location = new Point(10, 61);
       this.ocrReInvokePanel.Name = "ocrReInvokePanel";
@@ -1838,8 +1838,8 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
       this.ocrReInvokeButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
       this.ocrReInvokeButton.ImageIndex = 0;
       this.ocrReInvokeButton.Location = new Point(196, 0);
-      this.ocrReInvokeButton.MouseDownImage = (Image) null;
-      this.ocrReInvokeButton.MouseOverImage = (Image) null;
+      this.ocrReInvokeButton.MouseDownImage = null;
+      this.ocrReInvokeButton.MouseOverImage = null;
       this.ocrReInvokeButton.Name = "ocrReInvokeButton";
       this.ocrReInvokeButton.Size = new Size(75, 40);
       this.ocrReInvokeButton.TabIndex = 1;
@@ -1848,7 +1848,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
       this.ocrReInvokeButton.Click += new EventHandler(this.ocrReInvokeButton_Click);
       this.ocrLanguageComboBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
       this.ocrLanguageComboBox.BackColor = Color.FromArgb(48, 48, 48);
-      this.ocrLanguageComboBox.DataSource = (object) this.ocrLanguageDataBindingSource;
+      this.ocrLanguageComboBox.DataSource = this.ocrLanguageDataBindingSource;
       this.ocrLanguageComboBox.DisplayMember = "DisplayName";
       this.ocrLanguageComboBox.DrawMode = DrawMode.OwnerDrawFixed;
       this.ocrLanguageComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -1861,8 +1861,8 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
       this.ocrLanguageComboBox.Size = new Size(160, 40);
       this.ocrLanguageComboBox.TabIndex = 0;
       this.ocrLanguageComboBox.ValueMember = "Language";
-      this.ocrLanguageDataBindingSource.DataSource = (object) typeof (OcrLanguageData);
-      this.ocrDescriptionPanel.Controls.Add((Control) this.label1);
+      this.ocrLanguageDataBindingSource.DataSource = typeof (OcrLanguageData);
+      this.ocrDescriptionPanel.Controls.Add(this.label1);
       this.ocrDescriptionPanel.Dock = DockStyle.Top;
       this.ocrDescriptionPanel.Location = new Point(10, 23);
       this.ocrDescriptionPanel.Name = "ocrDescriptionPanel";
@@ -1888,7 +1888,7 @@ namespace LansaNo.Briterel.Common.Forms.Daemon
       this.FormClosed += new FormClosedEventHandler(this.ScanImageListPopup_FormClosed);
       this.Load += new EventHandler(this.ScanImageListPopup_Load);
       this.Shown += new EventHandler(this.ScanImageListPopup_Shown);
-      this.Controls.SetChildIndex((Control) this.ClientAreaPanel, 0);
+      this.Controls.SetChildIndex(this.ClientAreaPanel, 0);
       this.bottomPanel.ResumeLayout(false);
       this.centerPanel.ResumeLayout(false);
       this.ClientAreaPanel.ResumeLayout(false);

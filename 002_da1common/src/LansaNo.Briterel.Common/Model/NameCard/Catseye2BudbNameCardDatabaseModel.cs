@@ -26,7 +26,7 @@ namespace LansaNo.Briterel.Common.Model.NameCard
 
         protected override string GetSerialNumber()
         {
-            string str = string.Format("budb_{0}_{1}_DB1.db", (object) this.backupMainData.BackupId, (object) this.backupMainData.SubList[0].BoxId);
+            string str = string.Format("budb_{0}_{1}_DB1.db", this.backupMainData.BackupId, this.backupMainData.SubList[0].BoxId);
             string str2 = Path.Combine(Path.GetDirectoryName(base.RootPath), str);
             using (Catseye2DBSetDao dao = new Catseye2DBSetDao(str2, "main"))
             {
