@@ -107,12 +107,11 @@ namespace LansaNo.Briterel.Common.Forms.Library
 		{
 			try
 			{
-				string text = this.libraryNameTextBox.Text;
-				string text2 = this.libraryPathTextBox.Text;
-				string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(text2);
+				string path = this.libraryPathTextBox.Text;
+				string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(path);
 				this.libraryNameTextBox.Text = fileNameWithoutExtension;
 				this.inputLibraryName = fileNameWithoutExtension;
-				this.inputPath = text2;
+				this.inputPath = path;
 				this.SetEnabled();
 			}
 			catch (Exception exception)
