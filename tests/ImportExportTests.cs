@@ -159,6 +159,36 @@ namespace LansaNo.Briterel.Tests
             }
         }
 
+        /// <summary>A6: SDN ファイル（ShotDocs の画像の暗号付き zip）を、製品番号を入れずに取得画像の確認から「登録」で取り込む。
+        /// 呼び出し側（メイン画面）の開いているストックのモデルは、取り込みのあとも開いたまま</summary>
+        [Fact]
+        public void A6_ImportSdnFileKeepsCallersModelOpen()
+        {
+            string dir = TestUtil.NewTempDir();
+            string sdn = Path.Combine(dir, "撮影.sdn");
+            using (var image = new Bitmap(800, 480))
+            using (var stream = new MemoryStream())
+            using (var zip = new Ionic.Zip.ZipFile())
+            {
+                image.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
+                zip.Password = "SDN_ARCHIVE_PASSWORD";
+                zip.AddEntry("ShotDocs1/17122026120000.jpg", stream.ToArray());
+                zip.Save(sdn);
+            }
+            var seen = new List<string>();
+            using (NameCardDatabaseModel model = NewCaracalStock(dir))
+            using (Drive(seen, f => Click(f, "cancelButton"), f => Click(f, "registerButton"), f => f.Close()))
+            {
+                Assert.Equal(ProcessResult.Success, new ImportController(null).ImportSdnFile(model, sdn));
+                Assert.Equal(new[] { "InputShotDocsNumberPopup", "ScanImageListPopup", "SMessageBox" }, seen);
+                Assert.Single(model.GetNameCardList());
+                using (NameCardDatabaseModel again = NameCardDatabaseModel.Initialize(TestUtil.Field<StockManagementData>(model, "stockData")))
+                {
+                    Assert.Same(model, again);
+                }
+            }
+        }
+
         /// <summary>A7: ストックの名刺を、書き出し形式の選択で選べる形式（.xls のほか）で書き出し、ファイルを確かめる。
         /// 各社の CSV は新しいストックへ取り込むと、項目割り当てがその形式と見分け、会社名・氏名・電話番号・Eメールが入る</summary>
         [Fact]

@@ -1649,7 +1649,6 @@ namespace LansaNo.Briterel.Common.Controller
                 // ロックしたかどうかを確認
                 if (databaseModel.IsLocked == false)
                 {
-                    databaseModel.Dispose();
                     throw (new BriterelException(BriterelErrorCode.AbortLock));
                 }
             }
@@ -1704,10 +1703,6 @@ namespace LansaNo.Briterel.Common.Controller
             {
                 databaseModel.Rollback();
                 throw;
-            }
-            finally
-            {
-                databaseModel.Dispose();
             }
         }
 
