@@ -111,6 +111,45 @@ namespace LansaNo.Briterel.Tests
             }
         }
 
+        /// <summary>A4: キャッツアイ2のマイ名刺を、読み込んだ一覧とは別の名刺情報（元に戻すと同じ）で編集しても戻らず、
+        /// 送信対象のマイ名刺を消すと、残りのマイ名刺が送信対象になる</summary>
+        [Fact]
+        public void Catseye2MyCardEditAndSendTargetDelete()
+        {
+            using (NameCardDatabaseModel model = NameCardDatabaseModel.Initialize(NewStock(TestUtil.NewTempDir(), DeviceIds.Catseye2, "S7")))
+            {
+                model.CreateDatabase();
+                model.CurrentSerialNumber = "S7";
+                model.BoxId = model.BoxList[0].BoxId;
+                model.Begin();
+                foreach (string name in new[] { "送信", "控え" })
+                {
+                    NameCardData card = NewCard(name);
+                    card.MyCard = true;
+                    using (Image front = new Bitmap(800, 480))
+                    {
+                        model.AddNameCardData(card, front, null);
+                    }
+                }
+                model.Commit();
+                List<NameCardData> cards = model.GetNameCardList();
+                NameCardData sent = cards.Single(c => c.SendTarget);
+                NameCardData kept = cards.Single(c => !c.SendTarget);
+
+                NameCardData edited = model.GetNameCardData(kept.NameCardId);
+                edited.Name = "変更";
+                model.Begin();
+                model.EditNameCardData(edited);
+                model.Commit();
+                Assert.Equal("変更", model.GetNameCardData(kept.NameCardId).Name);
+
+                model.Begin();
+                model.DeleteNameCardData(sent);
+                model.Commit();
+                Assert.True(model.GetNameCardData(kept.NameCardId).SendTarget);
+            }
+        }
+
         /// <summary>A2/A4: キャッツアイ2のストックで、しおりを付けた名刺とボックスの追加・変更・削除</summary>
         [Fact]
         public void BookmarkAndBoxInCatseye2Stock()

@@ -1349,9 +1349,6 @@ namespace LansaNo.Briterel.Common.Model.NameCard
 				}
 			}
 
-			// マイ名刺の表示順序の更新
-			this.UpdateMyCard();
-
 			// cachedNameCardListに変更されたNameCardData情報を差し込む
 			if (cachedNameCardList != null)
 			{
@@ -1364,6 +1361,9 @@ namespace LansaNo.Briterel.Common.Model.NameCard
 					}
 				}
 			}
+
+			// マイ名刺の表示順序の更新
+			this.UpdateMyCard();
 		}
 
 		protected override void OnDeleteNameCardData(NameCardData data)
@@ -1390,10 +1390,6 @@ namespace LansaNo.Briterel.Common.Model.NameCard
             bkImageDao.Delete(cn.MemoNumber);
 
 			UpdateNameCardCount(this.boxId);
-			if (delMyCard)
-			{
-				this.UpdateMyCard();
-			}
 
 			// cachedNameCardListから変更された名刺情報を削除する
 			if (cachedNameCardList != null)
@@ -1406,6 +1402,10 @@ namespace LansaNo.Briterel.Common.Model.NameCard
 						break;
 					}
 				}
+			}
+			if (delMyCard)
+			{
+				this.UpdateMyCard();
 			}
 		}
 
