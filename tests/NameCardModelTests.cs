@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using LansaNo.Briterel.Common.Constants;
 using LansaNo.Briterel.Common.Controller;
+using LansaNo.Briterel.Common.Dao.Briterel;
 using LansaNo.Briterel.Common.Dao.Catseye;
 using LansaNo.Briterel.Common.Entity.Catseye;
 using LansaNo.Briterel.Common.Entity.Briterel;
@@ -80,11 +81,12 @@ namespace LansaNo.Briterel.Tests
             }
         }
 
-        /// <summary>A2/A4: カラカルのストックを作り、名刺を登録・編集・削除して読み戻す</summary>
+        /// <summary>A2/A4: カラカルのストックを作り、名刺を登録・編集・削除して読み戻す（パスだけで開いた名刺テーブルの DAO でも読める）</summary>
         [Fact]
         public void AddEditDeleteCardInCaracalStock()
         {
-            using (NameCardDatabaseModel model = NameCardDatabaseModel.Initialize(NewStock(TestUtil.NewTempDir(), DeviceIds.Caracal, "C1")))
+            string dir = TestUtil.NewTempDir();
+            using (NameCardDatabaseModel model = NameCardDatabaseModel.Initialize(NewStock(dir, DeviceIds.Caracal, "C1")))
             {
                 model.CreateDatabase();
                 model.Begin();
@@ -103,6 +105,11 @@ namespace LansaNo.Briterel.Tests
                 NameCardData read = model.GetNameCardData(card.NameCardId);
                 Assert.Equal("山田花子", read.Name);
                 Assert.Equal("03-1234-5678", read.Tel1);
+                using (var dao = new NameCardDao(Path.Combine(dir, "名刺.bnc")))
+                {
+                    dao.Open();
+                    Assert.Equal("山田花子", dao.SelectOne(card.NameCardId).Name);
+                }
 
                 model.Begin();
                 model.DeleteNameCardData(read);

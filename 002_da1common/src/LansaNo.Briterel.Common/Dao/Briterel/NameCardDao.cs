@@ -18,9 +18,15 @@ namespace LansaNo.Briterel.Common.Dao.Briterel {
 
     /// <summary>
     /// データベースのパスを指定してインスタンスを生成します。
+    /// データ暗号/復号化用シードは、同じファイルのデータベース設定にあるシリアル番号です。
     /// </summary>
     /// <param name="path">DBファイルのパス。</param>
-    public NameCardDao(string path) : base(path) { }
+    public NameCardDao(string path) : base(path) {
+      using (DatabaseSettingsDao databaseSettingsDao = new DatabaseSettingsDao(path)) {
+        databaseSettingsDao.Open();
+        this.cipher = new DBCipher(databaseSettingsDao.SelectSerialNumber());
+      }
+    }
 
     /// <summary>
     /// コネクションとデータ暗号/復号化用シードを指定してインスタンスを生成します。
